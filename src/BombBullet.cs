@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to Bullet.
+/// </summary>
+public class BombBullet : Bullet {}

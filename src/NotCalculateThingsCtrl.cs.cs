@@ -1,0 +1,351 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Spawns extras outside the level's clear count; most go under NotCalculateParent so
+/// DestroyAllThings can remove them together.
+/// </summary>
+public class NotCalculateThingsCtrl : MonoBehaviour
+{
+    public EnemyWrapBase WallPusherTpl;
+    public EnemyWrapBase BonusSnakeTpl;
+    public EnemyWrapBase MandraTpl;
+    public EnemyWrapBase ProtectBarTpl;
+    public EnemyWrapBase ChestTpl;
+    public EnemyWrapBase SekiroTpl;
+    public Portal PortalRuntime;
+
+    public ShowChestItemEffect ChestItemEffect;
+
+    public Item ItemInChest;
+    public bool MoreChest;
+    public bool ThisLevelNeedChest; //必出宝箱
+    private int _lastChestLevel = 1;
+
+    public GameObject DefenseGun;
+
+    public bool NextExtraStick; //下关额外噱头 (必定初始缠枝，万一被清了用这个补回来)
+    private bool _nextFlareShowBonusSnake;
+    private bool _nextFlareShowMandra;
+    private bool _shouldReleaseSekiro;
+
+    public void ReleaseWallPusher(int cnt = 1)
+    {
+        int t;
+        EnemyWrapBase tpl;
+
+        GameObject obj = (GameObject)Instantiate(WallPusherTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        obj.name = WallPusherTpl.name;
+        obj.gameObject.SetActive(true);
+
+        // Random whole-degree rotation in 0..359 so the pusher enters from a random direction.
+        t = RandomUtil.RandomIdx(360);
+        obj.transform.Rotate(new Vector3(0, 0, t));
+        tpl = obj.GetComponent<EnemyWrapBase>();
+        if (tpl != null)
+        {
+            tpl.TheEnemy.gameObject.SetActive(true);
+            // Each spawn takes a fresh index and uses it as sorting order, so later spawns draw
+            // above earlier ones.
+            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (tpl.TheEnemy.SR != null)
+            {
+                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+            }
+        }
+    }
+
+    public void ReleaseProtectBar() // 保护网
+    {
+        int t;
+        EnemyWrapBase tpl;
+
+        GameObject obj = (GameObject)Instantiate(ProtectBarTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        obj.name = ProtectBarTpl.name;
+        obj.gameObject.SetActive(true);
+
+        t = RandomUtil.RandomIdx(360);
+        obj.transform.Rotate(new Vector3(0, 0, t));
+        tpl = obj.GetComponent<EnemyWrapBase>();
+        if (tpl != null)
+        {
+            tpl.TheEnemy.gameObject.SetActive(true);
+            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (tpl.TheEnemy.SR != null)
+            {
+                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+            }
+        }
+    }
+
+    public void SetNextFlareShowBonusSnake()
+    {
+        _nextFlareShowBonusSnake = true;
+    }
+
+    public void ReleaseBonusSnake()
+    {
+        GameObject obj = (GameObject)Instantiate(BonusSnakeTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        obj.name = BonusSnakeTpl.name;
+        obj.gameObject.SetActive(true);
+        EnemyWrapBase tpl = obj.GetComponent<EnemyWrapBase>();
+        if (tpl != null)
+        {
+            tpl.TheEnemy.gameObject.SetActive(true);
+            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (tpl.TheEnemy.SR != null)
+            {
+                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+            }
+        }
+        // Clears the pending flag even when called directly, so a later CheckAndReleaseBonusSnake
+        // does not spawn a second one.
+        _nextFlareShowBonusSnake = false;
+    }
+
+    public void CheckAndReleaseBonusSnake()
+    {
+        if (_nextFlareShowBonusSnake)
+        {
+            ReleaseBonusSnake();
+        }
+    }
+
+    public void SetNextFlareShowMandra()
+    {
+        _nextFlareShowMandra = true;
+    }
+
+    public void ReleaseMandra()
+    {
+        GameObject obj = (GameObject)Instantiate(MandraTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        obj.name = MandraTpl.name;
+        obj.gameObject.SetActive(true);
+        EnemyWrapBase tpl = obj.GetComponent<EnemyWrapBase>();
+        if (tpl != null)
+        {
+            tpl.TheEnemy.gameObject.SetActive(true);
+            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (tpl.TheEnemy.SR != null)
+            {
+                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+            }
+        }
+        // Same as the bonus snake: the pending flag is cleared on any release.
+        _nextFlareShowMandra = false;
+    }
+
+    public void CheckAndReleaseMandra()
+    {
+        if (_nextFlareShowMandra)
+        {
+            ReleaseMandra();
+        }
+    }
+
+    public void ReleaseChest()
+    {
+        EnemyWrapBase tpl;
+
+        // The chest and Sekiro go under the plain enemy parent, not NotCalculateParent, so
+        // CleanAllNotCalculateThings does not remove them.
+        GameObject obj = (GameObject)Instantiate(ChestTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
+        obj.name = ChestTpl.name;
+        obj.gameObject.SetActive(true);
+
+        tpl = obj.GetComponent<EnemyWrapBase>();
+        if (tpl != null)
+        {
+            tpl.TheEnemy.gameObject.SetActive(true);
+            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (tpl.TheEnemy.SR != null)
+            {
+                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+            }
+
+            tpl.transform.Rotate(0, 0, Random.Range(0f, 360f));
+        }
+
+        // 30% of chests hold a gun item, 70% a skill item; only the first returned item is used.
+        if (RandomUtil.RandomIdx(100) < 30)
+        {
+            //枪
+            Item[] list = GamePlayCtrl.Instance.EndlessLevelMode.GetGunCategoryItems(1);
+            ItemInChest = list[0];
+        }
+        else
+        {
+            Item[] list = GamePlayCtrl.Instance.EndlessLevelMode.GetSkillCategoryItems(1);
+            ItemInChest = list[0];
+        }
+    }
+
+    /// <summary>
+    /// Once a chance roll sets ThisLevelNeedChest, repeat calls in the same level keep returning
+    /// true until CalculateAndReleaseThings consumes it.
+    /// </summary>
+    public bool ShouldCreateChest()
+    {
+        if (ThisLevelNeedChest)
+        {
+            return true;
+        }
+
+        int delta = (int)GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber - _lastChestLevel;
+        if (delta > 0)
+        {
+            // Chance grows 5% per level since the last chest: 4 levels later gives 20%, 40 with
+            // MoreChest; from 20 levels on (10 with MoreChest) it is certain.
+            int chance = delta * 5;
+            if (MoreChest) chance = (int)(chance * 2f);
+            if (RandomUtil.RandomIdx(100) < chance)
+            {
+                _lastChestLevel = (int)GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber;
+                ThisLevelNeedChest = true;
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public void ReleaseSekiro()
+    {
+        EnemyWrapBase tpl;
+
+        GameObject obj = (GameObject)Instantiate(SekiroTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
+        obj.name = SekiroTpl.name;
+        obj.gameObject.SetActive(true);
+
+        tpl = obj.GetComponent<EnemyWrapBase>();
+        if (tpl != null)
+        {
+            tpl.TheEnemy.gameObject.SetActive(true);
+            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (tpl.TheEnemy.SR != null)
+            {
+                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+            }
+
+            tpl.transform.Rotate(0, 0, Random.Range(0f, 360f));
+        }
+    }
+
+    public bool ShouldReleaseSekiro()
+    {
+        // Only from level 5; 15% per call, 22% under flare lighting. A hit is stored and spawned
+        // by the next CalculateAndReleaseThings.
+        if (GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber >= 5)
+        {
+            int chance = 15;
+            if (GamePlayCtrl.Instance.EndlessLevelMode.Illumination == EndlessLevelModeCtrl.EIllumination.Flare)
+            {
+                chance = 22;
+            }
+            if (RandomUtil.RandomIdx(100) < chance)
+            {
+                _shouldReleaseSekiro = true;
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public void ReleaseDefenseGun()
+    {
+        DefenseGun.SetActive(true);
+    }
+
+    /// <summary>
+    /// Run once per level start. The Invoke calls use method names as strings, so renaming those
+    /// methods breaks them silently.
+    /// </summary>
+    public void CalculateAndReleaseThings()
+    {
+        if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelGoTypeInfo.EGoType.Normal && NextExtraStick)
+        {
+            NextExtraStick = false;
+            ReleaseWallPusher();
+        }
+
+        // A pending Sekiro takes the place of the random barrier/turret/portal/pusher roll for
+        // this level.
+        if (_shouldReleaseSekiro)
+        {
+            _shouldReleaseSekiro = false;
+            Invoke("ReleaseSekiro", 3);
+        }
+        else if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelGoTypeInfo.EGoType.Normal && RandomUtil.RandomIdx(100) < 18)
+        {
+            // Split of k: 0-29 barrier, 30-59 turret, 60-79 portal, 80-99 wall pusher, inside an
+            // 18% chance.
+            int k = RandomUtil.RandomIdx(100);
+            if (k < 30)
+            {
+                ReleaseProtectBar();
+            }
+            else if (k < 60)
+            {
+                ReleaseDefenseGun();
+            }
+            else if (k < 80)
+            {
+                PortalRuntime.gameObject.SetActive(true);
+            }
+            else
+            {
+                ReleaseWallPusher();
+            }
+        }
+
+        // A second roll only happens when the first misses, so the mandra chance is 80% of 10%, 8%
+        // overall.
+        if (RandomUtil.RandomIdx(100) < 20)
+        {
+            if (GamePlayCtrl.Instance.EndlessLevelMode.Illumination == EndlessLevelModeCtrl.EIllumination.Flare)
+            {
+                // Under flare lighting the creature is only armed, and spawns on the next
+                // CheckAndRelease call rather than on a timer.
+                Invoke("SetNextFlareShowBonusSnake", 8f);
+            }
+            else
+            {
+                Invoke("ReleaseBonusSnake", 10f);
+            }
+        }
+        else if (RandomUtil.RandomIdx(100) < 10)
+        {
+            if (GamePlayCtrl.Instance.EndlessLevelMode.Illumination == EndlessLevelModeCtrl.EIllumination.Flare)
+            {
+                Invoke("SetNextFlareShowMandra", UnityEngine.Random.Range(8f, 13f));
+            }
+            else
+            {
+                Invoke("ReleaseMandra", UnityEngine.Random.Range(10f, 18f));
+            }
+        }
+
+        // Chests spawn only on Normal levels; otherwise the need flag stays set and carries over
+        // to a later Normal level.
+        if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelGoTypeInfo.EGoType.Normal && ThisLevelNeedChest)
+        {
+            ThisLevelNeedChest = false;
+            Invoke("ReleaseChest", UnityEngine.Random.Range(1f, 18f));
+        }
+    }
+
+    /// <summary>
+    /// Pending Invoke calls are not cancelled here, so a delayed spawn can still fire after this
+    /// runs.
+    /// </summary>
+    public void DestroyAllThings()
+    {
+        PortalRuntime.gameObject.SetActive(false);
+        GamePlayCtrl.Instance.EnemyParent.CleanAllNotCalculateThings();
+        // Light and flashlight rebuild are requested after cleanup so removed extras stop
+        // affecting lighting.
+        GamePlayCtrl.Instance.NeedUpdateLight();
+        GamePlayCtrl.Instance.Player.SkillPackage.FlashLight.NeedToRebuild = true;
+        DefenseGun.SetActive(false);
+    }
+}

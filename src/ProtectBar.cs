@@ -1,0 +1,6 @@
+/// <summary>
+/// Uses only the shared Enemy behaviour.
+/// </summary>
+public class ProtectBar : Enemy
+{
+}

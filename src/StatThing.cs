@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// This class declares no members.
+/// </summary>
+public class StatThing
+{
+
+}

@@ -1,0 +1,103 @@
+using UnityEngine;
+
+// Token: 0x0200001F RID: 31
+public class TriggerBullet : Bullet
+{
+	// Token: 0x060000A4 RID: 164 RVA: 0x00003046 File Offset: 0x00001246
+	public override int GetAtt()
+	{
+		// Attack is fixed at 10, so base Att, mode bonuses and criticals never apply here.
+		return 10;
+	}
+
+	// Token: 0x060000A5 RID: 165 RVA: 0x0000304A File Offset: 0x0000124A
+	public override void OnBeHit(GameObject hitThing, int damage = 1, int attDecrese = 0)
+	{
+		// HP is set to zero first so that any hit, whatever its damage, kills the bullet in HP
+		// mode.
+		this._runtimeHP = 0;
+		base.OnBeHit(hitThing, damage, attDecrese);
+		// The hit object is stored before RunTrigger so the guns can aim at a point between the
+		// bullet and the target.
+		this._currHitThing = hitThing;
+		this.RunTrigger();
+	}
+
+	// Token: 0x060000A6 RID: 166 RVA: 0x00003064 File Offset: 0x00001264
+	public virtual void RunTrigger()
+	{
+		// An empty or null name skips the first gun.
+		if (!string.IsNullOrEmpty(this.TriggerGunFullName))
+		{
+			Gun gunByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetGunByFullName(this.TriggerGunFullName, MonoSingleton<GamePlayCtrl>.Instance.BulletRuntimeParent);
+			gunByFullName.transform.position = base.transform.position;
+			// Only the first gun takes this bullet's Att and Speed.
+			gunByFullName.Att = this.Att;
+			gunByFullName.LaunchSpeed = this.Speed;
+			gunByFullName.BulletLauchStartPoint = base.transform.position;
+			if (this.UseRelPosition && this._currHitThing != null)
+			{
+				Vector3 vector = this._currHitThing.transform.position - base.transform.position;
+				// The start point moves 30% of the way toward the hit object. With the target 2
+				// units right, it moves 0.6 units right.
+				vector = new Vector3(vector.x * 0.3f, vector.y * 0.3f, 0f);
+				gunByFullName.BulletLauchStartPoint = base.transform.position + vector;
+			}
+			if (this.TriggerShootTarget != null)
+			{
+				gunByFullName.ShootTarget = this.TriggerShootTarget;
+			}
+			else
+			{
+				// With no target set, the gun aims at this bullet's own transform.
+				gunByFullName.ShootTarget = base.transform;
+			}
+			gunByFullName.Fire();
+		}
+		if (!string.IsNullOrEmpty(this.TriggerGun2FullName))
+		{
+			// The second gun fires when a roll from 0 to 99 is below the weight, so a weight of 10
+			// gives a 10% chance.
+			int num = RandomUtil.RandomIdx(100, false);
+			if (num < this.TriggerGun2RandWeight)
+			{
+				Gun gunByFullName2 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetGunByFullName(this.TriggerGun2FullName, MonoSingleton<GamePlayCtrl>.Instance.BulletRuntimeParent);
+				gunByFullName2.transform.position = base.transform.position;
+				gunByFullName2.BulletLauchStartPoint = base.transform.position;
+				if (this.UseRelPosition && this._currHitThing != null)
+				{
+					Vector3 vector2 = this._currHitThing.transform.position - base.transform.position;
+					vector2 = new Vector3(vector2.x * 0.3f, vector2.y * 0.3f, 0f);
+					gunByFullName2.BulletLauchStartPoint = base.transform.position + vector2;
+				}
+				if (this.TriggerShootTarget != null)
+				{
+					gunByFullName2.ShootTarget = this.TriggerShootTarget;
+				}
+				else
+				{
+					gunByFullName2.ShootTarget = base.transform;
+				}
+				gunByFullName2.Fire();
+			}
+		}
+	}
+
+	// Token: 0x04000123 RID: 291
+	public string TriggerGunFullName;
+
+	// Token: 0x04000124 RID: 292
+	public string TriggerGun2FullName;
+
+	// Token: 0x04000125 RID: 293
+	public int TriggerGun2RandWeight = 10;
+
+	// Token: 0x04000126 RID: 294
+	public bool UseRelPosition;
+
+	// Token: 0x04000127 RID: 295
+	protected GameObject _currHitThing;
+
+	// Token: 0x04000128 RID: 296
+	public Transform TriggerShootTarget;
+}
