@@ -185,19 +185,19 @@ public class AbilityGunFireLv1 : Ability
 
         //kick1 is can not use this skill
         if (GamePlayCtrl.Instance.Player.GunPackage.Slot0 != null
-            && GamePlayCtrl.Instance.Player.GunPackage.Slot0.GunFireType == Gun.EGunType.Single)
+            && GamePlayCtrl.Instance.Player.GunPackage.Slot0.GunFireType == Gun.EGunFireType.None)
         {
             _canFire = false;
         }
 
         //bullet1 is can not use this skill
         if (GamePlayCtrl.Instance.Player.GunPackage.Slot1 != null
-           && GamePlayCtrl.Instance.Player.GunPackage.Slot1.GunFireType == Gun.EGunType.Single)
+           && GamePlayCtrl.Instance.Player.GunPackage.Slot1.GunFireType == Gun.EGunFireType.None)
         {
             _canFire = false;
         }
 
-        // A Single-type gun in either slot closes the whole window, not just this shot. It reopens
+        // A None-type gun in either slot closes the whole window, not just this shot. It reopens
         // only on the next StartStopTick.
         if (!_canFire)
         {

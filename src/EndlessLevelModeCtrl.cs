@@ -855,7 +855,7 @@ public class EndlessLevelModeCtrl : MonoBehaviour
                     .GetType().Name == "WIRifleGun"))
             {
                if (MonoSingleton<GamePlayCtrl>.Instance.Player.AbilityPacakge.SilverBulletLv1.State ==
-                   Ability.EState.ENot)
+                   Ability.EState.NotUsing)
                {
                   var sac = new ArcadeLevelRewardConf.ItemRewardConf();
                   sac.ItemClassName = "AISilverBulletLv1";
@@ -882,7 +882,7 @@ public class EndlessLevelModeCtrl : MonoBehaviour
                        .GetType().Name == "WIRifleGun"))
                {
                   if (MonoSingleton<GamePlayCtrl>.Instance.Player.AbilityPacakge.RifleXCmpntLv1.State ==
-                      Ability.EState.ENot)
+                      Ability.EState.NotUsing)
                   {
                      var sac = new ArcadeLevelRewardConf.ItemRewardConf();
                      sac.ItemClassName = "AIRifleXCmpntLv1";
@@ -1038,7 +1038,7 @@ public class EndlessLevelModeCtrl : MonoBehaviour
       item0 = DevCtrl.GetAbilityItemByNameString("AIGunFireLv1");
       // The lookup result above is not checked here. The gun-fire ability is offered only from
       // level 6 onward, only while both gun slots are filled, and only if neither gun uses the
-      // General fire type.
+      // None fire type.
       if (LevelNumber >= 6 && !MonoSingleton<GamePlayCtrl>.Instance.Player.AbilityPacakge.GunFireLv1.IsUsing())
       {
          bool bShouldAdd = true;
@@ -1050,13 +1050,13 @@ public class EndlessLevelModeCtrl : MonoBehaviour
 
          if (MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.Slot0 != null && 
              MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.Slot0.GunFireType ==
-             Gun.EGunFireType.General)
+             Gun.EGunFireType.None)
          {
             bShouldAdd = false;
          }
          if (MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.Slot1 != null && 
              MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.Slot1.GunFireType ==
-             Gun.EGunFireType.General)
+             Gun.EGunFireType.None)
          {
             bShouldAdd = false;
          }

@@ -92,6 +92,8 @@ public class Enemy : MonoBehaviour, IPoolItem, IDifferentiation
 	public ESkinType SkinType = ESkinType.FleshMeat;
 
 	protected EnemyWrapBase _wrap;
+	// The same wrap under the name the subclasses read and clear.
+	public EnemyWrapBase TheWrap { get { return _wrap; } set { _wrap = value; } }
 
 	//这个开起来是为了解决敌人的层级问题，怪物往前跑，要把layer的数值加大，放到前边
 	public bool NeedAutoSRLayer = true;
@@ -273,7 +275,7 @@ public class Enemy : MonoBehaviour, IPoolItem, IDifferentiation
 
 	public virtual void OnJumpStateChangeDo()
 	{
-		if (_jumpMovement.State == JumpMovement.EState.Moving)
+		if (_jumpMovement.State == JumpMovement.EState.Jump)
 		{
 			if (HasDead()) return;
 			SAnimator.PlayAnimByName("Jump");

@@ -33,7 +33,7 @@ public class GameMainCtrl : MonoSingleton<GameMainCtrl>
     }
 
 	/// <summary>
-	/// Dev modes start a game directly. With OFF, the current game is destroyed and the main panel
+	/// Dev modes start a game directly. With NoDev, the current game is destroyed and the main panel
 	/// is shown. Any other mode changes only MainState.
 	/// </summary>
 	public void StartDemoGame()
@@ -52,7 +52,7 @@ public class GameMainCtrl : MonoSingleton<GameMainCtrl>
 			return;
 		}
 
-		if (GamePlayCtrl.Instance.Dev.DevMode == DevCtrl.EDevMode.OFF)
+		if (GamePlayCtrl.Instance.Dev.DevMode == DevCtrl.EDevMode.NoDev)
 		{
 			GamePlayCtrl.Instance.DestroyCurrentGamePlay();
 			UICanvas.Instance.EnterMainPanel();

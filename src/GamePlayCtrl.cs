@@ -204,7 +204,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 					starGetLast = (int)ArcadeLevelMode.StarGotInRuntime;
 				}
 			}
-			else if (GamePlayMode == GameDef.EGamePlayMode.MapChallenge)
+			else if (GamePlayMode == GameDef.EGamePlayMode.Mission)
 			{
 				if (MissionMode != null)
 				{
@@ -247,7 +247,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 		ReloadPlayThings();
 		GamePlayState = GameDef.EGamePlayState.Playing;
 
-		if (Dev.DevMode == DevCtrl.EDevMode.None)
+		if (Dev.DevMode == DevCtrl.EDevMode.NoDev)
 		{
 			if (mode == GameDef.EGamePlayMode.Arcade)
 			{
@@ -258,7 +258,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 				ArcadeLevelMode.StartArcade();
 				ArcadeLevelMode.SetCharactor(ArcadeCharactor);
 			}
-			else if (mode == GameDef.EGamePlayMode.MapChallenge)
+			else if (mode == GameDef.EGamePlayMode.Mission)
 			{
 				MissionMode.StartMission();
 			}
@@ -370,7 +370,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 				GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.MoneyEarnedSum, amount);
 			}
 		}
-		else if (GamePlayMode == GameDef.EGamePlayMode.MapChallenge)
+		else if (GamePlayMode == GameDef.EGamePlayMode.Mission)
 		{
 			if (MissionMode != null)
 			{

@@ -96,7 +96,7 @@ public class SkillButton : MonoBehaviour {
         {
             SkillImage.gameObject.SetActive(true);
 
-            if (skillDef.State == Skill.EState.Ready)
+            if (skillDef.State == Skill.EState.Idle)
             {
                 UIButton.interactable = true;
                 // The ready tint is RGB 196/211/254 out of 255, about (0.77, 0.83, 1.0). Every

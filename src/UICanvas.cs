@@ -83,6 +83,7 @@ public class UICanvas : MonoSingleton<UICanvas> {
 		PanelPause.ClosePanel();
 		PanelGuardSubMode.ClosePanel();
 		PanelUpgrade.ClosePanel();
+		PanelConfig.ClosePanel();
 		PanelPass.ClosePanel();
 		PanelAchievement.ClosePanel();
 		PanelCredit.ClosePanel();
@@ -105,6 +106,7 @@ public class UICanvas : MonoSingleton<UICanvas> {
 			PanelPause.ClosePanel();
 
 			PanelUpgrade.ClosePanel();
+			PanelConfig.ClosePanel();
 			PanelPass.ClosePanel();
 			PanelAchievement.ClosePanel();
 			PanelCredit.ClosePanel();
@@ -141,6 +143,7 @@ public class UICanvas : MonoSingleton<UICanvas> {
 		PanelMissionComplete.ClosePanel();
 		PanelPause.ClosePanel();
 		PanelGuardSubMode.ClosePanel();
+		PanelConfig.ClosePanel();
 		PanelPass.ClosePanel();
 		PanelAchievement.ClosePanel();
 		PanelCredit.ClosePanel();
@@ -161,6 +164,7 @@ public class UICanvas : MonoSingleton<UICanvas> {
 		PanelMissionComplete.ClosePanel();
 		PanelPause.ClosePanel();
 		PanelGuardSubMode.ClosePanel();
+		PanelConfig.ClosePanel();
 		PanelPass.ClosePanel();
 		PanelAchievement.ClosePanel();
 		PanelCredit.ClosePanel();

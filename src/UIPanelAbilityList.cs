@@ -1,4 +1,3 @@
-using GameDataEditor;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MelvevelLib;
 using UnityEngine;
 using UnityEngine.UI;
-using RewiredConsts;
 
 /// <summary>
 /// End-of-run panel for both game modes; shows either the arcade area or the endless area, plus the
@@ -160,12 +158,12 @@ public class UIPanelGameOver : UIPanel
             if (GamePlayCtrl.Instance.ArcadeLevelMode.Difficulty == ArcadeLevelModeCtrl.EDifficulty.Easy)
             {
                 // Assumes the per-level death items are consecutive in EItem, starting at level 1;
-                // level 3 on easy maps to Dead1Cnt + 2.
-                GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.Dead1Cnt + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1);
+                // level 3 on easy maps to LevelDeathNLv1 + 2.
+                GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.LevelDeathNLv1 + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1, 1);
             }
             else if (GamePlayCtrl.Instance.ArcadeLevelMode.Difficulty == ArcadeLevelModeCtrl.EDifficulty.Hard)
             {
-                GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.DeadH1Cnt + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1);
+                GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.LevelDeathHLv1 + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1, 1);
             }
 
             // This check comes after ArcadeLevelMode has already been dereferenced above, so it
@@ -177,15 +175,15 @@ public class UIPanelGameOver : UIPanel
                 // counter and not also to 3000 or 2000.
                 if (starGotTimes >= 5000)
                 {
-                    GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver5000Cnt);
+                    GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver5000Cnt, 1);
                 }
                 else if (starGotTimes >= 3000)
                 {
-                    GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver3000Cnt);
+                    GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver3000Cnt, 1);
                 }
                 else if (starGotTimes >= 2000)
                 {
-                    GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver2000Cnt);
+                    GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver2000Cnt, 1);
                 }
             }
             GamePlayCtrl.Instance.RuntimeStat.SaveCaches();
@@ -219,11 +217,11 @@ public class UIPanelGameOver : UIPanel
                 {
                     // This reads the count RunDeathStat just saved, so it already includes this
                     // death.
-                    deadTimes = GameStatistic.GetStatNumber(GameStatistic.EItem.Dead1Cnt + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1);
+                    deadTimes = GameStatistic.GetStatNumber(GameStatistic.EItem.LevelDeathNLv1 + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1);
                 }
                 else if (GamePlayCtrl.Instance.ArcadeLevelMode.Difficulty == ArcadeLevelModeCtrl.EDifficulty.Hard)
                 {
-                    deadTimes = GameStatistic.GetStatNumber(GameStatistic.EItem.DeadH1Cnt + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1);
+                    deadTimes = GameStatistic.GetStatNumber(GameStatistic.EItem.LevelDeathHLv1 + (int)GamePlayCtrl.Instance.ArcadeLevelMode.LevelNumber - 1);
                 }
                 DiedTimesTxt.text = JsonLocalization.GetLanText("death_tip_this_level_times", deadTimes + "");
 

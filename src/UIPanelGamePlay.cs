@@ -1,7 +1,5 @@
-using MelvevelLib;
 using UnityEngine;
 using UnityEngine.UI;
-using RewiredConsts;
 
 /// <summary>
 /// In-play HUD; on tablets it swaps its button references to the tablet copies, and it opens the

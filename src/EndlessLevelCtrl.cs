@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// One endless level. It fills its waves the arcade way (pick conf Level_N of WaveCategoryList),
+/// or a single boss wave when EndlessLevelModeCtrl rolls a boss room, and reports its end to
+/// EndlessLevelModeCtrl.
+/// </summary>
+public class EndlessLevelCtrl : ArcadeLevelCtrl
+{
+	public override void PrepareLevel()
+	{
+		EndlessLevelModeCtrl mode = GamePlayCtrl.Instance.EndlessLevelMode;
+		if (mode.ShouldEnterBossRoom())
+		{
+			FillEndlessBossWave(mode.NextToGoType);
+			mode.SetHasEnteredBossRoom();
+		}
+		else
+		{
+			FillWaves();
+		}
+
+		// What LevelCtrl.PrepareLevel does; ArcadeLevelCtrl's own override would ask the arcade
+		// mode for its boss rooms.
+		for (int i = 0; i < Waves.Length; i++)
+		{
+			if (Waves[i] != null)
+			{
+				Waves[i].BelongsToLevel = this;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Phase 1 bosses are one of Lizard, WolfKing and Millipede; phase 2 is Punk.
+	/// </summary>
+	public void FillEndlessBossWave(EndlessLevelModeCtrl.ENextToGoType type)
+	{
+		Waves = new WaveCtrl[1];
+		string bossName = "Punk";
+		if (type == EndlessLevelModeCtrl.ENextToGoType.BossP1Lv1 || type == EndlessLevelModeCtrl.ENextToGoType.BossP1Lv2)
+		{
+			string[] names = new string[] { "Lizard", "WolfKing", "Millipede" };
+			bossName = names[RandomUtil.RandomIdx(names.Length)];
+		}
+		Waves[0] = GamePlayCtrl.Instance.WaveCategory.GetBossWaveCtrl(this.transform, bossName);
+	}
+
+	public override void OnLevelFinishDo()
+	{
+		GamePlayCtrl.Instance.EndlessLevelMode.CurrentLevelFinishDo();
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the round's particle effects at a position, among them the hit effects on enemies.
+/// </summary>
+public class FXCtrl : MonoBehaviour
+{
+    public void PlayEnemyOnHitFx(Enemy enemy, Bullet bullet, Collider2D collision)
+    {
+        PlayOnHitFx(enemy.SkinType, bullet);
+    }
+
+    public void PlayEnemyBodyPartOnHitFx(EnemyBodyPart bodyPart, Bullet bullet, Collider2D collision)
+    {
+        PlayOnHitFx(bodyPart.BodyPartSkinType, bullet);
+    }
+
+    public void PlayEnemyShellOnHitFx(ShellBody shell, Bullet bullet)
+    {
+        PlayOnHitFx(Enemy.ESkinType.Shell, bullet);
+    }
+
+    public void PlayParticleByFullName(string fullName, Vector3 position)
+    {
+        SimpleParticleItem particle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+        if (particle != null)
+        {
+            particle.transform.position = position;
+            particle.PlayParticle();
+        }
+    }
+
+    /// <summary>
+    /// Plays at the bullet. The bullet's own hit effect replaces the one chosen by skin, which is
+    /// e.g. "ParticleOnHitPools.BodyMetalOnHit" for metal.
+    /// </summary>
+    protected void PlayOnHitFx(Enemy.ESkinType skin, Bullet bullet)
+    {
+        string fxName = bullet.OnHitParticalEffect;
+        if (string.IsNullOrEmpty(fxName))
+        {
+            fxName = "ParticleOnHitPools.Body" + skin + "OnHit";
+        }
+        PlayParticleByFullName(fxName, bullet.transform.position);
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Game events handed to GameEventDealer.
+/// </summary>
+public class GameEventsDef
+{
+	public enum EEvent
+	{
+		MissionComplete
+	}
+}

@@ -1,0 +1,24 @@
+public class WILaserGun : WeaponItem
+{
+    public override string GetName()
+    {
+        return "wp_laser_gun";
+    }
+    public override string GetDescribe()
+    {
+        return "itemdesc_wp_laser_gun";
+    }
+    public override string GetIconPath()
+    {
+        return "Sprites/UI/Icons/Guns/laser_gun";
+    }
+
+    public override Gun GetGun()
+    {
+        return GamePlayCtrl.Instance.Player.GunPackage.LaserGun;
+    }
+    public override void RunEffect()
+    {
+        base.RunEffect();
+    }
+}

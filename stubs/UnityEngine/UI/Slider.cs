@@ -1,0 +1,29 @@
+// Stand-in for the Unity engine's Slider and Scrollbar (UnityEngine.UI): controls holding a value kept in range.
+namespace UnityEngine.UI
+{
+    public partial class Slider : Selectable
+    {
+        float _value;
+
+        public float minValue { get; set; } = 0f;
+        public float maxValue { get; set; } = 1f;
+
+        public float value
+        {
+            get => _value;
+            set => _value = Mathf.Clamp(value, minValue, maxValue);
+        }
+    }
+
+    public partial class Scrollbar : Selectable
+    {
+        float _value;
+
+        // Position of the handle, 0..1.
+        public float value
+        {
+            get => _value;
+            set => _value = Mathf.Clamp01(value);
+        }
+    }
+}
