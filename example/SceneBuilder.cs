@@ -15,16 +15,35 @@ public static class SceneBuilder
 {
 	public static readonly Dictionary<Type, Component> Shared = new Dictionary<Type, Component>();
 	public static readonly HashSet<Type> Skip = new HashSet<Type>();
+	static readonly List<Component> _roots = new List<Component>();
 	public const int MaxDepth = 4;
 
-	public static T Create<T>(string name, Transform parent = null) where T : Component
+	public static T Create<T>(string name, Transform parent = null, bool fill = true) where T : Component
 	{
 		GameObject go = new GameObject(name);
 		if (parent != null)
 		{
 			go.transform.SetParent(parent, false);
 		}
-		return Add<T>(go);
+		else
+		{
+			_roots.Add(go.transform);
+		}
+		return fill ? Add<T>(go) : go.AddComponent<T>();
+	}
+
+	/// <summary>The live objects built at the top of a scene.</summary>
+	public static List<Component> Roots()
+	{
+		_roots.RemoveAll(r => r == null);
+		return new List<Component>(_roots);
+	}
+
+	/// <summary>Forgets what was built, before a scene is built anew.</summary>
+	public static void Clear()
+	{
+		Shared.Clear();
+		Skip.Clear();
 	}
 
 	public static T Add<T>(GameObject go) where T : Component

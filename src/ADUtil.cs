@@ -29,7 +29,10 @@ public class ADUtil : MonoSingleton<ADUtil>
     private const int GIFT_INTERVAL_SEC = 600;
 
     private IAdsSdkWrap _adsSdk;
-    private float _lastAwardVideoTime;
+    /// <summary>
+    /// Unscaled time a rewarded video last started; none has yet, which counts as long ago.
+    /// </summary>
+    private float _lastAwardVideoTime = float.NegativeInfinity;
 
     /// <summary>
     /// This build shows ads, so the play limit and the ad prices apply.

@@ -3,11 +3,11 @@ using UnityEngine;
 public class GameGlobalData
 {
     /// <summary>
-    /// Reads always return 9999999, while writes go straight to PlayerPrefs.
+    /// Kept in PlayerPrefs, so the stars survive a restart.
     /// </summary>
     public static int StarAmount
     {
-        get { return 9999999; }
+        get { return PlayerPrefs.GetInt("StarAmount", 0); }
         set { PlayerPrefs.SetInt("StarAmount", value); }
     }
 

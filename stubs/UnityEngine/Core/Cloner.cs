@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's Instantiate copying (UnityEngine): copies a GameObject tree with its
-// components and their serialized field values (public fields of the game's scripts, all non-
-// [NonSerialized] fields of the stand-ins), deep-copying arrays, lists and [Serializable] classes;
-// references to objects inside the copied tree point at the copies, other references are kept.
+// components and their serialized field values (public and [SerializeField] fields of the game's
+// scripts, all non-[NonSerialized] fields of the stand-ins), deep-copying arrays, lists and
+// [Serializable] classes; references to objects inside the copied tree point at the copies, other
+// references are kept.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(src.name) { layer = src.layer };
+            var go = new GameObject(src.name) { layer = src.layer, tag = src.tag };
             go.activeField = src.activeField;
             if (src.transform.GetType() != typeof(Transform)) go.AttachRaw((Transform)New(src.transform.GetType()));
             map[src] = go;
@@ -86,7 +87,7 @@ namespace UnityEngine
 #pragma warning disable SYSLIB0050
                     if (f.IsNotSerialized) continue;
 #pragma warning restore SYSLIB0050
-                    if (!ours && (!f.IsPublic || f.IsInitOnly)) continue;
+                    if (!ours && (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly)) continue;
                     if (Serializable(f.FieldType, ours)) list.Add(f);
                 }
             }

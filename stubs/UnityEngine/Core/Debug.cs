@@ -18,7 +18,7 @@ namespace UnityEngine
         static void Write(LogType type, object message, string stackTrace = null)
         {
             string text = message == null ? "Null" : message.ToString();
-            Console.WriteLine(type == LogType.Log ? text : "[" + type + "] " + text);
+            Console.WriteLine(type == LogType.Log ? text : "[" + type + "] " + text + (type == LogType.Exception ? "\n" + stackTrace : ""));
             Application.RaiseLog(text, stackTrace, type);
         }
     }

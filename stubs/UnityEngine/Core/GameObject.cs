@@ -26,6 +26,7 @@ namespace UnityEngine
         public Transform transform { get; internal set; }
         public GameObject gameObject => this;
         public int layer { get; set; }
+        public string tag { get; set; } = "Untagged";
 
         public bool activeSelf => activeField;
 
@@ -67,6 +68,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            if (type == typeof(Transform)) return transform;
             if (type == typeof(RectTransform))
             {
                 if (transform is RectTransform existing) return existing;
@@ -113,6 +115,13 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        {
+            var list = new List<Component>();
+            Collect(this, includeInactive, list, false);
+            return list.FindAll(type.IsInstanceOfType).ToArray();
+        }
+
         static bool Collect<T>(GameObject go, bool includeInactive, List<T> list, bool firstOnly)
         {
             if (!includeInactive && !go.ActiveChain) return false;
@@ -145,7 +154,7 @@ namespace UnityEngine
         {
             bool rooted = name.StartsWith("/");
             string[] parts = name.Trim('/').Split('/');
-            foreach (GameObject go in EngineHost.objects.ToArray())
+            foreach (GameObject go in EngineHost.objects)
             {
                 if (go.destroyed || !go.activeInHierarchy) continue;
                 Transform t = go.transform;

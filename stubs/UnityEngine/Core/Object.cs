@@ -61,7 +61,7 @@ namespace UnityEngine
         // The first component of type T on an active object (creation order).
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in EngineHost.objects.ToArray())
+            foreach (GameObject go in EngineHost.objects)
             {
                 if (!go.activeInHierarchy) continue;
                 if (go is T self) return self;

@@ -45,7 +45,7 @@ namespace UnityEngine
             if (registered.TryGetValue(path, out Object r) && r)
             {
                 if (type.IsInstanceOfType(r)) return r;
-                if (typeof(Component).IsAssignableFrom(type) && r is GameObject rg) return rg.GetComponent(type);
+                if (typeof(Component).IsAssignableFrom(type) && r is GameObject rg) return rg.FindComponent(type);
             }
             if (cache.TryGetValue((path, type), out Object hit) && hit) return hit;
             Object made = null;

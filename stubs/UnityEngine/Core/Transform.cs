@@ -107,7 +107,7 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 
-        public Vector3 lossyScale => parentField is null ? ls : Vector3.Scale(parentField.lossyScale, ls);
+        internal Vector3 lossyScale => parentField is null ? ls : Vector3.Scale(parentField.lossyScale, ls);
 
         public Vector3 up
         {
@@ -115,8 +115,6 @@ namespace UnityEngine
             set => rotation = Quaternion.FromToRotation(Vector3.up, value);
         }
 
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p)
         {
@@ -124,23 +122,16 @@ namespace UnityEngine
             return parentField is null ? q : parentField.TransformPoint(q);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 p)
+        internal Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 q = parentField is null ? p : parentField.InverseTransformPoint(p);
             q = Quaternion.Inverse(lr) * (q - lp);
             return new Vector3(Div(q.x, ls.x), Div(q.y, ls.y), Div(q.z, ls.z));
         }
 
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion r = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) lr = lr * r;
-            else rotation = r * rotation;
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
+        // Turns about the object's own axes.
+        public void Rotate(Vector3 eulers) => lr = lr * Quaternion.Euler(eulers);
+        public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle));
 
         public void Translate(Vector3 translation) => Translate(translation, Space.Self);
 

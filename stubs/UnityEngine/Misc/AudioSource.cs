@@ -15,7 +15,6 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public bool mute { get; set; }
-        public float volume { get; set; } = 1f;
 
         // Playing from Play until Stop; a clip that does not loop ends after its length.
         public bool isPlaying =>

@@ -52,6 +52,5 @@ namespace UnityEngine
 
     public partial class SpriteMask : Renderer
     {
-        public Sprite sprite { get; set; }
     }
 }

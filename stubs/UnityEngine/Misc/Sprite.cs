@@ -4,19 +4,19 @@ namespace UnityEngine
 {
     public partial class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
+        Texture2D _texture;
+        Vector2 _pivot;            // in pixels from the rect's lower left corner
+        float _pixelsPerUnit = 100f;
+
         public Rect rect { get; private set; }
-        // Pivot in pixels from the rect's lower left corner.
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100f;
 
         public Bounds bounds
         {
             get
             {
-                Vector2 size = rect.size / pixelsPerUnit;
-                Vector2 center = (rect.size / 2f - pivot) / pixelsPerUnit;
-                return new Bounds(center, new Vector3(size.x, size.y, 0f));
+                Vector2 size = rect.size / _pixelsPerUnit;
+                Vector2 center = (rect.size / 2f - _pivot) / _pixelsPerUnit;
+                return new Bounds(center, size);
             }
         }
 
@@ -25,10 +25,10 @@ namespace UnityEngine
         {
             return new Sprite
             {
-                texture = texture,
+                _texture = texture,
                 rect = rect,
-                pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height),
-                pixelsPerUnit = pixelsPerUnit,
+                _pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height),
+                _pixelsPerUnit = pixelsPerUnit,
             };
         }
     }

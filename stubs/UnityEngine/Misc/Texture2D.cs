@@ -19,7 +19,7 @@ namespace UnityEngine
     {
         Color[] _pixels;
 
-        public TextureFormat format { get; private set; }
+        readonly TextureFormat format;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
@@ -35,13 +35,6 @@ namespace UnityEngine
         {
             if (x >= 0 && y >= 0 && x < width && y < height)
                 _pixels[y * width + x] = color;
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            x = Math.Clamp(x, 0, width - 1);
-            y = Math.Clamp(y, 0, height - 1);
-            return _pixels[y * width + x];
         }
 
         // Copies the given screen area to (destX, destY). Nothing is rendered here, so the screen reads as opaque black.

@@ -5,13 +5,11 @@ namespace UnityEngine.UI
     {
         float _value;
 
-        public float minValue { get; set; } = 0f;
-        public float maxValue { get; set; } = 1f;
-
+        // Kept in the default range 0..1.
         public float value
         {
             get => _value;
-            set => _value = Mathf.Clamp(value, minValue, maxValue);
+            set => _value = Mathf.Clamp01(value);
         }
     }
 

@@ -36,7 +36,5 @@ namespace UnityEngine
                 return new Quaternion((float)(s1 * Math.Sin(u2)), (float)(s1 * Math.Cos(u2)), (float)(s2 * Math.Sin(u3)), (float)(s2 * Math.Cos(u3)));
             }
         }
-
-        public static Quaternion rotation => rotationUniform;
     }
 }
