@@ -62,18 +62,18 @@ public static class SceneBuilder
 		{
 			Shared[type] = c;
 		}
-		Fill(c, depth);
+		Fill(c, c, depth);
 		return c;
 	}
 
-	public static void Fill(object target, int depth)
+	public static void Fill(object target, Component owner, int depth)
 	{
 		for (Type t = target.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly && t != typeof(object); t = t.BaseType)
 		{
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				bool serialized = f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
-				if (!serialized || f.IsNotSerialized || f.IsInitOnly || f.GetValue(target) != null && !(f.GetValue(target) is UnityEngine.Object))
+				if (!serialized || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || f.GetValue(target) != null && !(f.GetValue(target) is UnityEngine.Object))
 				{
 					continue;
 				}
@@ -82,7 +82,7 @@ public static class SceneBuilder
 				{
 					continue;
 				}
-				object made = Make(f.FieldType, f.Name, target as Component, depth);
+				object made = Make(f.FieldType, f.Name, owner, depth);
 				if (made != null)
 				{
 					f.SetValue(target, made);
@@ -125,10 +125,10 @@ public static class SceneBuilder
 			}
 			return Add(Child(owner, name), type, depth + 1);
 		}
-		if (!typeof(UnityEngine.Object).IsAssignableFrom(type) && type.IsClass && type.IsSerializable && type.GetConstructor(Type.EmptyTypes) != null)
+		if (!typeof(UnityEngine.Object).IsAssignableFrom(type) && type.IsClass && (type.Attributes & TypeAttributes.Serializable) != 0 && type.GetConstructor(Type.EmptyTypes) != null)
 		{
 			object o = Activator.CreateInstance(type);
-			Fill(o, depth + 1);
+			Fill(o, owner, depth + 1);
 			return o;
 		}
 		return null;
