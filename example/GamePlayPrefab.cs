@@ -1,17 +1,174 @@
+using System;
+using System.Reflection;
+using DynamicLight2D;
 using UnityEngine;
 
 /// <summary>
 /// GamePlayCtrl.GamePlayPrefab, the round's root: the mode controllers on the root, and below it the
-/// parts ReloadPlayThings looks up, with the plainest data one round of each mode needs.
+/// parts ReloadPlayThings looks up, with the plainest data one round of each mode needs: one enemy
+/// type for every level, one plain boss for every boss room, the rifle and its bullet. Templates the
+/// round clones by name sit inactive below it; the enemy wraps are prefabs of their own.
 /// </summary>
 public static class GamePlayPrefab
 {
+	public const int Levels = 18, Missions = 10;
+	public static readonly string[] Bosses = { "Lizard", "WolfKing", "Millipede", "Punk", "Chaos" };
+
 	public static GameObject Build()
 	{
 		GameObject root = EngineHost.CreatePrefab("GamePlayPrefab");
-		SceneBuilder.Add<ArcadeLevelModeCtrl>(root);
-		SceneBuilder.Add<MissionModeCtrl>(root);
-		SceneBuilder.Add<EndlessLevelModeCtrl>(root);
+		Transform t = root.transform;
+		root.AddComponent<ArcadeLevelModeCtrl>(); root.AddComponent<DbgProbe>();
+		root.AddComponent<MissionModeCtrl>();
+		EndlessLevelModeCtrl endless = root.AddComponent<EndlessLevelModeCtrl>();
+		EnemyWrapBase enemy = EnemyTemplates.Wrap<EnemyWrapBase, Enemy>(EnemyTemplates.EnemyName, 100, 1, EnemyTemplates.Velocity);
+		EnemyWrapBoss boss = EnemyTemplates.Wrap<EnemyWrapBoss, EnemyBoss>("Boss_wrap", 1000, 5, 0.04f);
+
+		// The player's light: bullets stop hitting past its radius; guns aim at ShootAtPoint (up).
+		GameObject lightGo = EnemyTemplates.Child(t, "PlayerLightSector", Vector3.zero);
+		lightGo.AddComponent<DynamicLight>().LightRadius = 20f;
+		PlayerLightSector light = lightGo.AddComponent<PlayerLightSector>();
+		SceneBuilder.Shared[typeof(PlayerLightSector)] = light;
+		light.TheLight = lightGo.GetComponent<DynamicLight>();
+		light.ShootAtPoint = EnemyTemplates.Child(lightGo.transform, "ShootAtPoint", new Vector3(0f, 5f, 0f)).transform;
+		SceneBuilder.Fill(light, light, 0);
+
+		EnemyRuntimeParent enemies = Part<EnemyRuntimeParent>(t, "EnemyRuntimeParent");
+		enemies.NotCalculateParent = EnemyTemplates.Child(t, "NotCalculateParent", Vector3.zero).transform;
+		EnemyTemplates.Child(t, "BulletRuntimeParent", Vector3.zero);
+		Part<DeadBodyPool>(t, "DeadBodyPool");
+		Part<FXCtrl>(t, "FXCtrl");
+		Part<AutoAimDetectArea>(t, "AutoAimDetectArea").gameObject.AddComponent<CircleCollider2D>().radius = 3f;
+		SceneBuilder.Add<BGMMgr>(EnemyTemplates.Child(t, "BGMMgr", Vector3.zero));
+		SceneBuilder.Add<PlayerCenterLight>(EnemyTemplates.Child(t, "PlayerCenterLight", Vector3.zero));
+		SoundEffectObjMgr sounds = SceneBuilder.Add<SoundEffectObjMgr>(EnemyTemplates.Child(t, "SoundEffectObjMgr", Vector3.zero));
+		// Every sound name shares one controller, which plays (copies of) one source with a clip.
+		AudioSource source = EnemyTemplates.Child(sounds.HitOnBodyFleshSE.transform, "Sound", Vector3.zero).AddComponent<AudioSource>();
+		source.clip = Resources.Load<AudioClip>("Sounds/blank");
+		sounds.HitOnBodyFleshSE.Sounds = sounds.RifleSE.OtherShotSounds = new[] { source };
+
+		// Pooled templates, found by name: the rifle's bullet and the hit particles of each skin.
+		GamePlayObjMgr objs = Part<GamePlayObjMgr>(t, "GamePlayObjMgr");
+		GameObject bullet = EnemyTemplates.Child(objs.transform, "RifleBullet", Vector3.zero);
+		bullet.SetActive(false);
+		bullet.AddComponent<CircleCollider2D>().radius = 0.1f;
+		bullet.AddComponent<Rigidbody2D>();
+		bullet.AddComponent<Movement>();
+		// A fresh shot index each frame, so an enemy never takes a reused bullet for one that hit it.
+		Bullet b = bullet.AddComponent<Bullet>();
+		b.NeedRefreshIdx = true;
+		b.RefreshIdxInterval = 0f;
+		Transform fx = EnemyTemplates.Child(objs.transform, "ParticleOnHitPools", Vector3.zero).transform;
+		foreach (string skin in Enum.GetNames(typeof(Enemy.ESkinType)))
+		{
+			GameObject p = EnemyTemplates.Child(fx, "Body" + skin + "OnHit", Vector3.zero);
+			p.SetActive(false);
+			p.AddComponent<ParticleSystem>();
+			p.AddComponent<SimpleParticleItem>();
+		}
+
+		// The player with the starting rifle in every gun field of its package; the skills share
+		// one other gun (they hide theirs), which shoots the same bullet.
+		GameObject playerGo = EnemyTemplates.Child(t, "GuardPlayer", Vector3.zero);
+		playerGo.AddComponent<CircleCollider2D>().radius = 0.5f;
+		GuardPlayer player = SceneBuilder.Add<GuardPlayer>(playerGo);
+		((Gun)SceneBuilder.Shared[typeof(Gun)]).BulletName = "RifleBullet";
+		Gun rifle = EnemyTemplates.Child(playerGo.transform, "RifleGun", Vector3.zero).AddComponent<Gun>();
+		rifle.BulletName = "RifleBullet";
+		rifle.Att = 35;
+		rifle.FiringInterval = 0.25f;
+		foreach (FieldInfo f in typeof(GuardPlayerGunPackage).GetFields())
+		{
+			if (f.FieldType == typeof(Gun))
+			{
+				f.SetValue(player.GunPackage, rifle);
+			}
+		}
+		player.CurrGun = player.GunPackage.Slot0 = player.GunPackage.Slot1 = null;
+		player.SkillPackage.ShadowGun.ShadowBotTpl.gameObject.SetActive(false);
+		// One animator is shared by the led and the skill bullets: it knows their clips.
+		player.Led.LedAnim.AnimDefList = Array.ConvertAll(new[] { "Normal", "Warning", "Alert", "Lauch", "Dead" },
+			n => new Simple2DAnimation { Name = n, FrameSprites = new[] { Resources.Load<Sprite>("Sprites/blank") } });
+		player.Led.LedAnim.SR = player.Led.LedAnim.SR ?? player.Led.LedAnim.gameObject.AddComponent<SpriteRenderer>();
+		// Endless extras (pusher, snake, chest...) all use the plain enemy.
+		NotCalculateThingsCtrl extras = endless.NotCalculateThingCtrl = Part<NotCalculateThingsCtrl>(t, "NotCalculateThingsCtrl");
+		extras.WallPusherTpl = extras.BonusSnakeTpl = extras.MandraTpl = extras.ProtectBarTpl = extras.ChestTpl = extras.SekiroTpl = enemy;
+		SceneBuilder.Fill(extras, extras, 0);
+		extras.ChestItemEffect.gameObject.SetActive(false);
+		extras.PortalRuntime.gameObject.SetActive(false);
+		extras.DefenseGun.SetActive(false);
+
+		// One enemy type, picked for every arcade level; rewards and milk confs alike.
+		Part<EnemyTypeList>(t, "EnemyTypeList").Datas = new[]
+		{
+			new EnemyTypeList.EnemyRuntimeData { WrapGOName = enemy.name, HP = 100, TouchPlayerDuration = EnemyTemplates.Distance / (float)Math.Sqrt(EnemyTemplates.Velocity) },
+		};
+		WaveCategoryList waves = Part<WaveCategoryList>(t, "WaveCategoryList");
+		waves.ComputerWaveCtrlTemplate = EnemyTemplates.ComputerWave();
+		Transform tw = waves.transform;
+		foreach (string dir in new[] { "ArcadeLevelPickConf", "ArcadeLevelPickConf_Hard" })
+		{
+			Transform d = EnemyTemplates.Child(tw, dir, Vector3.zero).transform;
+			for (int i = 1; i <= Levels; i++)
+			{
+				Pick(d, "Level_" + i, enemy);
+			}
+		}
+		Transform milk = EnemyTemplates.Child(tw, "MilkPickConf", Vector3.zero).transform;
+		Pick(milk, "Normal", enemy);
+		Pick(milk, "Hard", enemy);
+		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf", Vector3.zero).transform);
+		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf_Hard", Vector3.zero).transform);
+		Transform tutorial = EnemyTemplates.Child(tw, "ArcadeTutorialLevels", Vector3.zero).transform;
+		EnemyTemplates.Wave<TutorialFirstLevelWaveCtrl>(tutorial, "1_1", enemy, 1, 1);
+		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "2_1", enemy, 2, 1);
+		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "3_1", enemy, 2, 2);
+		Transform bossWaves = EnemyTemplates.Child(tw, "BossWaves", Vector3.zero).transform;
+		foreach (string name in Bosses)
+		{
+			EnemyTemplates.Wave<WaveCtrl>(bossWaves, "Boss_" + name, boss, 1);
+		}
+
+		// Missions: a config and two waves each, the second a little bigger.
+		Transform missions = Part<MissionWaveList>(t, "MissionWaveList").transform;
+		for (int i = 1; i <= Missions; i++)
+		{
+			Transform m = EnemyTemplates.Child(missions, "missions_" + i, Vector3.zero).transform;
+			m.gameObject.AddComponent<MissionConfig>().Award = i;
+			EnemyTemplates.Wave<WaveCtrl>(m, "Wave1", enemy, 1, 1);
+			EnemyTemplates.Wave<WaveCtrl>(m, "Wave2", enemy, 2, 1 + i / 3);
+		}
+		Rewards(Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform);
 		return root;
+	}
+
+	/// <summary>A child holding a new T, shared with the fields the builder fills later.</summary>
+	static T Part<T>(Transform parent, string name) where T : Component
+	{
+		T c = EnemyTemplates.Child(parent, name, Vector3.zero).AddComponent<T>();
+		SceneBuilder.Shared[typeof(T)] = c;
+		return c;
+	}
+
+	static void Pick(Transform dir, string name, EnemyWrapBase enemy)
+	{
+		Part<ArcadeLevelPickConf>(dir, name).EnemyPool = new[] { new ArcadeLevelPickConf.EnemyPickRow { EnemyWrap = enemy } };
+	}
+
+	/// <summary>Level_1..Level_N reward confs offering a gun, a skill and an ability.</summary>
+	static void Rewards(Transform dir)
+	{
+		for (int i = 1; i <= Levels; i++)
+		{
+			ArcadeLevelRewardConf c = Part<ArcadeLevelRewardConf>(dir, "Level_" + i);
+			c.Guns = Rows("WIMachineGun", "WIShotGun");
+			c.Skills = Rows("SIFlashLight", "SISelfProtection");
+			c.Abilities = Rows("AIMaxHPLv1", "AICriticalLv1");
+		}
+	}
+
+	static ArcadeLevelRewardConf.ItemRewardConf[] Rows(params string[] names)
+	{
+		return Array.ConvertAll(names, n => new ArcadeLevelRewardConf.ItemRewardConf { ItemClassName = n });
 	}
 }

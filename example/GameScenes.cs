@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 /// <summary>
 /// The game's two scenes and the round's root, built in code in their shortest form (the editor's
@@ -61,11 +62,112 @@ public static class GameScenes
 		SceneBuilder.Create<PlayerInputCtrl>("PlayerInputCtrl");
 		SceneBuilder.Create<GameInputCtrl>("GameInputCtrl");
 		UICanvas canvas = SceneBuilder.Create<UICanvas>("UICanvas");
+		BuildMenus(canvas);
 		// The scene holds every panel closed; the Enter methods open them.
 		foreach (UIPanel panel in canvas.GetComponentsInChildren<UIPanel>(true))
 		{
 			panel.gameObject.SetActive(false);
 		}
+	}
+
+	/// <summary>
+	/// What the menu panels hold beyond their fields: tab heads, the upgrade and research lists with
+	/// their row templates, the option rows and the story steps.
+	/// </summary>
+	static void BuildMenus(UICanvas canvas)
+	{
+		string[] items = SkillItemMgr.GetAllSkillItem().Select(i => i.GetType().Name)
+			.Concat(AbilityRelationMgr.GetAllFirstLvItem().Select(i => i.GetType().Name)).ToArray();
+		string[] skills = items.Where(n => n.StartsWith("SI")).ToArray(), abilities = items.Where(n => n.StartsWith("AI")).ToArray();
+
+		UIPanelUpgrade upgrade = canvas.PanelUpgrade;
+		Tabs(upgrade.UpgradeTabTypeCtrl);
+		SceneBuilder.Shared.Remove(typeof(TwoStateItemCtrl));
+		UIUpgradeItem upgradeRow = Template<UIUpgradeItem>(upgrade.transform);
+		foreach ((ScrollRect view, string[] names) in new[] { (upgrade.ScrollViewSkill, skills), (upgrade.ScrollViewAbilities, abilities) })
+		{
+			UIUpgradeItemOrder order = SceneBuilder.Create<UIUpgradeItemOrder>("Items", view.transform, false);
+			order.ItemNames = names;
+			order.theItemTmplt = upgradeRow;
+		}
+
+		UIPanelUnlock unlock = canvas.PanelUnlock;
+		Tabs(unlock.TabTypeCtrl);
+		UIUnlockResearchItem researchRow = Template<UIUnlockResearchItem>(unlock.transform);
+		Object.DestroyImmediate(unlock.SkillItemsOrder.gameObject); // the builder's one, shared by both fields
+		unlock.SkillItemsOrder = ResearchList(unlock.ScrollViewSkill, skills, researchRow);
+		unlock.AbilityItemsOrder = ResearchList(unlock.ScrollViewAbilities, abilities, researchRow);
+
+		// Each level or star row shows an "off" look as its first child and an "on" look as its second.
+		foreach (TwoStateItemCtrl row in canvas.GetComponentsInChildren<TwoStateItemCtrl>(true))
+		{
+			if (row.ItemTemplate.transform.childCount == 0)
+			{
+				new GameObject("Off").transform.SetParent(row.ItemTemplate.transform, false);
+				new GameObject("On").transform.SetParent(row.ItemTemplate.transform, false);
+				row.ItemTemplate.SetActive(false);
+			}
+		}
+
+		// The options: a title, the language choice, four switches and the resolutions.
+		Transform config = canvas.PanelConfig.transform;
+		SceneBuilder.Create<LocalizeText>("Title", config).LocalizationKey = "panel_ability";
+		UILanguageCtrl language = SceneBuilder.Create<UILanguageCtrl>("Language", config, false);
+		language.OwnerPanel = canvas.PanelConfig;
+		language.ScrollFocus = SceneBuilder.Create<UIScrollFocus>("Languages", language.transform);
+		foreach (string lan in new[] { "Chinese", "English" })
+		{
+			SceneBuilder.Create<UIOptionUtil>(lan, language.ScrollFocus.ParentTrans, false).StrKey = lan;
+		}
+		OptionRow<ToggleBGMMute>(config);
+		OptionRow<ToggleVibrate>(config);
+		OptionRow<ToggleFullScreen>(config);
+		OptionRow<ToggleDynamicJoystick>(config);
+		UIResolutionOptions resolutions = SceneBuilder.Create<UIResolutionOptions>("Resolutions", config, false);
+		resolutions.GLG = SceneBuilder.Create<GridLayoutGroup>("Grid", resolutions.transform);
+		resolutions.SeqCtrl = SceneBuilder.Add<UISeqController>(resolutions.gameObject);
+		resolutions.ItemTemplate = Template<UIResolutionItem>(resolutions.transform);
+
+		UIPanelStory story = canvas.PanelStory;
+		story.BeginStorySteps.AddRange(Enumerable.Range(1, 4).Select(i => Step("story_begin_" + i)));
+		story.NormalEndStorySteps.AddRange(Enumerable.Range(1, 3).Select(i => Step("story_normal_end_" + i)));
+		story.HardEndStorySteps.AddRange(Enumerable.Range(1, 3).Select(i => Step("story_hard_end_" + i)));
+	}
+
+	static UIUnlockResearchItemOrder ResearchList(ScrollRect view, string[] names, UIUnlockResearchItem row)
+	{
+		UIUnlockResearchItemOrder order = SceneBuilder.Create<UIUnlockResearchItemOrder>("Items", view.transform, false);
+		order.ItemNames = names;
+		order.theItemTmplt = row;
+		order.SeqController = order.gameObject.AddComponent<UISeqController>();
+		return order;
+	}
+
+	static void Tabs(UITabCtrl tabs)
+	{
+		SceneBuilder.Create<UITabHead>("Skills", tabs.transform);
+		SceneBuilder.Create<UITabHead>("Abilities", tabs.transform);
+	}
+
+	/// <summary>A list row's template: hidden, navigable once copied.</summary>
+	static T Template<T>(Transform parent) where T : Component
+	{
+		T t = SceneBuilder.Create<T>("ItemTemplate", parent);
+		t.gameObject.AddComponent<UISeqItem>();
+		t.gameObject.SetActive(false);
+		return t;
+	}
+
+	/// <summary>An option row: a switch and its toggle, confirmed from the keyboard by its UIOptionAreaCtrl.</summary>
+	static void OptionRow<T>(Transform parent) where T : Component
+	{
+		T row = SceneBuilder.Create<T>(typeof(T).Name, parent);
+		row.gameObject.AddComponent<UIOptionAreaCtrl>().Tgl = row.GetComponentInChildren<Toggle>();
+	}
+
+	static UIPanelStory.StoryStep Step(string key)
+	{
+		return new UIPanelStory.StoryStep { ImageName = key, TxtKey = key };
 	}
 
 	/// <summary>What the example prints after each press: the main state, the open panels, stars and the round.</summary>

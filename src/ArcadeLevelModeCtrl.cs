@@ -92,7 +92,9 @@ public class ArcadeLevelModeCtrl : MonoBehaviour {
 		StarGotInRuntime = 0;
 		if (!IsTutorial)
 		{
+			// Saved at once: ArcadeLevelCtrl reads the stored count, this play included.
 			GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.PlayTimes, 1);
+			GamePlayCtrl.Instance.RuntimeStat.SaveCaches();
 		}
 		GoNextLevel();
 	}

@@ -10,11 +10,6 @@ public class GameContentLock
         return GameSave.GetInt(GameDef.SAVE_LOCKV2_PREFIX + GetType().Name, 0) > 0;
     }
 
-    public virtual void SetUnlocked()
-    {
-        GameSave.SetInt(GameDef.SAVE_LOCKV2_PREFIX + GetType().Name, 1);
-    }
-
     public virtual string GetUnlockTip()
     {
         return "unlock_tip_" + GetType().Name;

@@ -262,7 +262,7 @@ public class NotCalculateThingsCtrl : MonoBehaviour
     /// </summary>
     public void CalculateAndReleaseThings()
     {
-        if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelGoTypeInfo.EGoType.Normal && NextExtraStick)
+        if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelModeCtrl.ENextToGoType.Normal && NextExtraStick)
         {
             NextExtraStick = false;
             ReleaseWallPusher();
@@ -275,7 +275,7 @@ public class NotCalculateThingsCtrl : MonoBehaviour
             _shouldReleaseSekiro = false;
             Invoke("ReleaseSekiro", 3);
         }
-        else if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelGoTypeInfo.EGoType.Normal && RandomUtil.RandomIdx(100) < 18)
+        else if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelModeCtrl.ENextToGoType.Normal && RandomUtil.RandomIdx(100) < 18)
         {
             // Split of k: 0-29 barrier, 30-59 turret, 60-79 portal, 80-99 wall pusher, inside an
             // 18% chance.
@@ -327,7 +327,7 @@ public class NotCalculateThingsCtrl : MonoBehaviour
 
         // Chests spawn only on Normal levels; otherwise the need flag stays set and carries over
         // to a later Normal level.
-        if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelGoTypeInfo.EGoType.Normal && ThisLevelNeedChest)
+        if (GamePlayCtrl.Instance.EndlessLevelMode.NextToGoType == EndlessLevelModeCtrl.ENextToGoType.Normal && ThisLevelNeedChest)
         {
             ThisLevelNeedChest = false;
             Invoke("ReleaseChest", UnityEngine.Random.Range(1f, 18f));

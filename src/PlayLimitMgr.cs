@@ -127,6 +127,7 @@ public class PlayLimitMgr : MonoSingleton<PlayLimitMgr>
 
     public bool CostPL()
     {
+        GetPLInfo();
         if(ReducePL())
         {
 			// Restarts the clock only when this play takes the count down from full. While below
@@ -143,6 +144,7 @@ public class PlayLimitMgr : MonoSingleton<PlayLimitMgr>
 
     public bool CanPlayByLimit()
     {
+        GetPLInfo();
 		if (GetLeftPL() > 0)
 		{
 			return true;

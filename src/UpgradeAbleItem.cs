@@ -36,12 +36,11 @@ public class UpgradeAbleItem : Item
         return "UP_" + this.GetType().Name;
     }
     /// <summary>
-    /// The base returns the max level, so an item that does not override this is always at max and
-    /// Upgrade never writes.
+    /// Saved under GetUpLevelKey; level 1 until the first upgrade.
     /// </summary>
     public virtual int GetUpLevel()
     {
-        return GetMaxLevel();
+        return GameSave.GetInt(GetUpLevelKey(), 1);
     }
     public virtual int GetMaxLevel()
     {
