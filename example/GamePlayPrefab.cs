@@ -11,16 +11,17 @@ using UnityEngine;
 /// </summary>
 public static class GamePlayPrefab
 {
-	public const int Levels = 18, Missions = 10;
+	public const int Levels = 30, Missions = 10;
 	public static readonly string[] Bosses = { "Lizard", "WolfKing", "Millipede", "Punk", "Chaos" };
 
 	public static GameObject Build()
 	{
 		GameObject root = EngineHost.CreatePrefab("GamePlayPrefab");
 		Transform t = root.transform;
-		root.AddComponent<ArcadeLevelModeCtrl>(); root.AddComponent<DbgProbe>();
+		root.AddComponent<ArcadeLevelModeCtrl>();
 		root.AddComponent<MissionModeCtrl>();
 		EndlessLevelModeCtrl endless = root.AddComponent<EndlessLevelModeCtrl>();
+		endless.RuntimeExtra = new EndlessRuntimeExtra();
 		EnemyWrapBase enemy = EnemyTemplates.Wrap<EnemyWrapBase, Enemy>(EnemyTemplates.EnemyName, 100, 1, EnemyTemplates.Velocity);
 		EnemyWrapBoss boss = EnemyTemplates.Wrap<EnemyWrapBoss, EnemyBoss>("Boss_wrap", 1000, 5, 0.04f);
 
@@ -54,10 +55,7 @@ public static class GamePlayPrefab
 		bullet.AddComponent<CircleCollider2D>().radius = 0.1f;
 		bullet.AddComponent<Rigidbody2D>();
 		bullet.AddComponent<Movement>();
-		// A fresh shot index each frame, so an enemy never takes a reused bullet for one that hit it.
-		Bullet b = bullet.AddComponent<Bullet>();
-		b.NeedRefreshIdx = true;
-		b.RefreshIdxInterval = 0f;
+		bullet.AddComponent<Bullet>();
 		Transform fx = EnemyTemplates.Child(objs.transform, "ParticleOnHitPools", Vector3.zero).transform;
 		foreach (string skin in Enum.GetNames(typeof(Enemy.ESkinType)))
 		{
@@ -98,7 +96,7 @@ public static class GamePlayPrefab
 		extras.PortalRuntime.gameObject.SetActive(false);
 		extras.DefenseGun.SetActive(false);
 
-		// One enemy type, picked for every arcade level; rewards and milk confs alike.
+		// One enemy type: every level (arcade, hard, endless) and the milk conf pick it.
 		Part<EnemyTypeList>(t, "EnemyTypeList").Datas = new[]
 		{
 			new EnemyTypeList.EnemyRuntimeData { WrapGOName = enemy.name, HP = 100, TouchPlayerDuration = EnemyTemplates.Distance / (float)Math.Sqrt(EnemyTemplates.Velocity) },

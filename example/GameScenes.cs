@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class GameScenes
 {
-	public static readonly string[] BGMNames = { "MainMenu", "BattleNormal", "HugeWave", "Intro", "BossChaosSummon1", "BossChaosStyle1Part2", "BossChaosStyle2", "BossChaosStyle3" };
+	public static readonly string[] BGMNames = { "MainMenu", "BattleNormal", "HugeWave", "Intro", "BossChaosSummon1", "BossChaosStyle1Part2", "BossChaosStyle2", "BossChaosStyle3", "BattleBossNormal" };
 
 	public static void Register()
 	{
@@ -47,6 +47,7 @@ public static class GameScenes
 
 		Camera cam = SceneBuilder.Create<Camera>("Main Camera");
 		SceneBuilder.Add<CameraFilterCtrl>(cam.gameObject);
+		(cam.GetComponent<CameraFilterCtrl>().FlashWhiteAsBossDead = cam.gameObject.AddComponent<CameraFilterPack_Drawing_Manga_FlashWhite>()).enabled = false; // EnemyBoss finds it on the camera
 
 		GameBGMCtrl bgm = SceneBuilder.Create<GameBGMCtrl>("GameBGMCtrl", null, false);
 		foreach (string name in BGMNames)
@@ -63,7 +64,13 @@ public static class GameScenes
 		SceneBuilder.Create<GameInputCtrl>("GameInputCtrl");
 		UICanvas canvas = SceneBuilder.Create<UICanvas>("UICanvas");
 		BuildMenus(canvas);
-		// The scene holds every panel closed; the Enter methods open them.
+		foreach (int i in Enumerable.Range(1, 10)) SceneBuilder.Create<UIMissionItem>("Mission" + i, canvas.PanelMissions.MissionBlockGrids); // the mission page's ten buttons
+		canvas.PanelGamePlay.MoneyStarDisp.Template.gameObject.AddComponent<RectTransform>().gameObject.SetActive(false); // the row each star gain copies
+		// The scene holds every panel and popup closed; the Enter methods and their callers open them.
+		foreach (Component popup in new Component[] { canvas.PowerPurchaseCtrl, canvas.GamePurchaseCtrl, canvas.TipAlert, canvas.RateC })
+		{
+			popup.gameObject.SetActive(false);
+		}
 		foreach (UIPanel panel in canvas.GetComponentsInChildren<UIPanel>(true))
 		{
 			panel.gameObject.SetActive(false);
@@ -119,6 +126,9 @@ public static class GameScenes
 		{
 			SceneBuilder.Create<UIOptionUtil>(lan, language.ScrollFocus.ParentTrans, false).StrKey = lan;
 		}
+		UIOptionAreaCtrl languageRow = language.gameObject.AddComponent<UIOptionAreaCtrl>();
+		languageRow.Btn = language.ScrollFocus.BtnNext;
+		languageRow.SecondBtn = language.ScrollFocus.BtnPrev;
 		OptionRow<ToggleBGMMute>(config);
 		OptionRow<ToggleVibrate>(config);
 		OptionRow<ToggleFullScreen>(config);
@@ -208,7 +218,7 @@ public static class GameScenes
 			}
 			if (level != null)
 			{
-				round += " wave " + (level.CurrentIdx + 1) + "/" + level.Waves.Length;
+				round += " wave " + System.Math.Min(level.CurrentIdx + 1, level.Waves.Length) + "/" + level.Waves.Length;
 			}
 			s["round"] = round;
 			if (play.Player != null)

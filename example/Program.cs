@@ -11,9 +11,10 @@ using UnityEngine;
 ///   a number            runs that many frames (60 a second)
 ///   Class.Method args   calls a public method on the scene object of that class (a static method
 ///                       on the class itself), as a button or key would; arguments are numbers,
-///                       true/false, enum names or words
+///                       true/false, enum names, words, or a scene object by class
+///                       ("UIItem:1" is the second active UIItem)
 ///   # ...               a comment
-/// After each line it prints what changed.
+/// After each line it prints what changed. With --new-save it starts from an empty save.
 /// </summary>
 public static class Program
 {
@@ -28,6 +29,10 @@ public static class Program
 				_log.Add(type + ": " + condition);
 			}
 		};
+		if (args.Contains("--new-save"))
+		{
+			PlayerPrefs.DeleteAll();
+		}
 		GameScenes.Register();
 		UnityEngine.SceneManagement.SceneManager.LoadScene(0);
 		EngineHost.Step();
@@ -99,6 +104,14 @@ public static class Program
 		if (type == typeof(string))
 		{
 			return word;
+		}
+		if (typeof(Component).IsAssignableFrom(type))
+		{
+			// "UIItem:1" is the second active UIItem of the scene.
+			string[] named = word.Split(':');
+			Type t = typeof(GameMainCtrl).Assembly.GetType(named[0]) ?? type;
+			List<Component> active = All(t).Where(c => c.gameObject.activeInHierarchy).ToList();
+			return active[named.Length > 1 ? int.Parse(named[1]) : 0];
 		}
 		return System.Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
 	}

@@ -10,9 +10,17 @@ public class GamePlayObjMgr : MonoBehaviour
 {
     protected Dictionary<string, GamePlayObjPool> _pools = new Dictionary<string, GamePlayObjPool>();
 
+    /// <summary>
+    /// Each shot gets a fresh index, as enemies ignore a bullet index that already hit them.
+    /// </summary>
     public Bullet GetBulletByName(string bulletName, Transform parent)
     {
-        return Fetch<Bullet>(bulletName, parent);
+        Bullet bullet = Fetch<Bullet>(bulletName, parent);
+        if (bullet != null)
+        {
+            bullet.Idx = IdxMgr.GetNextBulletIdx();
+        }
+        return bullet;
     }
 
     /// <summary>
