@@ -136,7 +136,7 @@ public static class GamePlayPrefab
 			EnemyTemplates.Wave<WaveCtrl>(m, "Wave1", enemy, 1, 1);
 			EnemyTemplates.Wave<WaveCtrl>(m, "Wave2", enemy, 2, 1 + i / 3);
 		}
-		Rewards(Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform);
+		Rewards(Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform, "MaxHP", "Critical"); // endless names ability families
 		return root;
 	}
 
@@ -154,14 +154,14 @@ public static class GamePlayPrefab
 	}
 
 	/// <summary>Level_1..Level_N reward confs offering a gun, a skill and an ability.</summary>
-	static void Rewards(Transform dir)
+	static void Rewards(Transform dir, params string[] abilities)
 	{
 		for (int i = 1; i <= Levels; i++)
 		{
 			ArcadeLevelRewardConf c = Part<ArcadeLevelRewardConf>(dir, "Level_" + i);
 			c.Guns = Rows("WIMachineGun", "WIShotGun");
 			c.Skills = Rows("SIFlashLight", "SISelfProtection");
-			c.Abilities = Rows("AIMaxHPLv1", "AICriticalLv1");
+			c.Abilities = Rows(abilities.Length > 0 ? abilities : new[] { "AIMaxHPLv1", "AICriticalLv1" });
 		}
 	}
 

@@ -64,6 +64,7 @@ public static class GameScenes
 		SceneBuilder.Create<GameInputCtrl>("GameInputCtrl");
 		UICanvas canvas = SceneBuilder.Create<UICanvas>("UICanvas");
 		BuildMenus(canvas);
+		BuildRoundPanels(canvas);
 		foreach (int i in Enumerable.Range(1, 10)) SceneBuilder.Create<UIMissionItem>("Mission" + i, canvas.PanelMissions.MissionBlockGrids); // the mission page's ten buttons
 		canvas.PanelGamePlay.MoneyStarDisp.Template.gameObject.AddComponent<RectTransform>().gameObject.SetActive(false); // the row each star gain copies
 		// The scene holds every panel and popup closed; the Enter methods and their callers open them.
@@ -89,8 +90,9 @@ public static class GameScenes
 
 		UIPanelUpgrade upgrade = canvas.PanelUpgrade;
 		Tabs(upgrade.UpgradeTabTypeCtrl);
-		SceneBuilder.Shared.Remove(typeof(TwoStateItemCtrl));
+		SceneBuilder.Shared.Remove(typeof(TwoStateItemCtrl), out Component starRow); // each row its own level row
 		UIUpgradeItem upgradeRow = Template<UIUpgradeItem>(upgrade.transform);
+		SceneBuilder.Shared[typeof(TwoStateItemCtrl)] = starRow;
 		foreach ((ScrollRect view, string[] names) in new[] { (upgrade.ScrollViewSkill, skills), (upgrade.ScrollViewAbilities, abilities) })
 		{
 			UIUpgradeItemOrder order = SceneBuilder.Create<UIUpgradeItemOrder>("Items", view.transform, false);
@@ -136,6 +138,7 @@ public static class GameScenes
 		UIResolutionOptions resolutions = SceneBuilder.Create<UIResolutionOptions>("Resolutions", config, false);
 		resolutions.GLG = SceneBuilder.Create<GridLayoutGroup>("Grid", resolutions.transform);
 		resolutions.SeqCtrl = SceneBuilder.Add<UISeqController>(resolutions.gameObject);
+		resolutions.SeqCtrl.InitOnAwake = false; // filled on Start
 		resolutions.ItemTemplate = Template<UIResolutionItem>(resolutions.transform);
 
 		UIPanelStory story = canvas.PanelStory;
@@ -144,12 +147,71 @@ public static class GameScenes
 		story.HardEndStorySteps.AddRange(Enumerable.Range(1, 3).Select(i => Step("story_hard_end_" + i)));
 	}
 
+	/// <summary>
+	/// The round's panels beyond their fields: the item heads of the reward choice, the endless
+	/// choice and backpack, the slot-switch rows, three fate cards, and the game-over award buttons.
+	/// </summary>
+	static void BuildRoundPanels(UICanvas canvas)
+	{
+		UIPanelChooseItem choose = canvas.PanelChooseItem;
+		choose.ItemHeads = Heads(choose.TabCtrl.transform, 3);
+		UIPanelEndlessLevelComplete endless = canvas.PanelEndlessLevelComplete;
+		endless.ChooseItems = Heads(endless.ItemChooseArea.transform, 2);
+		endless.Backpack.GunItems = Heads(endless.Backpack.transform, 2);
+		endless.Backpack.SkillItems = Heads(endless.Backpack.transform, 2);
+		choose.PanelChooseItemGunSwitch.SlotItems = Heads(choose.PanelChooseItemGunSwitch.transform, 2);
+		choose.PanelChooseItemSkillSwitch.SlotItems = Heads(choose.PanelChooseItemSkillSwitch.transform, 2);
+		choose.PanelChooseItemGunSwitch.transform.SetParent(canvas.transform, false); // popups of both choices
+		choose.PanelChooseItemSkillSwitch.transform.SetParent(canvas.transform, false);
+		CardsCtrl cards = endless.Cards;
+		cards.CardButtons = Enumerable.Range(0, 3).Select(i => SceneBuilder.Create<Button>("Card" + i, cards.ChooseArea.transform)).ToArray();
+		SceneBuilder.Add<UISeqController>(cards.HotKeyDealer.gameObject);
+		canvas.PanelGameOver.BtnMultiAward.AddComponent<Button>();
+		canvas.PanelGameOver.BtnEndlessMultiAward.AddComponent<Button>();
+		// Two skill buttons for each layout, and keys: "Pause" opens the pause panel, "Skill0"/"Skill1" use the skills.
+		UIPanelGamePlay gamePlay = canvas.PanelGamePlay;
+		gamePlay.SkillBtns = SkillButtons(gamePlay.PhoneDispThings.transform);
+		gamePlay.TabletSkillBtns = SkillButtons(gamePlay.TabletDispThings.transform);
+		UIHotKeyDealer keys = SceneBuilder.Create<UIHotKeyDealer>("HotKeys", gamePlay.transform);
+		keys.HotKeyConfList = new[] { Key("Pause", gamePlay.OpenPausePanel), Key("Skill0", () => gamePlay.SkillBtns[0].UseSkill()), Key("Skill1", () => gamePlay.SkillBtns[1].UseSkill()) };
+		// The tutorial tips, each a hidden child named after its tutorial.
+		foreach ((string tip, string key) in new[] { ("OnInjured", "on_injured"), ("Mission2SelfProtection", "mission2_self_protection"), ("Mission2Led", "mission2_led") })
+		{
+			LocalizeText text = SceneBuilder.Create<LocalizeText>(tip, canvas.TutorialCtrl.transform);
+			text.LocalizationKey = "tutorial_" + key;
+			text.gameObject.SetActive(false);
+		}
+	}
+
+	static SkillButton[] SkillButtons(Transform parent)
+	{
+		return Enumerable.Range(0, 2).Select(i =>
+		{
+			SkillButton b = SceneBuilder.Create<SkillButton>("SkillButton" + i, parent);
+			b.SkillSlotIdx = i;
+			return b;
+		}).ToArray();
+	}
+
+	static UIHotKeyDealer.HotKeyConf Key(string button, UnityEngine.Events.UnityAction action)
+	{
+		UIHotKeyDealer.HotKeyConf key = new UIHotKeyDealer.HotKeyConf { ButtonName = button, HotKeyEvent = new UIHotKeyDealer.HotKeyConf.RunEvent() };
+		key.HotKeyEvent.AddListener(action);
+		return key;
+	}
+
+	static UIItem[] Heads(Transform parent, int count)
+	{
+		return Enumerable.Range(0, count).Select(i => SceneBuilder.Create<UIItem>("Item" + i, parent)).ToArray();
+	}
+
 	static UIUnlockResearchItemOrder ResearchList(ScrollRect view, string[] names, UIUnlockResearchItem row)
 	{
 		UIUnlockResearchItemOrder order = SceneBuilder.Create<UIUnlockResearchItemOrder>("Items", view.transform, false);
 		order.ItemNames = names;
 		order.theItemTmplt = row;
 		order.SeqController = order.gameObject.AddComponent<UISeqController>();
+		order.SeqController.InitOnAwake = false; // Reorder fills it
 		return order;
 	}
 

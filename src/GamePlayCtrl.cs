@@ -194,7 +194,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 	/// </summary>
 	public void DestroyCurrentGamePlay()
 	{
-		if (GamePlay != null)
+		if (GamePlay != null && GamePlay.activeSelf)
 		{
 			int starGetLast = 0;
 			if (GamePlayMode == GameDef.EGamePlayMode.Arcade)

@@ -89,6 +89,7 @@ public class MissionModeCtrl : MonoBehaviour {
         if (CurrMission != null)
         {
             starGotByTake = CurrMission.StarGotInRuntime;
+            CurrMission.StarGotInRuntime = 0; // banked here with the award, not again on leaving
         }
 
         // Example: 0 awarded plus 2 picked up gives 2 stars. A StarItem is granted only when the

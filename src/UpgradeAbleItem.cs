@@ -110,7 +110,7 @@ public class UpgradeAbleItem : Item
             }
             else
             {
-                price += 5000 + (unlockTime-10)*300;
+                price += 5500 + (unlockTime-10)*300;
             }
             if(price > 12000){
                 price = 12000;

@@ -16,6 +16,8 @@ public static class World
 		EngineHost.Reset();
 		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "game-tests-prefs.json");
 		PlayerPrefs.DeleteAll();
+		JsonLocalization.ResetCurrentLan();
+		Screen.SetResolution(1920, 1080, true);
 		SceneBuilder.Clear();
 		GameScenes.Register();
 	}
@@ -26,6 +28,16 @@ public static class World
 		Fresh();
 		SceneManager.LoadScene(1);
 		EngineHost.Run(2);
+	}
+
+	/// <summary>The app closed and opened again on the same save: the logo scene, then the main menu.</summary>
+	public static void Restart()
+	{
+		EngineHost.Reset();
+		PlayerPrefs.FilePath = PlayerPrefs.FilePath;
+		SceneBuilder.Clear();
+		SceneManager.LoadScene(0);
+		EngineHost.RunSeconds(3.2f);
 	}
 
 	public static T Find<T>() where T : Component

@@ -1,0 +1,82 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 11: achievements reached from a round's stats, their tip and their list.</summary>
+public class AchievementTests
+{
+	static UIAchGotTipItem[] Tips()
+	{
+		UIAchGotTipCtrl ctrl = UICanvas.Instance.AchGotTipCtrl;
+		return ctrl.GetComponentsInChildren<UIAchGotTipItem>().Where(t => t != ctrl.ItemTmplt).ToArray();
+	}
+
+	[Fact]
+	public void StatReachingAGoalShowsATipAndTheListShowsItReached()
+	{
+		World.StartMain();
+		World.Press("UICanvas.EnterAchievementPanel");
+		UIPanelAchievement panel = UICanvas.Instance.PanelAchievement;
+		UIAchGotItem[] rows = panel.ItemParent.GetComponentsInChildren<UIAchGotItem>();
+		Assert.Equal(GameRuntimeAchMgr.AllAchs.Length, rows.Length);
+		Assert.Equal(JsonLocalization.GetLanText("ach_name_pass_tutorial"), rows[0].Name1.text);
+		Assert.Equal(Color.gray, rows[0].Icon.color);
+
+		new GamePlayRuntimeStat().AddToCache(GameStatistic.EItem.PassTutorialCnt, 1);
+
+		UIAchGotTipItem tip = Assert.Single(Tips());
+		Assert.Equal(JsonLocalization.GetLanText("ach_name_pass_tutorial"), tip.TxtName.text);
+		Assert.Equal(JsonLocalization.GetLanText("ach_desc_pass_tutorial"), tip.TxtDesc.text);
+		Assert.Equal(Color.white, tip.Icon.color);
+		World.Run(3.1f);
+		Assert.Empty(Tips());
+
+		World.Press("UICanvas.EnterMainPanel");
+		World.Press("UICanvas.EnterAchievementPanel");
+		Assert.Equal(Color.white, rows[0].Icon.color);
+		Assert.Equal(Color.gray, rows[1].Icon.color);
+		rows[0].OpenSharePanel();
+		Assert.True(panel.AchShowArea.activeSelf);
+		Assert.Equal(rows[0].Name1.text, panel.ShowName.text);
+	}
+
+	[Fact]
+	public void GoalCountsAcrossRoundsAndStopsOnceReached()
+	{
+		World.StartMain();
+		GameAchievementBase kills = GameRuntimeAchMgr.AllAchs.First(a => a.Id == "kill_1000");
+		new GamePlayRuntimeStat().AddToCache(GameStatistic.EItem.KillNum, 600);
+		new GamePlayRuntimeStat().AddToCache(GameStatistic.EItem.KillNum, 399);
+		Assert.False(kills.HasReached());
+		Assert.Empty(Tips());
+
+		GamePlayRuntimeStat round = new GamePlayRuntimeStat();
+		round.AddToCache(GameStatistic.EItem.KillNum, 1);
+		Assert.True(kills.HasReached());
+		Assert.Single(Tips());
+
+		round.AddToCache(GameStatistic.EItem.KillNum, 5);
+		Assert.Equal(1000, kills.GetAmount());
+		Assert.Single(Tips());
+		Assert.False(GameRuntimeAchMgr.AllAchs.First(a => a.Id == "play_50").HasReached());
+	}
+
+	/// <summary>A boss killed in an arcade round counts for the round's difficulty: Mild as normal, Hard as hard, others not.</summary>
+	[Theory]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Mild, "Boss001_wrap_Lizard", "kill_lizard")]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Hard, "Boss001_wrap_Lizard", "kill_lizard_hard")]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Mild, "Boss005_wrap_Chaos", null)]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Easy, "Boss004_wrap_Punk", null)]
+	public void BossKillsCountByTheRoundsDifficulty(ArcadeLevelModeCtrl.EDifficulty difficulty, string boss, string reached)
+	{
+		World.StartMain();
+		GamePlayCtrl.Instance.ArcadeDifficulty = difficulty;
+		GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Arcade);
+		World.Run(0.5f);
+
+		GamePlayCtrl.Instance.RuntimeStat.AddToCacheAsArcardeEnemyDead(boss);
+
+		Assert.Equal(reached, GameRuntimeAchMgr.AllAchs.SingleOrDefault(a => a.HasReached())?.Id);
+		Assert.Equal(reached == null ? 0 : 1, Tips().Length);
+	}
+}

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>What the round tests share: a save past the tutorial, the arcade start presses, frames until something happens, and the exceptions the engine logged.</summary>
+public static class Round
+{
+	public static readonly List<string> Exceptions = new List<string>();
+
+	static Round()
+	{
+		Application.logMessageReceived += (condition, stack, type) =>
+		{
+			if (type == LogType.Exception)
+			{
+				Exceptions.Add(condition + "\n" + stack);
+			}
+		};
+	}
+
+	public static GamePlayCtrl Play { get { return GamePlayCtrl.Instance; } }
+
+	/// <summary>The main menu on a save that has passed the tutorial once and holds these stars.</summary>
+	public static void Menu(int stars = 0)
+	{
+		World.StartMain();
+		Exceptions.Clear();
+		GameStatistic.SaveAddition(GameStatistic.EItem.PassTutorialCnt, 1);
+		GameGlobalData.AddStars(stars);
+	}
+
+	/// <summary>The arcade options: difficulty and character (ArcadeLevelModeCtrl's enum values), then start.</summary>
+	public static void Arcade(int difficulty = 1, int charactor = 3, int stars = 0)
+	{
+		Menu(stars);
+		World.Press("UICanvas.EnterGuardSubModePanel true");
+		World.Press("UIArcadeModeOptionCtrl.SetDifficulty " + difficulty);
+		World.Press("UIArcadeModeOptionCtrl.SetCharactor " + charactor);
+		World.Press("UIArcadeModeOptionCtrl.StartArcade");
+		World.Run(0.1f);
+	}
+
+	/// <summary>Steps frames until done holds, for at most that many seconds; says whether it held.</summary>
+	public static bool Until(Func<bool> done, float seconds)
+	{
+		for (int i = 0; i < seconds * 60 && !done(); i++)
+		{
+			EngineHost.Step();
+		}
+		return done();
+	}
+
+	public static bool Open(Component panel)
+	{
+		return panel.gameObject.activeInHierarchy;
+	}
+
+	public static void NoExceptions()
+	{
+		Assert.True(Exceptions.Count == 0, string.Join("\n", Exceptions));
+	}
+}
+
+/// <summary>Job 2: arcade defense, from the mode panel through levels, boss rooms, game over and retry.</summary>
+public class ArcadeTests
+{
+	[Fact]
+	public void EasyArcadeWithTheHunkClearsLevelOneIntoTheItemChoice()
+	{
+		Round.Arcade();
+		ArcadeLevelModeCtrl mode = Round.Play.ArcadeLevelMode;
+		Assert.Equal(ArcadeLevelModeCtrl.EDifficulty.Easy, mode.Difficulty);
+		Assert.Equal(ArcadeLevelModeCtrl.ECharactor.Hunk, mode.Charactor);
+		Assert.False(mode.IsTutorial);
+		Assert.Equal(1, (int)mode.LevelNumber);
+		Assert.Equal(1, GameStatistic.GetStatNumber(GameStatistic.EItem.PlayTimes));
+		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
+		Assert.Equal("BattleNormal", GameBGMCtrl.Instance.CurrentPlay.name);
+
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelChooseItem), 45));
+
+		Round.NoExceptions();
+		Assert.Equal(3, (int)Round.Play.Player.CurrentHP);
+		Assert.True((int)mode.StarGotInRuntime > 0);
+		Assert.Equal(1, GameStatistic.GetStatNumber(GameStatistic.EItem.LevelPassCnt));
+		Assert.Equal(GameStatistic.GetStatNumber(GameStatistic.EItem.MoneyEarnedSum), (int)mode.StarGotInRuntime);
+		UIItem[] heads = UICanvas.Instance.PanelChooseItem.ItemHeads;
+		Assert.IsAssignableFrom<WeaponItem>(heads[0].theItem);
+		Assert.IsAssignableFrom<SkillItem>(heads[1].theItem);
+		Assert.IsAssignableFrom<AbilityItem>(heads[2].theItem);
+		Assert.Equal(0, GameGlobalData.StarAmount);
+	}
+
+	[Fact]
+	public void ACharacterCostingMoreStarsThanHeldNeitherStartsNorRestarts()
+	{
+		Round.Menu(120);
+		World.Press("UICanvas.EnterGuardSubModePanel true");
+		World.Press("UIArcadeModeOptionCtrl.SetCharactor 1");
+		UIArcadeModeOptionCtrl options = World.Find<UIArcadeModeOptionCtrl>();
+		Assert.Equal("150", options.TxtCost.text);
+		World.Press("UIArcadeModeOptionCtrl.StartArcade");
+		World.Run(0.1f);
+		Assert.True(UICanvas.Instance.TipAlert.gameObject.activeSelf);
+		Assert.Equal(JsonLocalization.GetLanText("alert_not_enough_star"), UICanvas.Instance.TipAlert.AlertInfo.text);
+		Assert.Equal(GameMainCtrl.EMainState.MainMenu, GameMainCtrl.Instance.MainState);
+		Assert.Null(Round.Play.GamePlay);
+		Assert.Equal(120, GameGlobalData.StarAmount);
+
+		World.Press("UIArcadeModeOptionCtrl.SetCharactor 0");
+		Assert.Equal("100", options.TxtCost.text);
+		World.Press("UIArcadeModeOptionCtrl.StartArcade");
+		World.Run(0.1f);
+		Assert.Equal(20, GameGlobalData.StarAmount);
+		Assert.Equal(ArcadeLevelModeCtrl.ECharactor.Archer, Round.Play.ArcadeLevelMode.Charactor);
+
+		// No fire: the round ends; a retry needs the Archer's 100 stars again.
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 40));
+		GameObject ended = Round.Play.GamePlay;
+		int held = GameGlobalData.StarAmount; // 20 and the round's banked stars
+		Assert.InRange(held, 20, 99);
+		World.Press("GamePlayCtrl.RestartGame");
+		World.Run(0.1f);
+		Assert.True(Round.Open(UICanvas.Instance.PanelGameOver));
+		Assert.Equal(held, GameGlobalData.StarAmount);
+		GameGlobalData.AddStars(100 - held);
+		World.Press("GamePlayCtrl.RestartGame");
+		World.Run(0.1f);
+		Assert.Equal(0, GameGlobalData.StarAmount);
+		Assert.NotSame(ended, Round.Play.GamePlay);
+		Assert.Equal(1, (int)Round.Play.ArcadeLevelMode.LevelNumber);
+		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
+		Assert.False(Round.Open(UICanvas.Instance.PanelGameOver));
+		Assert.Equal(3, (int)Round.Play.Player.CurrentHP);
+		Round.NoExceptions();
+	}
+
+	/// <summary>Boss rooms: Easy at 4 and 8, Hard at 5, 10 and 18; huge waves of 3 at 13 (Easy), 12 and 17 (Hard); the tutorial has none.</summary>
+	[Theory]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Easy, false, "4 8", "13", 13)]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Hard, false, "5 10 18", "12 17", 18)]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Normal, true, "", "", 3)]
+	public void BossRoomsHugeWavesAndLastLevelFollowTheDifficulty(ArcadeLevelModeCtrl.EDifficulty difficulty, bool tutorial, string bosses, string huge, int last)
+	{
+		World.Fresh();
+		ArcadeLevelModeCtrl mode = new GameObject("Mode").AddComponent<ArcadeLevelModeCtrl>();
+		mode.SetDifficulty(difficulty);
+		mode.IsTutorial = tutorial;
+		List<int> bossLevels = new List<int>(), hugeLevels = new List<int>();
+		for (int level = 1; level <= 20; level++)
+		{
+			mode.LevelNumber = level;
+			if (mode.ShouldEnterBossRoom())
+			{
+				bossLevels.Add(level);
+				mode.SetHasEnteredBossRoom();
+				Assert.False(mode.ShouldEnterBossRoom());
+			}
+			if (mode.GetWaveCntByLevelNumber(level) == 3)
+			{
+				hugeLevels.Add(level);
+			}
+		}
+		Assert.Equal(bosses, string.Join(" ", bossLevels));
+		Assert.Equal(huge, string.Join(" ", hugeLevels));
+		Assert.Equal(last, mode.GetLastLevelNumber());
+	}
+
+	/// <summary>A boss room (started at its level, as the dev start does) fills the level with the boss's wave; killing the boss passes the level.</summary>
+	[Theory]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Easy, 8, "Boss_Punk")]
+	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Hard, 18, "Boss_Chaos")]
+	public void ABossRoomIsClearedByKillingItsBoss(ArcadeLevelModeCtrl.EDifficulty difficulty, int level, string wave)
+	{
+		Round.Menu();
+		DevCtrl dev = Round.Play.Dev;
+		dev.DevMode = DevCtrl.EDevMode.ArcadeModeDev;
+		dev.UseDevEquipments = dev.UseDevAbilities = false;
+		dev.Difficulty = difficulty;
+		dev.ArcadeStartLevel = level;
+		Round.Play.StartGame(GameDef.EGamePlayMode.Arcade);
+		World.Run(0.1f);
+		ArcadeLevelModeCtrl mode = Round.Play.ArcadeLevelMode;
+		Assert.Equal(level, (int)mode.LevelNumber);
+		Assert.StartsWith(wave, mode.CurrentLevelCtrl.Waves[0].name);
+		Assert.Single(mode.CurrentLevelCtrl.Waves);
+
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Play.EnemyParent.GetComponentInChildren<EnemyBoss>() != null, 10));
+		EnemyBoss boss = Round.Play.EnemyParent.GetComponentInChildren<EnemyBoss>();
+		bool last = level == mode.GetLastLevelNumber();
+		Assert.True(Round.Until(() => Round.Open(last ? (Component)UICanvas.Instance.PanelStory : UICanvas.Instance.PanelChooseItem), 60));
+		Assert.True(boss == null || boss.HasDead());
+		Assert.Equal(last ? 1 : 0, GameStatistic.GetStatNumber(GameStatistic.EItem.PassHardCnt));
+		Round.NoExceptions();
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 15: pause, resume and leave a round.</summary>
+public class PauseTests
+{
+	[Fact]
+	public void PauseStopsControlsResumeGivesThemBackAndLeavingBanksTheStars()
+	{
+		Round.Arcade();
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Play.ArcadeLevelMode.StarGotInRuntime >= 2, 20));
+
+		World.Press("UIPanelGamePlay.OpenPausePanel");
+		Assert.True(Round.Open(UICanvas.Instance.PanelPause));
+		Assert.False(Round.Play.PlayCtrlAble);
+		Assert.False(Round.Play.RealPlayCtrlAble);
+		World.Press("UIPanelPause.ClosePanel");
+		Assert.True(Round.Play.PlayCtrlAble);
+		Assert.True(Round.Play.RealPlayCtrlAble);
+
+		World.Press("UIPanelGamePlay.OpenPausePanel");
+		int stars = Round.Play.ArcadeLevelMode.StarGotInRuntime;
+		World.Press("UIPanelPause.Exit");
+		Assert.Equal(stars, GameGlobalData.StarAmount);
+		Assert.Equal(GameMainCtrl.EMainState.MainMenu, GameMainCtrl.Instance.MainState);
+		Assert.True(Round.Open(UICanvas.Instance.PanelGuardSubMode.ArcadeModeCtrl));
+		Assert.False(Round.Open(UICanvas.Instance.PanelPause));
+		Assert.True(Round.Play.RealPlayCtrlAble);
+		Assert.Equal("MainMenu", GameBGMCtrl.Instance.CurrentPlay.name);
+		Assert.Null(GameObject.Find("GamePlay"));
+		World.Run(0.1f);
+		Assert.Equal(stars, GameGlobalData.StarAmount);
+		Round.NoExceptions();
+	}
+
+	/// <summary>Leaving the tutorial goes to the main menu, a mission to the mode list.</summary>
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void LeavingReturnsToWhereTheRoundCameFrom(bool tutorial)
+	{
+		if (tutorial)
+		{
+			World.StartMain();
+			World.Press("UICanvas.EnterGuardSubModePanel");
+		}
+		else
+		{
+			Round.Menu();
+			World.Press("UICanvas.EnterMissionPanel");
+			World.Press("UIMissionItem.StartTheMission");
+		}
+		World.Run(0.1f);
+		World.Press("UIPanelGamePlay.OpenPausePanel");
+		World.Press("UIPanelPause.Exit");
+		Assert.Equal(tutorial, Round.Open(UICanvas.Instance.PanelMain));
+		Assert.Equal(!tutorial, Round.Open(UICanvas.Instance.PanelGuardSubMode) && Round.Open(UICanvas.Instance.PanelGuardSubMode.ModeSelect.transform));
+		Assert.Equal(GameMainCtrl.EMainState.MainMenu, GameMainCtrl.Instance.MainState);
+	}
+}
