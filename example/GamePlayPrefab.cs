@@ -75,6 +75,7 @@ public static class GamePlayPrefab
 		rifle.BulletName = "RifleBullet";
 		rifle.Att = 35;
 		rifle.FiringInterval = 0.25f;
+		rifle.CanAutoAim = true;
 		foreach (FieldInfo f in typeof(GuardPlayerGunPackage).GetFields())
 		{
 			if (f.FieldType == typeof(Gun))
@@ -83,6 +84,7 @@ public static class GamePlayPrefab
 			}
 		}
 		player.CurrGun = player.GunPackage.Slot0 = player.GunPackage.Slot1 = null;
+		player.SkillPackage.Slot0 = player.SkillPackage.Slot1 = null; // skill slots start empty
 		player.SkillPackage.ShadowGun.ShadowBotTpl.gameObject.SetActive(false);
 		// One animator is shared by the led and the skill bullets: it knows their clips.
 		player.Led.LedAnim.AnimDefList = Array.ConvertAll(new[] { "Normal", "Warning", "Alert", "Lauch", "Dead" },

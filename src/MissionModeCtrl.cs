@@ -106,6 +106,8 @@ public class MissionModeCtrl : MonoBehaviour {
 		int score = GetMissionScore();
 		SaveMissionScore(ToGoMissionNumber,score);
 
+        // The run is over: the next mission's StartGame may run.
+        GamePlayCtrl.Instance.ValidGamePlaying = false;
         UICanvas.Instance.PanelMissionComplete.OpenAndShow(ToGoMissionNumber, starThisTime, score);
 
 	}

@@ -22,11 +22,19 @@ public static class Round
 
 	public static GamePlayCtrl Play { get { return GamePlayCtrl.Instance; } }
 
+	/// <summary>The main menu on a fresh save.</summary>
+	public static void Fresh()
+	{
+		World.StartMain();
+		UnityEngine.Random.InitState(2); // the same waves and draws each run
+		GameGlobalConf.AutoAim = 0; // the option is kept in a static once read
+		Exceptions.Clear();
+	}
+
 	/// <summary>The main menu on a save that has passed the tutorial once and holds these stars.</summary>
 	public static void Menu(int stars = 0)
 	{
-		World.StartMain();
-		Exceptions.Clear();
+		Fresh();
 		GameStatistic.SaveAddition(GameStatistic.EItem.PassTutorialCnt, 1);
 		GameGlobalData.AddStars(stars);
 	}

@@ -42,7 +42,7 @@ public class PauseTests
 	{
 		if (tutorial)
 		{
-			World.StartMain();
+			Round.Fresh();
 			World.Press("UICanvas.EnterGuardSubModePanel");
 		}
 		else

@@ -7,8 +7,7 @@ public class TutorialTests
 	[Fact]
 	public void AFreshSavePlaysTheTutorialsThreeLevelsOnceThenTheArcadeOptionsOpen()
 	{
-		World.StartMain();
-		Round.Exceptions.Clear();
+		Round.Fresh();
 		World.Press("UICanvas.EnterGuardSubModePanel true");
 		World.Run(0.1f);
 		ArcadeLevelModeCtrl mode = Round.Play.ArcadeLevelMode;
@@ -53,7 +52,7 @@ public class TutorialTests
 	[Fact]
 	public void ATutorialRetryIsFreeEvenWithACostlyCharacterChosen()
 	{
-		World.StartMain();
+		Round.Fresh();
 		World.Press("UICanvas.EnterGuardSubModePanel");
 		World.Run(0.1f);
 		Round.Play.ArcadeCharactor = ArcadeLevelModeCtrl.ECharactor.Thug;

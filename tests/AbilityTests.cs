@@ -1,0 +1,74 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 8: abilities from the item choice, their tiers in AbilityRelationMgr.</summary>
+public class AbilityTests
+{
+	[Fact]
+	public void AChosenAbilityComesIntoUseAndIsNotOfferedAgain()
+	{
+		Round.Arcade();
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelChooseItem), 45));
+		UIPanelChooseItem panel = UICanvas.Instance.PanelChooseItem;
+		AbilityItem item = (AbilityItem)panel.ItemHeads[2].theItem;
+		Assert.False(item.GetAbility().IsUsing());
+
+		World.Press("UIPanelChooseItem.SelectItem UIItem:2");
+		World.Press("UIPanelChooseItem.ConfirmSelected");
+		Assert.True(item.GetAbility().IsUsing());
+		Assert.True(item.GetAbility().gameObject.activeSelf);
+		Assert.Equal(2, (int)Round.Play.ArcadeLevelMode.LevelNumber);
+		panel.OpenPanel();
+		Assert.NotEqual(item.GetType(), panel.ItemHeads[2].theItem.GetType());
+		Round.NoExceptions();
+	}
+
+	[Fact]
+	public void EachTierReplacesTheOneBelowUntilTheLastIsNoLongerOffered()
+	{
+		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		GuardPlayer player = Round.Play.Player;
+		string Offer() => string.Join(" ", mode.GetAbilityCategoryItems(2).Select(i => i.GetType().Name).OrderBy(n => n));
+		Assert.Equal("AICriticalLv1 AIMaxHPLv1", Offer());
+
+		new AIMaxHPLv1().RunEffect();
+		Assert.Equal(4, (int)player.MaxHP);
+		Assert.Equal(4, (int)player.CurrentHP);
+		Assert.Equal("AICriticalLv1 AIMaxHPLv2", Offer());
+		new AIMaxHPLv2().RunEffect();
+		Assert.False(player.AbilityPacakge.MaxHPLv1.IsUsing());
+		Assert.True(player.AbilityPacakge.MaxHPLv2.IsUsing());
+		Assert.Equal(5, (int)player.MaxHP);
+		Assert.Equal("AICriticalLv1 AIMaxHPLv3", Offer());
+		new AIMaxHPLv3().RunEffect();
+		Assert.Equal(6, (int)player.MaxHP);
+
+		// Only the critical family is left: too few for the two choices, so the panel says so.
+		Assert.Null(mode.GetAbilityCategoryItems(2));
+		UIPanelEndlessLevelComplete panel = UICanvas.Instance.PanelEndlessLevelComplete;
+		panel.OpenAdapt();
+		World.Press("UIPanelEndlessLevelComplete.ChooseCategory 2");
+		Assert.True(UICanvas.Instance.TipAlert.gameObject.activeSelf);
+		Assert.Equal(JsonLocalization.GetLanText("alert_no_item_to_choose"), UICanvas.Instance.TipAlert.AlertInfo.text);
+		Assert.True(panel.CategoryArea.activeSelf);
+		Assert.False(panel.ItemChooseArea.activeSelf);
+	}
+
+	[Fact]
+	public void TheRelationTableNamesEachFamilysTiersInOrder()
+	{
+		Assert.All(AbilityRelationMgr.GetAllFirstLvItem(), i => Assert.Matches("^AI.*Lv1$", i.GetType().Name));
+		Assert.Contains(AbilityRelationMgr.GetAllFirstLvItem(), i => i is AIMaxHPLv1);
+		Assert.Equal("AIMaxHPLv2", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv1"));
+		Assert.Equal("AICriticalLv3", AbilityRelationMgr.GetNextLvItemNameByItemName("AICriticalLv2"));
+		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv3"));
+		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AICenterLightLv1"));
+		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AINoSuchThingLv1"));
+		Assert.Equal("AbilitySkillCDLv2", AbilityRelationMgr.GetNextLvNameByAbilityName("AbilitySkillCDLv1"));
+		Assert.Equal("", AbilityRelationMgr.GetNextLvNameByAbilityName("AbilitySkillCDLv2"));
+		Assert.Equal("AbilityCriticalLv1", AbilityRelationMgr.GetFirstLvNameByAbilityName("Critical"));
+		Assert.Null(AbilityRelationMgr.GetFirstLvNameByAbilityName("AbilityCriticalLv1"));
+	}
+}

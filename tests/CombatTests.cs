@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 6: the player's gun against the enemies, the enemies against the player.</summary>
+public class CombatTests
+{
+	[Fact]
+	public void RifleHitsTakeTheirDamageUntilTheEnemyDiesAndPaysItsStar()
+	{
+		Round.Menu();
+		World.Press("UICanvas.EnterMissionPanel");
+		World.Press("UIMissionItem.StartTheMission");
+		Assert.True(Round.Until(() => Round.Play.EnemyParent != null && Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null, 5));
+		Enemy enemy = Round.Play.EnemyParent.GetComponentInChildren<Enemy>();
+		List<int> hp = new List<int> { enemy.GetHpCurrent() };
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() =>
+		{
+			if (enemy.GetHpCurrent() != hp.Last())
+			{
+				hp.Add(enemy.GetHpCurrent());
+			}
+			return enemy.HasDead();
+		}, 8));
+
+		Assert.Equal("100 65 30 0", string.Join(" ", hp));
+		Assert.Equal(Enemy.EState.Dead, enemy.State);
+		Assert.Equal(1, Round.Play.MissionMode.CurrMission.StarGotInRuntime);
+		Assert.Equal(1, Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum));
+		Assert.Equal(3, (int)Round.Play.Player.CurrentHP);
+		Round.NoExceptions();
+	}
+
+	[Fact]
+	public void EnemiesReachingAPlayerWhoDoesNotFireTakeAnHPEachUntilTheRoundIsOver()
+	{
+		Round.Arcade();
+		GuardPlayer player = Round.Play.Player;
+		Assert.True(Round.Until(() => player.CurrentHP < 3, 15));
+		Assert.Equal("2 / 3", UICanvas.Instance.PanelGamePlay.HPArea.HPText.text);
+		Assert.True(player.IsOnDamageProtection);
+		World.Run(1.1f);
+		Assert.False(player.IsOnDamageProtection);
+
+		Assert.True(Round.Until(() => player.HasDead(), 40));
+		Assert.Equal("0 / 3", UICanvas.Instance.PanelGamePlay.HPArea.HPText.text);
+		Assert.False(Round.Play.ValidGamePlaying);
+		Assert.Equal(3, GameStatistic.GetStatNumber(GameStatistic.EItem.InjuredCnt));
+		Assert.Equal(1, GameStatistic.GetStatNumber(GameStatistic.EItem.DeadCnt));
+		Assert.False(Round.Open(UICanvas.Instance.PanelGameOver));
+		World.Run(0.5f);
+		Assert.True(Round.Open(UICanvas.Instance.PanelGameOver));
+		Assert.True(UICanvas.Instance.PanelGameOver.ArcadeArea.activeSelf);
+		Assert.False(UICanvas.Instance.PanelGameOver.EndlessArea.activeSelf);
+		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
+		Assert.Equal(EnemyTemplates.EnemyName, player.KilledByWrapName);
+		Assert.Equal(GameMainCtrl.EMainState.GamePlaying, GameMainCtrl.Instance.MainState);
+		Round.NoExceptions();
+	}
+
+	[Fact]
+	public void ASecondGunTakesTheFreeSlotAndSwitchingAlternatesBetweenTheTwo()
+	{
+		Round.Arcade();
+		GuardPlayerGunPackage guns = Round.Play.Player.GunPackage;
+		Assert.IsType<WIRifleGun>(guns.Slot0Item);
+		World.Press("PlayerInputCtrl.SwitchGun");
+		Assert.Equal(0, guns.GetUseSlot());
+
+		// A new gun goes to the free slot and is taken in hand.
+		new WIMachineGun().RunEffect();
+		Assert.IsType<WIMachineGun>(guns.Slot1Item);
+		Assert.Equal(-1, guns.GetFreeSlotIdx());
+		Assert.Equal(1, guns.GetUseSlot());
+		Assert.IsType<WIMachineGun>(guns.GetCurrentWeaponItem());
+		World.Press("PlayerInputCtrl.SwitchGun");
+		Assert.Equal(0, guns.GetUseSlot());
+		Assert.IsType<WIRifleGun>(guns.GetCurrentWeaponItem());
+		Assert.Same(guns.Slot0, Round.Play.Player.CurrGun);
+		World.Press("PlayerInputCtrl.SwitchGun");
+		Assert.IsType<WIMachineGun>(guns.GetCurrentWeaponItem());
+		Round.NoExceptions();
+	}
+
+	/// <summary>Aiming away from the enemies: with auto-aim the gun still turns on the nearest one in range.</summary>
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	public void AutoAimShootsTheNearestEnemyWhereverTheLightPoints(int autoAim)
+	{
+		Round.Menu();
+		GameGlobalConf.AutoAim = autoAim;
+		World.Press("UICanvas.EnterMissionPanel");
+		World.Press("UIMissionItem.StartTheMission");
+		World.Run(0.1f);
+		World.Press("PlayerInputCtrl.Rotate 180");
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum) > 0 || Round.Play.Player.CurrentHP < 3, 15));
+		Assert.Equal(autoAim == 1, Round.Play.Player.CurrentHP == 3);
+		GameGlobalConf.AutoAim = 0;
+	}
+}

@@ -1,0 +1,58 @@
+using Rewired;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 17: keys through the input stand-in, aim, fire and the fire buttons of both gun slots.</summary>
+public class ControlsTests
+{
+	[Fact]
+	public void KeysPauseAndUseASkillAndAimTurnsTheLight()
+	{
+		Round.Arcade();
+		new SIAlugen().RunEffect();
+		World.Run(0.1f);
+		Player keys = ReInput.players.GetPlayer(0);
+
+		keys.Press("Skill0");
+		EngineHost.Step();
+		Assert.Equal(Skill.EState.Running, Round.Play.Player.SkillPackage.Alugen.State);
+
+		Vector3 aim = Round.Play.LightSector.ShootAtPoint.position;
+		World.Press("PlayerInputCtrl.Rotate 90");
+		Assert.Equal(90f, Round.Play.LightSector.transform.eulerAngles.z, 2);
+		Assert.NotEqual(aim, Round.Play.LightSector.ShootAtPoint.position);
+
+		keys.Press("Pause");
+		EngineHost.Step();
+		Assert.True(Round.Open(UICanvas.Instance.PanelPause));
+		EngineHost.Step();
+		keys.Press("Pause"); // opening it again is harmless: one stop vote
+		EngineHost.Step();
+		World.Press("UIPanelPause.ClosePanel");
+		Assert.True(Round.Play.RealPlayCtrlAble);
+		Round.NoExceptions();
+	}
+
+	[Fact]
+	public void ASlotsFireButtonTakesItsGunAndFiringStopsOnlyWhenNoSlotIsHeld()
+	{
+		Round.Arcade();
+		GuardPlayer player = Round.Play.Player;
+		World.Press("PlayerInputCtrl.FireGunSlotRuntime 1");
+		Assert.Equal(GuardPlayer.EState.Idle, player.State);
+
+		new WIMachineGun().RunEffect();
+		World.Press("PlayerInputCtrl.SwitchGun");
+		Assert.Equal(0, player.GunPackage.GetUseSlot());
+		World.Press("PlayerInputCtrl.FireGunSlotRuntime 1");
+		Assert.Equal(GuardPlayer.EState.Shooting, player.State);
+		Assert.Equal(1, player.GunPackage.GetUseSlot());
+		Assert.True(player.InputFireSlot1Firing);
+
+		World.Press("PlayerInputCtrl.CheckAndStop 0");
+		Assert.Equal(GuardPlayer.EState.Shooting, player.State);
+		World.Press("PlayerInputCtrl.CheckAndStop 1");
+		Assert.Equal(GuardPlayer.EState.Idle, player.State);
+		Assert.False(player.InputFireSlot1Firing);
+	}
+}

@@ -1,0 +1,140 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 5: endless levels, the level-complete choice and score, its lock and best score.</summary>
+public class EndlessTests
+{
+	/// <summary>A save past one normal run, the endless view, then start.</summary>
+	public static EndlessLevelModeCtrl Start()
+	{
+		Round.Menu();
+		GameStatistic.SaveAddition(GameStatistic.EItem.PassNormalCnt, 1);
+		World.Press("UICanvas.EnterGuardSubModePanel false true");
+		World.Press("UIEndlessModeCtrl.StartEndless");
+		World.Run(0.1f);
+		return Round.Play.EndlessLevelMode;
+	}
+
+	/// <summary>Fires until the level is over and its complete panel opens.</summary>
+	public static void ClearLevel()
+	{
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelEndlessLevelComplete), 60));
+	}
+
+	[Fact]
+	public void AClearedLevelScoresItsKillsAndCleanRunThenAChosenGunStartsTheNext()
+	{
+		EndlessLevelModeCtrl mode = Start();
+		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
+		Assert.Equal(1, (int)mode.LevelNumber);
+		ClearLevel();
+
+		UIPanelEndlessLevelComplete panel = UICanvas.Instance.PanelEndlessLevelComplete;
+		int kills = mode.StarGotInRuntime;
+		Assert.True(kills > 0);
+		Assert.Equal(kills.ToString(), panel.TxtBaseScore.text);
+		Assert.Equal("25", panel.TxtNoDamageScore.text); // the first clean level: 1 x 25
+		Assert.Equal((kills + 25).ToString(), panel.TxtTotalScore.text);
+		Assert.EndsWith(" 1", panel.TxtLevel.text);
+		Assert.IsType<WIRifleGun>(panel.Backpack.GunItems[0].theItem);
+		Assert.False(panel.Backpack.GunItems[1].gameObject.activeSelf);
+		Assert.True(panel.CategoryArea.activeSelf);
+		Assert.False(panel.Cards.gameObject.activeSelf); // no card after one level
+
+		World.Press("UIPanelEndlessLevelComplete.ChooseCategory 0");
+		Assert.True(panel.ItemChooseArea.activeSelf);
+		string[] offered = panel.ChooseItems.Select(i => i.theItem.GetType().Name).OrderBy(n => n).ToArray();
+		Assert.Equal(new[] { "WIMachineGun", "WIShotGun" }, offered);
+		Item chosen = panel.ChooseItems[0].theItem;
+		World.Press("UIPanelEndlessLevelComplete.ChooseItem 0");
+
+		Assert.False(Round.Open(panel));
+		Assert.Equal(2, (int)mode.LevelNumber);
+		Assert.Same(chosen, Round.Play.Player.GunPackage.Slot1Item);
+		Assert.Equal(0, (int)mode.BaseScoreThisLevel);
+		Assert.Equal(kills + 25, (int)mode.ScoreGotInRuntime);
+		Round.NoExceptions();
+	}
+
+	[Fact]
+	public void EndlessStaysLockedUntilANormalRunIsPassed()
+	{
+		Round.Menu();
+		World.Press("UICanvas.EnterGuardSubModePanel");
+		World.Run(0.1f);
+		EndlessLockCtrl endless = World.Find<EndlessLockCtrl>();
+		Assert.True(endless.LockGO.activeSelf);
+		Assert.False(endless.Btn.interactable);
+
+		GameStatistic.SaveAddition(GameStatistic.EItem.PassNormalCnt, 1);
+		UICanvas.Instance.PanelGuardSubMode.FlashReopenPanel();
+		World.Run(0.1f);
+		Assert.False(endless.LockGO.activeSelf);
+	}
+
+	/// <summary>A level's score: base kills, a bonus rate on the base, and a clean-run combo of 25 a level in a row, which a hit breaks.</summary>
+	[Fact]
+	public void BonusRateAndCleanComboAddToTheScoreAndAHitBreaksTheCombo()
+	{
+		EndlessLevelModeCtrl mode = Start();
+		mode.BaseScoreThisLevel = 400;
+		mode.ScoreGotInRuntime = 400;
+		mode.EXScoreRate = 7;
+		mode.NoDamageCombo = 2;
+		mode.CurrentLevelFinishDo();
+		Assert.Equal(75, (int)mode.NoDamageComboScoreThisLevel); // the third clean level
+		Assert.Equal(428, (int)mode.BaseScoreThisLevel);
+		Assert.Equal(400 + 75 + 28, (int)mode.ScoreGotInRuntime);
+		Assert.Equal(7, (int)mode.LastLevelEXScoreRate);
+		Assert.Equal(0, (int)mode.EXScoreRate);
+
+		mode.SetNoDamageComboBroken();
+		mode.NoDamageComboScoreThisLevel = 0;
+		mode.CurrentLevelFinishDo();
+		Assert.Equal(0, (int)mode.NoDamageComboScoreThisLevel);
+		Assert.Equal(400 + 75 + 28, (int)mode.ScoreGotInRuntime);
+		mode.CurrentLevelFinishDo();
+		Assert.Equal(25, (int)mode.NoDamageComboScoreThisLevel);
+	}
+
+	[Fact]
+	public void EndlessGameOverShowsTheRunsScoreAndKeepsTheBest()
+	{
+		EndlessLevelModeCtrl mode = Start();
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 40));
+		UIPanelGameOver over = UICanvas.Instance.PanelGameOver;
+		int score = mode.ScoreGotInRuntime;
+		Assert.True(over.EndlessArea.activeSelf);
+		Assert.False(over.ArcadeArea.activeSelf);
+		Assert.Equal(score.ToString(), over.TxtScoreThis.text);
+		Assert.Equal(score, EndlessLevelModeCtrl.GetMaxRankScore());
+		Assert.True(over.TxtNewHighScore.activeSelf);
+		Assert.Equal((int)mode.StarGotInRuntime, GameGlobalData.StarAmount);
+
+		EndlessLevelModeCtrl.SetMaxRankScore(score + 100);
+		over.FlashReopenPanel();
+		Assert.Equal((score + 100).ToString(), over.TxtScoreBest.text);
+		Assert.False(over.TxtNewHighScore.activeSelf);
+		EndlessLevelModeCtrl.SetMaxRankScore(1);
+		Assert.Equal(score + 100, EndlessLevelModeCtrl.GetMaxRankScore());
+	}
+
+	[Fact]
+	public void TheRankBoardHoldsTheCallersKeysWhileOpen()
+	{
+		Round.Menu();
+		UIPanelRankLeaderboard board = UICanvas.Instance.PanelRankLeaderboard;
+		UIHotKeyDealer keys = UICanvas.Instance.PanelEndlessLevelComplete.CategoryHotKeyDealer;
+		board.Open(keys);
+		Assert.True(board.gameObject.activeSelf);
+		Assert.False(keys.IsHotKeyUsable);
+		board.Close();
+		Assert.True(keys.IsHotKeyUsable);
+		keys.IsHotKeyUsable = false;
+		board.Open(null);
+		board.Close();
+		Assert.False(keys.IsHotKeyUsable);
+	}
+}

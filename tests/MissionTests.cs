@@ -1,0 +1,66 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 4: the mission pages, a mission's waves, its complete panel and the next mission.</summary>
+public class MissionTests
+{
+	[Fact]
+	public void TheFirstMissionsWavesEndOnTheCompletePanelWhichBanksItsStarsOnce()
+	{
+		Round.Menu();
+		World.Press("UICanvas.EnterMissionPanel");
+		UIPanelMissions panel = UICanvas.Instance.PanelMissions;
+		Assert.Equal("1 - 10", panel.TxtRange.text);
+		UIMissionItem[] items = panel.MissionBlockGrids.GetComponentsInChildren<UIMissionItem>();
+		Assert.True(items[0].Btn.interactable);
+		Assert.False(items[1].Btn.interactable);
+		Assert.True(items[1].LockMask.activeSelf);
+		Assert.False(panel.BtnEquipment.interactable);
+
+		World.Press("UIMissionItem.StartTheMission");
+		World.Run(0.1f);
+		MissionCtrl mission = Round.Play.MissionMode.CurrMission;
+		Assert.Equal(1, MissionModeCtrl.ToGoMissionNumber);
+		Assert.Equal(2, mission.Waves.Length);
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelMissionComplete), 30));
+
+		UIPanelMissionComplete complete = UICanvas.Instance.PanelMissionComplete;
+		int stars = GameGlobalData.StarAmount;
+		Assert.Equal(5, stars); // the five enemies of its two waves, a star each
+		Assert.Equal("+5", complete.TxtGetStarNumber.text);
+		Assert.True(complete.NextMissionBtn.activeSelf);
+		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
+		Assert.Equal(1, MissionModeCtrl.GetMaxCompletedLevel());
+		Assert.True(MissionModeCtrl.GetMissionScore(1) > 0);
+		Round.NoExceptions();
+
+		World.Press("UIPanelMissionComplete.NextMission");
+		World.Run(0.1f);
+		Assert.Equal(2, MissionModeCtrl.ToGoMissionNumber);
+		Assert.Equal(2, Round.Play.MissionMode.CurrMission.MissionNumber);
+		Assert.Equal(stars, GameGlobalData.StarAmount);
+		World.Press("UICanvas.EnterMissionPanel");
+		Assert.Equal(stars, GameGlobalData.StarAmount);
+		Assert.True(items[1].Btn.interactable);
+		Assert.False(items[2].Btn.interactable);
+		Assert.True(panel.BtnEquipment.interactable);
+	}
+
+	[Fact]
+	public void TheLastMissionHasNoNextAndTheCompletedMaximumNeverDrops()
+	{
+		World.Fresh();
+		MissionModeCtrl.SetMaxCompletedLevel(5);
+		MissionModeCtrl.ToGoMissionNumber = 3;
+		MissionModeCtrl.RefreshMaxCompletedLevel();
+		Assert.Equal(5, MissionModeCtrl.GetMaxCompletedLevel());
+		Assert.True(MissionModeCtrl.HasNextMission());
+		MissionModeCtrl.ToGoMissionNumber = MissionModeCtrl.MaxMissionNumber;
+		Assert.False(MissionModeCtrl.HasNextMission());
+		MissionModeCtrl.SetToNextMission();
+		Assert.Equal(MissionModeCtrl.MaxMissionNumber, MissionModeCtrl.ToGoMissionNumber);
+		MissionModeCtrl.RefreshMaxCompletedLevel();
+		Assert.Equal(MissionModeCtrl.MaxMissionNumber, MissionModeCtrl.GetMaxCompletedLevel());
+	}
+}

@@ -1,0 +1,88 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 7: skill buttons start skills, which then cool down; a fate card can forbid them for a level.</summary>
+public class SkillTests
+{
+	[Fact]
+	public void ASkillButtonRunsItsSkillThenShowsTheCooldownUntilItIsReady()
+	{
+		Round.Arcade();
+		new SIAlugen().RunEffect(); // the skill as the item choice gives it
+		World.Run(0.1f);
+		SkillButton button = UICanvas.Instance.PanelGamePlay.SkillBtns[0];
+		SkillButton empty = UICanvas.Instance.PanelGamePlay.SkillBtns[1];
+		Skill alugen = Round.Play.Player.SkillPackage.Alugen;
+		Assert.Same(alugen, button.GetSkill());
+		Assert.True(button.UIButton.interactable);
+		Assert.False(empty.UIButton.interactable);
+		Assert.False(empty.SkillImage.gameObject.activeSelf);
+
+		World.Press("SkillButton.UseSkill");
+		Assert.Equal(Skill.EState.Running, alugen.State);
+		World.Run(0.2f);
+		Assert.Equal(Skill.EState.CD, alugen.State);
+		Assert.False(button.UIButton.interactable);
+		Assert.Equal("5", button.CDCountDown.text);
+		float ready = alugen.GetNextCDOKTime();
+		World.Press("SkillButton.UseSkill");
+		Assert.Equal(Skill.EState.CD, alugen.State);
+		Assert.Equal(ready, alugen.GetNextCDOKTime());
+		World.Run(3f);
+		Assert.Equal("2", button.CDCountDown.text);
+
+		World.Run(2f);
+		Assert.Equal(Skill.EState.Idle, alugen.State);
+		Assert.True(button.UIButton.interactable);
+		Assert.False(button.CDCountDown.gameObject.activeSelf);
+		Round.NoExceptions();
+	}
+
+	/// <summary>Each upgrade level past the first cuts a second; the Thug cuts 45 %.</summary>
+	[Theory]
+	[InlineData(3, 1, 4f)]
+	[InlineData(4, 0, 2.75f)]
+	public void UpgradesAndTheThugShortenTheCooldown(int charactor, int upgrades, float cooldown)
+	{
+		Round.Menu(200);
+		for (int i = 0; i < upgrades; i++)
+		{
+			new SIAlugen().Upgrade();
+		}
+		World.Press("UICanvas.EnterGuardSubModePanel true");
+		World.Press("UIArcadeModeOptionCtrl.SetCharactor " + charactor);
+		World.Press("UIArcadeModeOptionCtrl.StartArcade");
+		World.Run(0.1f);
+		new SIAlugen().RunEffect();
+		Skill alugen = Round.Play.Player.SkillPackage.Alugen;
+		alugen.UseSkill();
+		World.Run(0.2f);
+		Assert.Equal(cooldown, alugen.GetNextCDOKTime() - Time.time + 0.1f, 2);
+	}
+
+	[Fact]
+	public void TheSkillBanCardForbidsSkillsForTheNextLevelOnly()
+	{
+		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		new SIAlugen().RunEffect();
+		EndlessTests.ClearLevel();
+		new CISkillForbbiden().RunEffect(); // the card, confirmed
+		World.Press("UIPanelEndlessLevelComplete.ChooseCategory 0");
+		World.Press("UIPanelEndlessLevelComplete.ChooseItem 0");
+		Assert.Equal(2, (int)mode.LevelNumber);
+
+		GuardPlayer player = Round.Play.Player;
+		Assert.True(player.IsSkillForbidden);
+		Assert.True(UICanvas.Instance.PanelGamePlay.SkillForbiddenUI.activeSelf);
+		World.Press("SkillButton.UseSkill");
+		Assert.Equal(Skill.EState.Idle, player.SkillPackage.Alugen.State);
+
+		mode.CurrentLevelFinishDo(); // the level's end lifts the ban
+		Assert.False(player.IsSkillForbidden);
+		Assert.False(UICanvas.Instance.PanelGamePlay.SkillForbiddenUI.activeSelf);
+		World.Press("SkillButton.UseSkill");
+		Assert.Equal(Skill.EState.Running, player.SkillPackage.Alugen.State);
+		Round.NoExceptions();
+	}
+}
