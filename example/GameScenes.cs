@@ -260,6 +260,7 @@ public static class GameScenes
 			s["panels"] = string.Join(", ", canvas.GetComponentsInChildren<UIPanel>().Select(p => p.GetType().Name).Distinct());
 		}
 		s["stars"] = GameGlobalData.StarAmount.ToString();
+		s["language"] = JsonLocalization.GetUseLan();
 		GamePlayCtrl play = Object.FindObjectOfType<GamePlayCtrl>();
 		if (play != null && play.GamePlay != null && play.GamePlay.activeSelf)
 		{

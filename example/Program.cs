@@ -91,7 +91,12 @@ public static class Program
 		{
 			values[i] = i < words.Length ? Convert(words[i], ps[i].ParameterType) : ps[i].DefaultValue;
 		}
-		object target = method.IsStatic ? null : Find(type) ?? throw new ArgumentException("no " + type.Name + " in the scene");
+		// A button or key reaches only what is on screen.
+		Component target = method.IsStatic ? null : Find(type) ?? throw new ArgumentException("no " + type.Name + " in the scene");
+		if (target != null && !target.gameObject.activeInHierarchy)
+		{
+			throw new ArgumentException(type.Name + " is not on screen");
+		}
 		return method.Invoke(target, values);
 	}
 

@@ -9,6 +9,7 @@ public class StoryCreditTests
 	{
 		World.StartMain();
 		World.Press("UICanvas.EnterConfigPanel");
+		UICanvas.Instance.PanelPass.OpenPanel();
 		World.Press("UIPanelPass.ShowAsNormalFinish");
 		UIPanelStory story = UICanvas.Instance.PanelStory;
 		Assert.True(story.gameObject.activeSelf);
@@ -56,6 +57,7 @@ public class StoryCreditTests
 	{
 		World.StartMain();
 		World.Press("UICanvas.EnterConfigPanel");
+		UICanvas.Instance.PanelPass.OpenPanel();
 		World.Press("UIPanelPass.ShowAsHardFinish");
 		UIPanelCredit credit = UICanvas.Instance.PanelCredit;
 		Assert.True(credit.gameObject.activeSelf);
