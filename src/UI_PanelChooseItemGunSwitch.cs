@@ -1,62 +1,21 @@
-using UnityEngine;
-
 /// <summary>
-/// Asks which equipped gun a new gun replaces when both gun slots are full. HideCancelBtn hides the
-/// cancel button for the next ask only, so a forced swap cannot be skipped.
+/// Asks which equipped gun a new gun replaces when both gun slots are full.
 /// </summary>
-public class UI_PanelChooseItemGunSwitch : UIPanel
+public class UI_PanelChooseItemGunSwitch : UI_PanelChooseItemSwitch
 {
-    public bool HideCancelBtn = false;
+    protected override int GetFreeSlotIdx()
+    {
+        return MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.GetFreeSlotIdx();
+    }
 
-    public GameObject BtnCancel;
-    public UIItem NewItem;
-    public UIItem[] SlotItems;
-
-    protected WeaponItem _item;
-    protected System.Action _onUsed;
-
-    /// <summary>
-    /// With a free slot the gun is equipped at once and onUsed runs; otherwise this panel opens and
-    /// onUsed runs once a slot has been picked. A cancel never runs it.
-    /// </summary>
-    public void UseOrSwitch(WeaponItem item, System.Action onUsed)
+    protected override Item GetSlotItem(int slot)
     {
         GuardPlayerGunPackage package = MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage;
-        if (package.GetFreeSlotIdx() >= 0)
-        {
-            HideCancelBtn = false;
-            item.RunEffect();
-            onUsed();
-            return;
-        }
-
-        _item = item;
-        _onUsed = onUsed;
-        NewItem.theItem = item;
-        SlotItems[0].theItem = package.Slot0Item;
-        SlotItems[1].theItem = package.Slot1Item;
-        BtnCancel.SetActive(!HideCancelBtn);
-        OpenPanel();
-        NewItem.RefreshItem();
-        SlotItems[0].RefreshItem();
-        SlotItems[1].RefreshItem();
+        return slot == 0 ? package.Slot0Item : package.Slot1Item;
     }
 
-    /// <summary>
-    /// Taking the old gun off frees its slot, so the new gun's own effect equips it there.
-    /// </summary>
-    public void ReplaceSlot(int slot)
+    protected override void TakeOff(int slot)
     {
         MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.TakeOffGun(slot);
-        _item.RunEffect();
-        HideCancelBtn = false;
-        ClosePanel();
-        _onUsed();
-    }
-
-    public void Cancel()
-    {
-        HideCancelBtn = false;
-        ClosePanel();
     }
 }
