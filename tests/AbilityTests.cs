@@ -60,7 +60,7 @@ public class AbilityTests
 	public void TheRelationTableNamesEachFamilysTiersInOrder()
 	{
 		Assert.All(AbilityRelationMgr.GetAllFirstLvItem(), i => Assert.Matches("^AI.*Lv1$", i.GetType().Name));
-		Assert.Contains(AbilityRelationMgr.GetAllFirstLvItem(), i => i is AIMaxHPLv1);
+		Assert.Equal(AbilityRelationMgr.AbilityDict.Count, AbilityRelationMgr.GetAllFirstLvItem().Count);
 		Assert.Equal("AIMaxHPLv2", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv1"));
 		Assert.Equal("AICriticalLv3", AbilityRelationMgr.GetNextLvItemNameByItemName("AICriticalLv2"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv3"));

@@ -125,11 +125,15 @@ public class ArcadeTests
 		Assert.Equal(20, GameGlobalData.StarAmount);
 		Assert.Equal(ArcadeLevelModeCtrl.ECharactor.Archer, Round.Play.ArcadeLevelMode.Charactor);
 
-		// No fire: the round ends; a retry needs the Archer's 100 stars again.
-		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 40));
+		// A kill, then no fire: the round ends and banks its stars; a retry needs the Archer's 100 stars again.
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Play.ArcadeLevelMode.StarGotInRuntime > 0, 20));
+		World.Press("PlayerInputCtrl.StopFire");
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 60));
 		GameObject ended = Round.Play.GamePlay;
 		int held = GameGlobalData.StarAmount; // 20 and the round's banked stars
-		Assert.InRange(held, 20, 99);
+		Assert.Equal(20 + (int)Round.Play.ArcadeLevelMode.StarGotInRuntime, held);
+		Assert.InRange(held, 21, 99);
 		World.Press("GamePlayCtrl.RestartGame");
 		World.Run(0.1f);
 		Assert.True(Round.Open(UICanvas.Instance.PanelGameOver));

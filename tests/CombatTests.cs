@@ -41,6 +41,8 @@ public class CombatTests
 		Assert.True(Round.Until(() => player.CurrentHP < 3, 15));
 		Assert.Equal("2 / 3", UICanvas.Instance.PanelGamePlay.HPArea.HPText.text);
 		Assert.True(player.IsOnDamageProtection);
+		player.OnHit((Enemy)null, false); // a second hit inside the protection does nothing
+		Assert.Equal(2, (int)player.CurrentHP);
 		World.Run(1.1f);
 		Assert.False(player.IsOnDamageProtection);
 
@@ -84,11 +86,11 @@ public class CombatTests
 		Round.NoExceptions();
 	}
 
-	/// <summary>Aiming away from the enemies: with auto-aim the gun still turns on the nearest one in range.</summary>
+	/// <summary>Aiming away from the enemies: with auto-aim the gun still turns on the one in range.</summary>
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]
-	public void AutoAimShootsTheNearestEnemyWhereverTheLightPoints(int autoAim)
+	public void AutoAimShootsTheEnemyInRangeWhereverTheLightPoints(int autoAim)
 	{
 		Round.Menu();
 		GameGlobalConf.AutoAim = autoAim;

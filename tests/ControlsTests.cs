@@ -22,6 +22,12 @@ public class ControlsTests
 		Assert.Equal(90f, Round.Play.LightSector.transform.eulerAngles.z, 2);
 		Assert.NotEqual(aim, Round.Play.LightSector.ShootAtPoint.position);
 
+		UIHotKeyDealer dealer = UICanvas.Instance.PanelGamePlay.GetComponentInChildren<UIHotKeyDealer>();
+		dealer.IsHotKeyUsable = false; // as a panel over the keys sets it
+		keys.Press("Pause");
+		EngineHost.Step();
+		Assert.False(Round.Open(UICanvas.Instance.PanelPause));
+		dealer.IsHotKeyUsable = true;
 		keys.Press("Pause");
 		EngineHost.Step();
 		Assert.True(Round.Open(UICanvas.Instance.PanelPause));

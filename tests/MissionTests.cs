@@ -23,6 +23,7 @@ public class MissionTests
 		Assert.Equal(1, MissionModeCtrl.ToGoMissionNumber);
 		Assert.Equal(2, mission.Waves.Length);
 		World.Press("PlayerInputCtrl.Fire");
+		Round.Play.Player.OnHit((Enemy)null, false); // one HP lost: a score of 2
 		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelMissionComplete), 30));
 
 		UIPanelMissionComplete complete = UICanvas.Instance.PanelMissionComplete;
@@ -32,7 +33,7 @@ public class MissionTests
 		Assert.True(complete.NextMissionBtn.activeSelf);
 		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, MissionModeCtrl.GetMaxCompletedLevel());
-		Assert.True(MissionModeCtrl.GetMissionScore(1) > 0);
+		Assert.Equal(2, MissionModeCtrl.GetMissionScore(1));
 		Round.NoExceptions();
 
 		World.Press("UIPanelMissionComplete.NextMission");

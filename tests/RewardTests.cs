@@ -34,6 +34,15 @@ public class RewardTests
 		Assert.Same(gun.theItem, Round.Play.Player.GunPackage.Slot1Item);
 		Assert.Equal(2, (int)Round.Play.ArcadeLevelMode.LevelNumber);
 		Assert.Equal(2, Round.Play.ArcadeLevelMode.CurrentLevelCtrl.Level);
+
+		// A skill goes to the free first skill slot without asking.
+		panel.OpenPanel();
+		Item skill = panel.ItemHeads[1].theItem;
+		World.Press("UIPanelChooseItem.SelectItem UIItem:1");
+		World.Press("UIPanelChooseItem.ConfirmSelected");
+		Assert.False(Round.Open(panel.PanelChooseItemSkillSwitch));
+		Assert.Same(skill, Round.Play.Player.SkillPackage.Slot0Item);
+		Assert.Equal(3, (int)Round.Play.ArcadeLevelMode.LevelNumber);
 		Round.NoExceptions();
 	}
 
@@ -42,8 +51,11 @@ public class RewardTests
 	{
 		UIPanelChooseItem panel = ClearArcadeLevelOne();
 		new WIShotGun().RunEffect();
-		panel.OpenPanel(); // drawn anew: the equipped guns are no longer offered
-		Assert.IsType<WIMachineGun>(panel.ItemHeads[0].theItem);
+		for (int i = 0; i < 6; i++)
+		{
+			panel.OpenPanel(); // drawn anew: the equipped guns are no longer offered
+			Assert.IsType<WIMachineGun>(panel.ItemHeads[0].theItem);
+		}
 
 		World.Press("UIPanelChooseItem.SelectItem UIItem:0");
 		World.Press("UIPanelChooseItem.ConfirmSelected");
@@ -84,12 +96,14 @@ public class RewardTests
 		Assert.All(cards.CardButtons, b => Assert.False(b.interactable));
 		World.Run(0.7f);
 		Assert.True(cards.ShowArea.activeSelf);
-		Assert.NotEqual("", cards.CardDesc.text);
+		Assert.Equal(new CIPowerUpTemp().GetLocalizedDescribeWithExplanation(), cards.CardDesc.text); // the seeded draw
 		Assert.False(cards.BtnOK.activeSelf);
 		World.Run(0.7f);
 		Assert.True(cards.BtnOK.activeSelf);
 
+		Assert.False(mode.RuntimeExtra.PowerUp);
 		World.Press("CardsCtrl.ConfirmCurrent");
+		Assert.True(mode.RuntimeExtra.PowerUp);
 		Assert.False(Round.Open(cards));
 		Assert.True(Round.Open(UICanvas.Instance.PanelEndlessLevelComplete));
 		Assert.True(UICanvas.Instance.PanelEndlessLevelComplete.CategoryChooseSeqCtrl.Usable);

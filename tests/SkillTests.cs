@@ -59,6 +59,8 @@ public class SkillTests
 		alugen.UseSkill();
 		World.Run(0.2f);
 		Assert.Equal(cooldown, alugen.GetNextCDOKTime() - Time.time + 0.1f, 2);
+		World.Run(cooldown);
+		Assert.Equal(Skill.EState.Idle, alugen.State);
 	}
 
 	[Fact]
@@ -77,6 +79,8 @@ public class SkillTests
 		Assert.True(UICanvas.Instance.PanelGamePlay.SkillForbiddenUI.activeSelf);
 		World.Press("SkillButton.UseSkill");
 		Assert.Equal(Skill.EState.Idle, player.SkillPackage.Alugen.State);
+		player.CheckAndCancelSkillForbidden(); // as an energy ball's death asks: the card's ban holds
+		Assert.True(player.IsSkillForbidden);
 
 		mode.CurrentLevelFinishDo(); // the level's end lifts the ban
 		Assert.False(player.IsSkillForbidden);

@@ -5,9 +5,10 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void LogoFadesThenMainMenuShowsWithItsMusic()
+	public void LogoFadesThenMainMenuShowsWithItsMusicAndTheLanguageIsPickedOnlyOnce()
 	{
 		World.Fresh();
+		Application.systemLanguage = SystemLanguage.Chinese;
 		SceneManager.LoadScene(0);
 		EngineHost.Step();
 		Assert.Equal("Logo", SceneManager.GetActiveScene().name);
@@ -21,6 +22,12 @@ public class StartTests
 		Assert.Equal("MainMenu", GameBGMCtrl.Instance.CurrentPlay.name);
 		Assert.True(GameBGMCtrl.Instance.CurrentPlay.isPlaying);
 		Assert.NotEqual("_null_", JsonLocalization.GetLanText("alert_not_enough_star"));
+
+		// A later launch keeps the player's choice over the system language.
+		JsonLocalization.SetUseLan("English");
+		World.Restart();
+		Application.systemLanguage = SystemLanguage.English;
+		Assert.Equal("English", JsonLocalization.GetUseLan());
 	}
 
 	[Fact]

@@ -31,6 +31,8 @@ public class TutorialTests
 		World.Press("PlayerInputCtrl.Fire");
 		Assert.True(Round.Until(() => mode.LevelNumber == 2, 20));
 		Assert.False(Round.Open(UICanvas.Instance.PanelChooseItem));
+		World.Run(1.2f); // the next wave is on, the HP still short: no second tip
+		Assert.False(injured.activeSelf);
 		Assert.IsType<TutorialWaveCtrl>(mode.CurrentLevelCtrl.Waves[0]);
 		int stars = 0;
 		Assert.True(Round.Until(() => { if (Round.Play.ArcadeLevelMode != null) stars = mode.StarGotInRuntime; return Round.Open(UICanvas.Instance.PanelPass); }, 40));
@@ -63,6 +65,7 @@ public class TutorialTests
 		World.Press("GamePlayCtrl.RestartGame");
 		World.Run(0.1f);
 		Assert.True(Round.Play.ArcadeLevelMode.IsTutorial);
+		Assert.False(UICanvas.Instance.TipAlert.gameObject.activeSelf);
 		Assert.Equal(1, (int)Round.Play.ArcadeLevelMode.LevelNumber);
 		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(held, GameGlobalData.StarAmount);
