@@ -90,6 +90,11 @@ public static class GamePlayPrefab
 		player.Led.LedAnim.AnimDefList = Array.ConvertAll(new[] { "Normal", "Warning", "Alert", "Lauch", "Dead" },
 			n => new Simple2DAnimation { Name = n, FrameSprites = new[] { Resources.Load<Sprite>("Sprites/blank") } });
 		player.Led.LedAnim.SR = player.Led.LedAnim.SR ?? player.Led.LedAnim.gameObject.AddComponent<SpriteRenderer>();
+		// Abilities wait, switched off, until an item puts them to use.
+		foreach (Ability a in playerGo.GetComponentsInChildren<Ability>(true))
+		{
+			a.gameObject.SetActive(false);
+		}
 		// Endless extras (pusher, snake, chest...) all use the plain enemy.
 		NotCalculateThingsCtrl extras = endless.NotCalculateThingCtrl = Part<NotCalculateThingsCtrl>(t, "NotCalculateThingsCtrl");
 		extras.WallPusherTpl = extras.BonusSnakeTpl = extras.MandraTpl = extras.ProtectBarTpl = extras.ChestTpl = extras.SekiroTpl = enemy;
