@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -28,6 +29,34 @@ public class StartTests
 		World.Restart();
 		Application.systemLanguage = SystemLanguage.English;
 		Assert.Equal("English", JsonLocalization.GetUseLan());
+	}
+
+	[Fact]
+	public void EachMenuScreenOpensItsPanelAndClosesTheOthers()
+	{
+		World.StartMain();
+		// The options screen comes between the others, as each of them must close it too.
+		string[][] screens =
+		{
+			new[] { "EnterConfigPanel", "UIPanelConfig" },
+			new[] { "EnterMissionPanel", "UIPanelMissions" },
+			new[] { "EnterConfigPanel", "UIPanelConfig" },
+			new[] { "EnterUpgradePanel", "UIPanelUpgrade" },
+			new[] { "EnterConfigPanel", "UIPanelConfig" },
+			new[] { "EnterUnlockPanel", "UIPanelUnlock" },
+			new[] { "EnterConfigPanel", "UIPanelConfig" },
+			new[] { "EnterAchievementPanel", "UIPanelAchievement" },
+			new[] { "EnterConfigPanel", "UIPanelConfig" },
+			new[] { "EnterGuardSubModePanel true", "UIPanelGuardSubMode" },
+			new[] { "EnterMainPanel", "UIPanelMain" },
+		};
+		GameStatistic.SaveAddition(GameStatistic.EItem.PassTutorialCnt, 1);
+		foreach (string[] screen in screens)
+		{
+			World.Press("UICanvas." + screen[0]);
+			string open = string.Join(",", UICanvas.Instance.GetComponentsInChildren<UIPanel>().Select(p => p.GetType().Name).Distinct());
+			Assert.Equal(screen[1], open);
+		}
 	}
 
 	[Fact]
