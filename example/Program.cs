@@ -91,9 +91,9 @@ public static class Program
 		{
 			values[i] = i < words.Length ? Convert(words[i], ps[i].ParameterType) : ps[i].DefaultValue;
 		}
-		// A button or key reaches only what is on screen.
+		// A button or key reaches only what is on screen, or opens a panel.
 		Component target = method.IsStatic ? null : Find(type) ?? throw new ArgumentException("no " + type.Name + " in the scene");
-		if (target != null && !target.gameObject.activeInHierarchy)
+		if (target != null && !target.gameObject.activeInHierarchy && !(target is UIPanel && name == "OpenPanel"))
 		{
 			throw new ArgumentException(type.Name + " is not on screen");
 		}
