@@ -5,14 +5,14 @@ using UnityEngine.UI;
 /// Used when a chest item finds its slots full: the item replaces the gun in use, or the first
 /// skill, and a tip naming it shows for StayDuration game seconds.
 /// </summary>
-public class UIForceReplaceTip : MonoBehaviour
+public class UIForceReplaceTip : UITimedTip
 {
-    public GameObject TipGO;
     public Image Icon;
-    public Text TxtTip;
-    public float StayDuration = 2.5f;
 
-    protected float _hideAt = -1f;
+    public UIForceReplaceTip()
+    {
+        StayDuration = 2.5f;
+    }
 
     public void ShowAndDoReplace()
     {
@@ -30,17 +30,6 @@ public class UIForceReplaceTip : MonoBehaviour
         item.RunEffect();
 
         Icon.sprite = Resources.Load<Sprite>(item.GetIconPath());
-        TxtTip.text = JsonLocalization.GetLanText("tip_force_replace", item.GetLocalizedName());
-        TipGO.SetActive(true);
-        _hideAt = Time.time + StayDuration;
-    }
-
-    private void Update()
-    {
-        if (_hideAt > 0 && _hideAt <= Time.time)
-        {
-            _hideAt = -1f;
-            TipGO.SetActive(false);
-        }
+        Show(JsonLocalization.GetLanText("tip_force_replace", item.GetLocalizedName()));
     }
 }
