@@ -53,8 +53,9 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
 	public bool PlayCtrlAble = true;
 	/// <summary>
-	/// Controls count as enabled only while no caller holds a stop vote. RemoveVoteStopCtrl keeps
-	/// the count from going below zero.
+	/// Controls count as enabled only while no caller holds a stop vote; a vote stops the clock
+	/// (timeScale 0) and the last one removed starts it again. RemoveVoteStopCtrl keeps the count
+	/// from going below zero.
 	/// </summary>
 	public bool RealPlayCtrlAble{ get { return voteStopCtrlCnt <= 0; } }
 	public bool ValidGamePlaying = false;
@@ -453,14 +454,16 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 	public void AddVoteStopCtrl()
 	{
 		voteStopCtrlCnt++;
+		Time.timeScale = 0f;
 	}
 
 	public void RemoveVoteStopCtrl()
 	{
 		voteStopCtrlCnt--;
-		if(voteStopCtrlCnt < 0)
+		if(voteStopCtrlCnt <= 0)
 		{
 			voteStopCtrlCnt = 0;
+			Time.timeScale = 1f;
 		}
 	}
 }

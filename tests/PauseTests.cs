@@ -8,6 +8,20 @@ public class PauseTests
 	public void PauseStopsControlsResumeGivesThemBackAndLeavingBanksTheStars()
 	{
 		Round.Arcade();
+		Assert.True(Round.Until(() => Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null, 5));
+		World.Press("UIPanelGamePlay.OpenPausePanel");
+		Transform enemy = Round.Play.EnemyParent.GetComponentInChildren<Enemy>().transform;
+		Vector3 at = enemy.position;
+		float clock = Time.time;
+		World.Run(10f);
+		Assert.Equal(at, enemy.position);
+		Assert.Equal(clock, Time.time);
+		Assert.Equal(3, (int)Round.Play.Player.CurrentHP);
+		World.Press("UIPanelPause.ClosePanel");
+		World.Run(0.5f);
+		Assert.NotEqual(at, enemy.position);
+		Assert.True(Time.time > clock);
+
 		World.Press("PlayerInputCtrl.Fire");
 		Assert.True(Round.Until(() => Round.Play.ArcadeLevelMode.StarGotInRuntime >= 2, 20));
 
