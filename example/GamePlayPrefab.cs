@@ -11,7 +11,8 @@ using UnityEngine;
 /// </summary>
 public static class GamePlayPrefab
 {
-	public const int Levels = 30, Missions = 10;
+	// Pick and reward confs for the arcade's levels (Hard has 18); endless levels past them use the last.
+	public const int Levels = 18, Missions = 10;
 	public static readonly string[] Bosses = { "Lizard", "WolfKing", "Millipede", "Punk", "Chaos" };
 
 	public static GameObject Build()
@@ -132,6 +133,12 @@ public static class GamePlayPrefab
 		foreach (string name in Bosses)
 		{
 			EnemyTemplates.Wave<WaveCtrl>(bossWaves, "Boss_" + name, boss, 1);
+		}
+		// One plain wave for each wave kind a fate card sets for the next endless level.
+		Transform cardWaves = EnemyTemplates.Child(tw, "EndlessWaves", Vector3.zero).transform;
+		foreach (string kind in new[] { "Jumper", "Mothers", "Racing", "Smoke", "Underground", "WormDisaster" })
+		{
+			EnemyTemplates.Wave<WaveCtrl>(cardWaves, "Wave_" + kind, enemy, 2);
 		}
 
 		// Missions: a config and two waves each, the second a little bigger.

@@ -35,6 +35,11 @@ public class ArcadeLevelCtrl : LevelCtrl
 		}
 
 		ArcadeLevelPickConf apc = GamePlayCtrl.Instance.WaveCategory.GetPickConf( Level );
+		// An endless level past the last pick conf uses the last one, as its reward confs do.
+		for( int l = Level - 1 ; apc == null && l >= 1 && this is EndlessLevelCtrl ; l -- )
+		{
+			apc = GamePlayCtrl.Instance.WaveCategory.GetPickConf( l );
+		}
 		APC = apc;
 
 		// Slots that already hold a wave are kept; only null slots are generated.
@@ -405,6 +410,22 @@ public class ArcadeLevelCtrl : LevelCtrl
 				}
 			}
 
+
+			// Endless fate cards: this level fills that many fewer or more enemies, at least one.
+			if( this is EndlessLevelCtrl && filledEnemies.Count > 0 )
+			{
+				EndlessRuntimeExtra extra = GamePlayCtrl.Instance.EndlessLevelMode.RuntimeExtra;
+				int enemyCnt = Math.Max( 1, (int)Math.Round( filledEnemies.Count * (1f - extra.NextLevelReduceEnemyRate + extra.NextLevelIncreaseEnemyRate) ) );
+				while( filledEnemies.Count > enemyCnt )
+				{
+					filledEnemies.RemoveAt( filledEnemies.Count - 1 );
+				}
+				while( filledEnemies.Count < enemyCnt )
+				{
+					ComputerEnemyPick copied = filledEnemies[RandomUtil.RandomIdx( filledEnemies.Count, false )];
+					filledEnemies.Add( new ComputerEnemyPick { RuntimeData = copied.RuntimeData, PickRow = copied.PickRow } );
+				}
+			}
 
 			if( DevDebug )
 			{

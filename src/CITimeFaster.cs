@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Negative card that turns on the faster-time flag for the rest of the endless run. The card
-/// itself never clears it.
+/// Negative card that turns on the faster-time flag for the next endless level;
+/// EndlessRuntimeExtra.ResetInLevelEnd clears it when that level ends.
 /// </summary>
 public class CITimeFaster : CardItem
 {

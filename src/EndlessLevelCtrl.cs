@@ -2,15 +2,20 @@ using UnityEngine;
 
 /// <summary>
 /// One endless level. It fills its waves the arcade way (pick conf Level_N of WaveCategoryList),
-/// or a single boss wave when EndlessLevelModeCtrl rolls a boss room, and reports its end to
-/// EndlessLevelModeCtrl.
+/// or a single wave of the kind a fate card set, or a single boss wave when EndlessLevelModeCtrl
+/// rolls a boss room, and reports its end to EndlessLevelModeCtrl.
 /// </summary>
 public class EndlessLevelCtrl : ArcadeLevelCtrl
 {
 	public override void PrepareLevel()
 	{
 		EndlessLevelModeCtrl mode = GamePlayCtrl.Instance.EndlessLevelMode;
-		if (mode.ShouldEnterBossRoom())
+		string cardWave = GetCardWaveKind(mode.RuntimeExtra);
+		if (cardWave != null)
+		{
+			FillCardWave(cardWave);
+		}
+		else if (mode.ShouldEnterBossRoom())
 		{
 			FillEndlessBossWave(mode.NextToGoType);
 			mode.SetHasEnteredBossRoom();
@@ -44,6 +49,34 @@ public class EndlessLevelCtrl : ArcadeLevelCtrl
 			bossName = names[RandomUtil.RandomIdx(names.Length)];
 		}
 		Waves[0] = GamePlayCtrl.Instance.WaveCategory.GetBossWaveCtrl(this.transform, bossName);
+	}
+
+	/// <summary>
+	/// The wave kind a fate card set for this level, or null.
+	/// </summary>
+	public string GetCardWaveKind(EndlessRuntimeExtra extra)
+	{
+		if (extra.NextWaveJumper) return "Jumper";
+		if (extra.NextWaveMothers) return "Mothers";
+		if (extra.NextWaveRacing) return "Racing";
+		if (extra.NextWaveSmoke) return "Smoke";
+		if (extra.NextWaveUnderground) return "Underground";
+		if (extra.NextWaveWormDisaster) return "WormDisaster";
+		return null;
+	}
+
+	/// <summary>
+	/// Found under EndlessWaves/Wave_<kind> of WaveCategoryList, as boss waves are under
+	/// BossWaves/Boss_<name>.
+	/// </summary>
+	public void FillCardWave(string kind)
+	{
+		Waves = new WaveCtrl[1];
+		Transform t = GamePlayCtrl.Instance.WaveCategory.transform.Find("EndlessWaves").Find("Wave_" + kind);
+		GameObject clone = (GameObject)GameObject.Instantiate(t.gameObject, this.transform);
+		clone.name = t.gameObject.name;
+		clone.SetActive(true);
+		Waves[0] = clone.GetComponent<WaveCtrl>();
 	}
 
 	public override void OnLevelFinishDo()

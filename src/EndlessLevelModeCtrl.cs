@@ -207,6 +207,11 @@ public class EndlessLevelModeCtrl : MonoBehaviour
 
       // This runs whether or not a run started.
       MonoSingleton<GamePlayCtrl>.Instance.ValidGamePlaying = false;
+      // A faster level left midway gives the clock back.
+      if (RuntimeExtra.TimeFaster)
+      {
+         Time.timeScale = 1f;
+      }
    }
    
    //得分清零，进入新的一段

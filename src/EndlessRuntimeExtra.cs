@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Per-level modifiers that live across a level boundary; ResetInLevelEnd clears them and
-/// ResetInLevelStart applies the one that needs the player at level start.
+/// ResetInLevelStart applies the ones that need the player or the clock at level start.
 /// </summary>
 [Serializable]
 public class EndlessRuntimeExtra
@@ -28,6 +28,10 @@ public class EndlessRuntimeExtra
     {
         NextLevelReduceEnemyRate = 0;
         NextLevelIncreaseEnemyRate = 0;
+        if (TimeFaster)
+        {
+            Time.timeScale = 1f;
+        }
         TimeFaster = false;
         GlassHeart = false;
         PowerUp = false;
@@ -57,6 +61,11 @@ public class EndlessRuntimeExtra
         if (NextSkillForbbiden)
         {
             GamePlayCtrl.Instance.Player.StartSkillForbidden();
+        }
+        // The level runs faster; a pause holding the clock at 0 is left alone.
+        if (TimeFaster && GamePlayCtrl.Instance.RealPlayCtrlAble)
+        {
+            Time.timeScale = 1.5f;
         }
     }
 }

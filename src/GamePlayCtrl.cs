@@ -53,14 +53,16 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
 	public bool PlayCtrlAble = true;
 	/// <summary>
-	/// Controls count as enabled only while no caller holds a stop vote; a vote stops the clock
-	/// (timeScale 0) and the last one removed starts it again. RemoveVoteStopCtrl keeps the count
-	/// from going below zero.
+	/// Controls count as enabled only while no caller holds a stop vote; the first vote stops the
+	/// clock (timeScale 0) and the last one removed gives back the scale it had (1, or a boss death's
+	/// slow motion, or a faster endless level). RemoveVoteStopCtrl keeps the count from going below
+	/// zero.
 	/// </summary>
 	public bool RealPlayCtrlAble{ get { return voteStopCtrlCnt <= 0; } }
 	public bool ValidGamePlaying = false;
 
 	protected int voteStopCtrlCnt = 0;
+	float _timeScaleBeforeStop = 1f;
 
 	public void Awake()
 	{
@@ -453,6 +455,10 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
 	public void AddVoteStopCtrl()
 	{
+		if(voteStopCtrlCnt == 0)
+		{
+			_timeScaleBeforeStop = Time.timeScale;
+		}
 		voteStopCtrlCnt++;
 		Time.timeScale = 0f;
 	}
@@ -463,7 +469,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 		if(voteStopCtrlCnt <= 0)
 		{
 			voteStopCtrlCnt = 0;
-			Time.timeScale = 1f;
+			Time.timeScale = _timeScaleBeforeStop;
 		}
 	}
 }

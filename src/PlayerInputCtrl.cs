@@ -8,6 +8,7 @@ public class PlayerInputCtrl : MonoBehaviour {
 
   public static void Rotate(float delta) {
     // Aiming rotates the light sector about z by delta degrees.
+    if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.RuntimeExtra.ReverseAim) delta = -delta;
     MonoSingleton<GamePlayCtrl>.Instance.LightSector.transform.Rotate(new Vector3(0.0f, 0.0f, delta));
   }
   public static void Fire() {
@@ -21,6 +22,7 @@ public class PlayerInputCtrl : MonoBehaviour {
   }
 
   public void RotateRuntime(float delta) {
+    if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.RuntimeExtra.ReverseAim) delta = -delta;
     MonoSingleton<GamePlayCtrl>.Instance.LightSector.transform.Rotate(new Vector3(0.0f, 0.0f, delta));
   }
   public void FireRuntime() {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Endless view of the mode panel: the player picks sub mode, lighting and character, then starts
+/// Endless view of the mode panel: the player picks lighting and character, then starts
 /// the run. With ads in use a start takes one play from the play limit, and none left opens the
 /// power purchase instead.
 /// </summary>
@@ -10,19 +10,11 @@ public class UIEndlessModeCtrl : MonoBehaviour
     public UIEndlessQuickStartCtrl QuickStartCtrl;
 
     /// <summary>
-    /// Values of EndlessLevelModeCtrl.ESubMode.
-    /// </summary>
-    public void SetSubMode(int subMode)
-    {
-        EndlessLevelModeCtrl.ToGoSubMode = (EndlessLevelModeCtrl.ESubMode)subMode;
-    }
-
-    /// <summary>
     /// Values of EndlessLevelModeCtrl.EIllumination.
     /// </summary>
     public void SetIllumination(int illumination)
     {
-        EndlessLevelModeCtrl.ToGoIllumination = (EndlessLevelModeCtrl.EIllumination)illumination;
+        EndlessLevelModeCtrl.SetNextToGoOptions(EndlessLevelModeCtrl.ESubMode.Arcade, (EndlessLevelModeCtrl.EIllumination)illumination, EndlessLevelModeCtrl.ToGoCharactor);
     }
 
     /// <summary>
@@ -30,7 +22,7 @@ public class UIEndlessModeCtrl : MonoBehaviour
     /// </summary>
     public void SetCharactor(int charactor)
     {
-        EndlessLevelModeCtrl.ToGoCharactor = (ArcadeLevelModeCtrl.ECharactor)charactor;
+        EndlessLevelModeCtrl.SetNextToGoOptions(EndlessLevelModeCtrl.ESubMode.Arcade, EndlessLevelModeCtrl.ToGoIllumination, (ArcadeLevelModeCtrl.ECharactor)charactor);
     }
 
     public void StartEndless()

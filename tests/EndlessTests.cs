@@ -59,6 +59,72 @@ public class EndlessTests
 	}
 
 	[Fact]
+	public void ALevelPastTheLastPickConfUsesTheLastOne()
+	{
+		EndlessLevelModeCtrl mode = Start();
+		mode.LevelNumber = GamePlayPrefab.Levels + 12;
+		mode.GoNextLevel();
+		Assert.Same(Round.Play.WaveCategory.GetPickConf(GamePlayPrefab.Levels), mode.CurrentLevelCtrl.APC);
+		Assert.True(Round.Until(() => Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null, 20));
+		Round.NoExceptions();
+	}
+
+	/// <summary>A confirmed fate card changes the next level only: its enemy count, wave kind, clock or aim.</summary>
+	[Fact]
+	public void AFateCardChangesTheNextLevelAndTheOneAfterIsPlain()
+	{
+		EndlessLevelModeCtrl mode = Start();
+		ArcadeLevelPickConf conf = Round.Play.WaveCategory.GetPickConf(5);
+		float dps = conf.GuessDPS; // each fill lowers it
+		System.Func<CardItem, int> enemiesAfter = card =>
+		{
+			card?.RunEffect();
+			mode.LevelNumber = 4;
+			conf.GuessDPS = dps;
+			Random.InitState(5);
+			mode.GoNextLevel();
+			int n = mode.CurrentLevelCtrl.Waves[0].Steps[0].Spawner.GetComponent<EnemySpawnerComputerStyle01>().SpawnPointDict.Count;
+			mode.RuntimeExtra.ResetInLevelEnd();
+			return n;
+		};
+		int plain = enemiesAfter(null);
+		Assert.Equal(System.Math.Max(1, (int)System.Math.Round(plain * 0.7f)), enemiesAfter(new CILessEnemy()));
+		Assert.Equal((int)System.Math.Round(plain * 1.2f), enemiesAfter(new CIMoreEnemy()));
+		Assert.Equal(plain, enemiesAfter(null));
+
+		CardItem[] waveCards = { new CIWaveJumper(), new CIWaveMothers(), new CIWaveRacing(), new CIWaveSmoke(), new CIWaveUnderground(), new CIWaveWormDisaster() };
+		foreach (CardItem card in waveCards)
+		{
+			card.RunEffect();
+			mode.GoNextLevel();
+			Assert.Equal("Wave_" + card.GetType().Name.Substring("CIWave".Length), mode.CurrentLevelCtrl.Waves[0].name);
+			mode.RuntimeExtra.ResetInLevelEnd();
+		}
+		mode.GoNextLevel();
+		Assert.Equal("ComputerWaveCtrl", mode.CurrentLevelCtrl.Waves[0].name);
+
+		new CITimeFaster().RunEffect();
+		mode.GoNextLevel();
+		Assert.Equal(1.5f, Time.timeScale);
+		World.Press("UIPanelGamePlay.OpenPausePanel");
+		Assert.Equal(0f, Time.timeScale);
+		World.Press("UIPanelPause.ClosePanel");
+		Assert.Equal(1.5f, Time.timeScale);
+		mode.RuntimeExtra.ResetInLevelEnd();
+		Assert.Equal(1f, Time.timeScale);
+
+		Transform aim = Round.Play.LightSector.transform;
+		new CIReverseAim().RunEffect();
+		float z = aim.eulerAngles.z;
+		PlayerInputCtrl.Rotate(10f);
+		Assert.Equal(z - 10f + 360f, aim.eulerAngles.z, 3);
+		mode.RuntimeExtra.ResetInLevelEnd();
+		PlayerInputCtrl.Rotate(10f);
+		Assert.Equal(z, aim.eulerAngles.z, 3);
+		Round.NoExceptions();
+	}
+
+	[Fact]
 	public void EndlessStaysLockedUntilANormalRunIsPassed()
 	{
 		Round.Menu();
