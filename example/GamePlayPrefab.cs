@@ -76,6 +76,7 @@ public static class GamePlayPrefab
 		rifle.Att = 35;
 		rifle.FiringInterval = 0.25f;
 		rifle.CanAutoAim = true;
+		rifle.GunFireType = Gun.EGunFireType.Fast; // automatic: the gun-fire ability needs it
 		foreach (FieldInfo f in typeof(GuardPlayerGunPackage).GetFields())
 		{
 			if (f.FieldType == typeof(Gun))
@@ -143,7 +144,15 @@ public static class GamePlayPrefab
 			EnemyTemplates.Wave<WaveCtrl>(m, "Wave1", enemy, 1, 1);
 			EnemyTemplates.Wave<WaveCtrl>(m, "Wave2", enemy, 2, 1 + i / 3);
 		}
-		Rewards(Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform, "MaxHP", "Critical"); // endless names ability families
+		Transform endlessConfs = Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform;
+		Rewards(endlessConfs, "MaxHP", "Critical"); // endless names ability families
+		// An endless choice shows two and leaves out what is equipped: with both slots full, four guns
+		// and five skills (four in Flare mode, which leaves out the flashlight) still fill it.
+		foreach (ArcadeLevelRewardConf c in endlessConfs.GetComponentsInChildren<ArcadeLevelRewardConf>())
+		{
+			c.Guns = Rows("WIMachineGun", "WIShotGun", "WISniperGun", "WIFlameGun");
+			c.Skills = Rows("SIFlashLight", "SISelfProtection", "SIAlugen", "SIFastShooting", "SIDoubleGun");
+		}
 		return root;
 	}
 

@@ -174,6 +174,10 @@ public static class GameScenes
 		gamePlay.TabletSkillBtns = SkillButtons(gamePlay.TabletDispThings.transform);
 		UIHotKeyDealer keys = SceneBuilder.Create<UIHotKeyDealer>("HotKeys", gamePlay.transform);
 		keys.HotKeyConfList = new[] { Key("Pause", gamePlay.OpenPausePanel), Key("Skill0", () => gamePlay.SkillBtns[0].UseSkill()), Key("Skill1", () => gamePlay.SkillBtns[1].UseSkill()) };
+		// The endless quick start gives a gun and a skill; its toggle flips as an option row's does.
+		UIEndlessQuickStartCtrl quick = canvas.PanelGuardSubMode.EndlessModeCtrl.QuickStartCtrl;
+		quick.ItemClassNames = new[] { "WIShotGun", "SIAlugen" };
+		quick.QuickToggle.gameObject.AddComponent<UIOptionAreaCtrl>().Tgl = quick.QuickToggle;
 		SceneBuilder.Create<EndlessLockCtrl>("EndlessButton", canvas.PanelGuardSubMode.ModeSelect.transform).SeqController.InitOnAwake = false; // the mode list's endless entry (not navigable by keys here)
 		// The tutorial tips, each a hidden child named after its tutorial.
 		foreach ((string tip, string key) in new[] { ("OnInjured", "on_injured"), ("Mission2SelfProtection", "mission2_self_protection"), ("Mission2Led", "mission2_led") })

@@ -13,12 +13,15 @@ using UnityEngine;
 ///                       on the class itself), as a button or key would; arguments are numbers,
 ///                       true/false, enum names, words, or a scene object by class
 ///                       ("UIItem:1" is the second active UIItem)
+///   key NAME            presses the input action NAME (a key or pad button) for one frame
 ///   # ...               a comment
 /// After each line it prints what changed. With --new-save it starts from an empty save.
 /// </summary>
 public static class Program
 {
 	static readonly List<string> _log = new List<string>();
+	/// <summary>Classes and methods that only the store, the ad network, the clock or the save call.</summary>
+	static readonly string[] _refused = { "GamePurchaseCtrl.OnPurchaseSuccess", "GamePurchaseCtrl.OnPurchaseFail", "PlayLimitMgr", "ADUtil", "UnityADWrap", "GameGlobalData", "GameSave" };
 
 	public static int Main(string[] args)
 	{
@@ -78,6 +81,11 @@ public static class Program
 	public static object Press(string line)
 	{
 		string[] parts = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (parts[0] == "key")
+		{
+			Rewired.ReInput.players.GetPlayer(0).Press(parts[1]);
+			return null;
+		}
 		int dot = parts[0].LastIndexOf('.');
 		Type type = typeof(GameMainCtrl).Assembly.GetType(parts[0].Substring(0, dot)) ?? throw new ArgumentException("no class " + parts[0].Substring(0, dot));
 		string name = parts[0].Substring(dot + 1);
@@ -85,6 +93,11 @@ public static class Program
 		MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
 			.FirstOrDefault(m => m.Name == name && m.GetParameters().Count(p => !p.IsOptional) <= words.Length && m.GetParameters().Length >= words.Length)
 			?? throw new ArgumentException("no method " + parts[0] + " taking " + words.Length + " arguments");
+		// No press reaches those, nor the engine's own members (Invoke by name reaches any method).
+		if (_refused.Contains(type.Name) || _refused.Contains(type.Name + "." + name) || method.DeclaringType.Assembly != type.Assembly)
+		{
+			throw new ArgumentException(parts[0] + " is not for a press");
+		}
 		ParameterInfo[] ps = method.GetParameters();
 		object[] values = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++)

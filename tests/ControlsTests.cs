@@ -28,8 +28,7 @@ public class ControlsTests
 		EngineHost.Step();
 		Assert.False(Round.Open(UICanvas.Instance.PanelPause));
 		dealer.IsHotKeyUsable = true;
-		keys.Press("Pause");
-		EngineHost.Step();
+		World.Press("key Pause"); // as the example's "key" line presses it
 		Assert.True(Round.Open(UICanvas.Instance.PanelPause));
 		EngineHost.Step();
 		keys.Press("Pause"); // opening it again is harmless: one stop vote

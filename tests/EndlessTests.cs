@@ -46,7 +46,7 @@ public class EndlessTests
 		World.Press("UIPanelEndlessLevelComplete.ChooseCategory 0");
 		Assert.True(panel.ItemChooseArea.activeSelf);
 		string[] offered = panel.ChooseItems.Select(i => i.theItem.GetType().Name).OrderBy(n => n).ToArray();
-		Assert.Equal(new[] { "WIMachineGun", "WIShotGun" }, offered);
+		Assert.Equal(2, offered.Distinct().Count(n => n != "WIRifleGun"));
 		Item chosen = panel.ChooseItems[0].theItem;
 		World.Press("UIPanelEndlessLevelComplete.ChooseItem 0");
 
@@ -55,6 +55,31 @@ public class EndlessTests
 		Assert.Same(chosen, Round.Play.Player.GunPackage.Slot1Item);
 		Assert.Equal(0, (int)mode.BaseScoreThisLevel);
 		Assert.Equal(kills + 25, (int)mode.ScoreGotInRuntime);
+		Round.NoExceptions();
+	}
+
+	[Fact]
+	public void WithBothSlotsFullAChoiceStillOffersTwoGunsAndTwoSkills()
+	{
+		EndlessLevelModeCtrl mode = Start();
+		new WIMachineGun().RunEffect();
+		new SIAlugen().RunEffect();
+		new SIFlashLight().RunEffect();
+		Assert.Equal(2, mode.GetGunCategoryItems(2).Select(i => i.GetType().Name).Except(new[] { "WIRifleGun", "WIMachineGun" }).Count());
+		Assert.Equal(2, mode.GetSkillCategoryItems(2).Select(i => i.GetType().Name).Except(new[] { "SIAlugen", "SIFlashLight" }).Count());
+	}
+
+	[Fact]
+	public void AQuickStartGivesItsItemsAndBeginsAtLevelFour()
+	{
+		Round.Menu();
+		GameStatistic.SaveAddition(GameStatistic.EItem.PassNormalCnt, 1);
+		World.Press("UICanvas.EnterGuardSubModePanel false true");
+		World.Press("UIOptionAreaCtrl.Confirm"); // the quick start's toggle
+		World.Press("UIEndlessModeCtrl.StartEndless");
+		Assert.Equal(4, (int)Round.Play.EndlessLevelMode.LevelNumber);
+		Assert.IsType<WIShotGun>(Round.Play.Player.GunPackage.Slot1Item);
+		Assert.IsType<SIAlugen>(Round.Play.Player.SkillPackage.Slot0Item);
 		Round.NoExceptions();
 	}
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -132,6 +133,23 @@ public class PlayLimitAdsTests
 		Assert.True(UICanvas.Instance.GamePurchaseCtrl.gameObject.activeSelf);
 		Assert.False(UICanvas.Instance.PowerPurchaseCtrl.gameObject.activeSelf);
 		Assert.False(ADUtil.IsNoAdsPurchased());
+	}
+
+	/// <summary>What only the store, the ad network, the clock or the save calls is refused to a press.</summary>
+	[Fact]
+	public void APressCannotBuyNoAdsOrGivePlaysOrStars()
+	{
+		World.StartMain();
+		UseAllPlays();
+		UICanvas.Instance.GamePurchaseCtrl.gameObject.SetActive(true); // on screen, as ShowPurchase opens it
+		foreach (string press in new[] { "GamePurchaseCtrl.OnPurchaseSuccess", "GamePurchaseCtrl.Invoke DoOnPurchaseSuccess 0", "PlayLimitMgr.AddLeftPL 5", "ADUtil.SaveNoAdsPurchased", "GameGlobalData.AddStars 50000" })
+		{
+			Assert.Throws<ArgumentException>(() => World.Press(press));
+		}
+		World.Run(1);
+		Assert.False(ADUtil.IsNoAdsPurchased());
+		Assert.Equal(0, PlayLimitMgr.Instance.GetLeftPL());
+		Assert.Equal(0, GameGlobalData.StarAmount);
 	}
 
 	[Fact]
