@@ -7,17 +7,17 @@ public class FXCtrl : MonoBehaviour
 {
     public void PlayEnemyOnHitFx(Enemy enemy, Bullet bullet, Collider2D collision)
     {
-        PlayOnHitFx(enemy.SkinType, bullet);
+        PlayOnHitFx(enemy.SkinType, bullet, bullet.transform.position);
     }
 
     public void PlayEnemyBodyPartOnHitFx(EnemyBodyPart bodyPart, Bullet bullet, Collider2D collision)
     {
-        PlayOnHitFx(bodyPart.BodyPartSkinType, bullet);
+        PlayOnHitFx(bodyPart.BodyPartSkinType, bullet, bodyPart.UseBulletPosShowFX ? bullet.transform.position : bodyPart.transform.position);
     }
 
     public void PlayEnemyShellOnHitFx(ShellBody shell, Bullet bullet)
     {
-        PlayOnHitFx(Enemy.ESkinType.Shell, bullet);
+        PlayOnHitFx(Enemy.ESkinType.Shell, bullet, bullet.transform.position);
     }
 
     public void PlayParticleByFullName(string fullName, Vector3 position)
@@ -31,16 +31,16 @@ public class FXCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays at the bullet. The bullet's own hit effect replaces the one chosen by skin, which is
+    /// Plays at the position. The bullet's own hit effect replaces the one chosen by skin, which is
     /// e.g. "ParticleOnHitPools.BodyMetalOnHit" for metal.
     /// </summary>
-    protected void PlayOnHitFx(Enemy.ESkinType skin, Bullet bullet)
+    protected void PlayOnHitFx(Enemy.ESkinType skin, Bullet bullet, Vector3 position)
     {
         string fxName = bullet.OnHitParticalEffect;
         if (string.IsNullOrEmpty(fxName))
         {
             fxName = "ParticleOnHitPools.Body" + skin + "OnHit";
         }
-        PlayParticleByFullName(fxName, bullet.transform.position);
+        PlayParticleByFullName(fxName, position);
     }
 }

@@ -14,6 +14,11 @@ public class RateCtrl : MonoBehaviour {
 
 	public void CheckAndPopRate()
 	{
+        if (ThisRunShow && GameSave.GetInt(_neverShowKey, 0) == 0)
+        {
+            this.gameObject.SetActive(true);
+            Buttons.SetActive(true);
+        }
     }
 
 	public void SetNeverShow()

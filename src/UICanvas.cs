@@ -83,7 +83,6 @@ public class UICanvas : MonoSingleton<UICanvas> {
 		PanelPause.ClosePanel();
 		PanelGuardSubMode.ClosePanel();
 		PanelUpgrade.ClosePanel();
-		PanelConfig.ClosePanel();
 		PanelPass.ClosePanel();
 		PanelAchievement.ClosePanel();
 		PanelCredit.ClosePanel();
@@ -106,7 +105,6 @@ public class UICanvas : MonoSingleton<UICanvas> {
 			PanelPause.ClosePanel();
 
 			PanelUpgrade.ClosePanel();
-			PanelConfig.ClosePanel();
 			PanelPass.ClosePanel();
 			PanelAchievement.ClosePanel();
 			PanelCredit.ClosePanel();
@@ -143,7 +141,6 @@ public class UICanvas : MonoSingleton<UICanvas> {
 		PanelMissionComplete.ClosePanel();
 		PanelPause.ClosePanel();
 		PanelGuardSubMode.ClosePanel();
-		PanelConfig.ClosePanel();
 		PanelPass.ClosePanel();
 		PanelAchievement.ClosePanel();
 		PanelCredit.ClosePanel();
@@ -164,7 +161,6 @@ public class UICanvas : MonoSingleton<UICanvas> {
 		PanelMissionComplete.ClosePanel();
 		PanelPause.ClosePanel();
 		PanelGuardSubMode.ClosePanel();
-		PanelConfig.ClosePanel();
 		PanelPass.ClosePanel();
 		PanelAchievement.ClosePanel();
 		PanelCredit.ClosePanel();

@@ -3,8 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Lists every achievement, reached ones with a coloured icon and the others greyed, and shows one
-/// of them large for sharing.
+/// Lists the reached achievements and shows one of them large for sharing.
 /// </summary>
 public class UIPanelAchievement : UIPanel
 {
@@ -19,8 +18,8 @@ public class UIPanelAchievement : UIPanel
     protected List<UIAchGotItem> _items = new List<UIAchGotItem>();
 
     /// <summary>
-    /// The rows are cloned from the template on the first open and filled again on every open, so
-    /// achievements reached since the last visit show as reached.
+    /// The rows are cloned from the template as needed and filled again on every open, so
+    /// achievements reached since the last visit are listed.
     /// </summary>
     protected override void OnEnable()
     {
@@ -29,15 +28,20 @@ public class UIPanelAchievement : UIPanel
         AchShowArea.SetActive(false);
 
         GameAchievementBase[] achs = GameRuntimeAchMgr.AllAchs;
-        for (int i = _items.Count; i < achs.Length; i++)
-        {
-            GameObject go = Instantiate(ItemTmplt.gameObject, ItemParent);
-            go.SetActive(true);
-            _items.Add(go.GetComponent<UIAchGotItem>());
-        }
+        int n = 0;
         for (int i = 0; i < achs.Length; i++)
         {
-            _items[i].ShowAsGotAch(achs[i]);
+            if (!achs[i].HasReached())
+            {
+                continue;
+            }
+            if (n == _items.Count)
+            {
+                GameObject go = Instantiate(ItemTmplt.gameObject, ItemParent);
+                go.SetActive(true);
+                _items.Add(go.GetComponent<UIAchGotItem>());
+            }
+            _items[n++].ShowAsGotAch(achs[i]);
         }
     }
 

@@ -50,7 +50,7 @@ public class UIPanelGameOver : UIPanel
     public int EndlessSavedGot;
     public int AwardMulti;
 
-    protected void Start()
+    protected void Awake()
     {
         Debug.Log("_maxKilledByImgHeight=" + _maxKilledByImgHeight);
         BtnMultiAward.SetActive(false);
@@ -71,9 +71,6 @@ public class UIPanelGameOver : UIPanel
             NoAdsVerArea.SetActive(true);
             AdsVerArea.SetActive(false);
         }
-        // Start calls OnEnable by hand, so the panel is filled in twice on the first activation;
-        // the steps there have to be harmless to repeat.
-        OnEnable();
     }
 
     protected override void OnEnable()

@@ -53,7 +53,7 @@ public class UIPanelMissions : UIPanel
             BtnEquipment.interactable = true;
         } else
         {
-            EquipmentLockMask.SetActive(false);
+            EquipmentLockMask.SetActive(true);
             BtnEquipment.interactable = false;
         }
     }

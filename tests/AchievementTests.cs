@@ -17,10 +17,7 @@ public class AchievementTests
 		World.StartMain();
 		World.Press("UICanvas.EnterAchievementPanel");
 		UIPanelAchievement panel = UICanvas.Instance.PanelAchievement;
-		UIAchGotItem[] rows = panel.ItemParent.GetComponentsInChildren<UIAchGotItem>();
-		Assert.Equal(GameRuntimeAchMgr.AllAchs.Length, rows.Length);
-		Assert.Equal(JsonLocalization.GetLanText("ach_name_pass_tutorial"), rows[0].Name1.text);
-		Assert.Equal(Color.gray, rows[0].Icon.color);
+		Assert.Empty(panel.ItemParent.GetComponentsInChildren<UIAchGotItem>());
 
 		new GamePlayRuntimeStat().AddToCache(GameStatistic.EItem.PassTutorialCnt, 1);
 
@@ -33,11 +30,12 @@ public class AchievementTests
 
 		World.Press("UICanvas.EnterMainPanel");
 		World.Press("UICanvas.EnterAchievementPanel");
-		Assert.Equal(Color.white, rows[0].Icon.color);
-		Assert.Equal(Color.gray, rows[1].Icon.color);
-		rows[0].OpenSharePanel();
+		UIAchGotItem row = Assert.Single(panel.ItemParent.GetComponentsInChildren<UIAchGotItem>());
+		Assert.Equal(JsonLocalization.GetLanText("ach_name_pass_tutorial"), row.Name1.text);
+		Assert.Equal(Color.white, row.Icon.color);
+		row.OpenSharePanel();
 		Assert.True(panel.AchShowArea.activeSelf);
-		Assert.Equal(rows[0].Name1.text, panel.ShowName.text);
+		Assert.Equal(row.Name1.text, panel.ShowName.text);
 	}
 
 	[Fact]

@@ -150,6 +150,16 @@ public class ArcadeTests
 		Round.NoExceptions();
 	}
 
+	[Fact]
+	public void ALossCountsOneDeathAtItsLevel()
+	{
+		Round.Arcade();
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 60));
+		World.Run(0.1f);
+		Assert.Equal(1, GameStatistic.GetStatNumber(GameStatistic.EItem.LevelDeathNLv1));
+		Assert.Equal(JsonLocalization.GetLanText("death_tip_this_level_times", "1"), UICanvas.Instance.PanelGameOver.DiedTimesTxt.text);
+	}
+
 	/// <summary>Boss rooms: Easy at 4 and 8, Hard at 5, 10 and 18; huge waves of 3 at 13 (Easy), 12 and 17 (Hard); the tutorial has none.</summary>
 	[Theory]
 	[InlineData(ArcadeLevelModeCtrl.EDifficulty.Easy, false, "4 8", "13", 13)]

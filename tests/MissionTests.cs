@@ -16,6 +16,7 @@ public class MissionTests
 		Assert.False(items[1].Btn.interactable);
 		Assert.True(items[1].LockMask.activeSelf);
 		Assert.False(panel.BtnEquipment.interactable);
+		Assert.True(panel.EquipmentLockMask.activeSelf);
 
 		World.Press("UIMissionItem.StartTheMission");
 		World.Run(0.1f);
@@ -46,6 +47,7 @@ public class MissionTests
 		Assert.True(items[1].Btn.interactable);
 		Assert.False(items[2].Btn.interactable);
 		Assert.True(panel.BtnEquipment.interactable);
+		Assert.False(panel.EquipmentLockMask.activeSelf);
 	}
 
 	[Fact]

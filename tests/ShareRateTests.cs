@@ -24,11 +24,23 @@ public class ShareRateTests
 
 		World.Press("UICanvas.RateMyApp");
 		Assert.StartsWith("market://details?id=", Application.LastOpenedURL);
+	}
 
-		RateCtrl rate = UICanvas.Instance.RateC;
-		rate.gameObject.SetActive(true);
-		rate.SetLaterShow();
-		Assert.False(rate.gameObject.activeSelf);
-		Assert.False(rate.ThisRunShow);
+	[Fact]
+	public void RatePopupShowsOnTheMainMenuUntilLaterForThisRunOrNeverForGood()
+	{
+		World.StartMain();
+		Assert.True(UICanvas.Instance.RateC.gameObject.activeSelf);
+		Assert.True(UICanvas.Instance.RateC.Buttons.activeSelf);
+		World.Press("RateCtrl.SetLaterShow");
+		World.Press("UICanvas.EnterUpgradePanel");
+		World.Press("UICanvas.EnterMainPanel");
+		Assert.False(UICanvas.Instance.RateC.gameObject.activeSelf);
+
+		World.Restart();
+		Assert.True(UICanvas.Instance.RateC.gameObject.activeSelf);
+		World.Press("RateCtrl.SetNeverShow");
+		World.Restart();
+		Assert.False(UICanvas.Instance.RateC.gameObject.activeSelf);
 	}
 }

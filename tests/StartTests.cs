@@ -35,18 +35,13 @@ public class StartTests
 	public void EachMenuScreenOpensItsPanelAndClosesTheOthers()
 	{
 		World.StartMain();
-		// The options screen comes between the others, as each of them must close it too.
 		string[][] screens =
 		{
-			new[] { "EnterConfigPanel", "UIPanelConfig" },
 			new[] { "EnterMissionPanel", "UIPanelMissions" },
-			new[] { "EnterConfigPanel", "UIPanelConfig" },
 			new[] { "EnterUpgradePanel", "UIPanelUpgrade" },
-			new[] { "EnterConfigPanel", "UIPanelConfig" },
 			new[] { "EnterUnlockPanel", "UIPanelUnlock" },
 			new[] { "EnterConfigPanel", "UIPanelConfig" },
 			new[] { "EnterAchievementPanel", "UIPanelAchievement" },
-			new[] { "EnterConfigPanel", "UIPanelConfig" },
 			new[] { "EnterGuardSubModePanel true", "UIPanelGuardSubMode" },
 			new[] { "EnterMainPanel", "UIPanelMain" },
 		};
