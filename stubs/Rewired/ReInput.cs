@@ -24,8 +24,6 @@ namespace Rewired
         internal static void EndFrame()
         {
             players.EndFrame();
-            controllers.Keyboard.EndFrame();
-            foreach (Controller c in controllers.Joysticks) c.EndFrame();
         }
 
         public sealed partial class PlayerHelper

@@ -1,11 +1,11 @@
 // Stand-in for the Unity engine's Application, RuntimePlatform and SystemLanguage (UnityEngine):
 // platform and language (settable by the host), data folders under the temp directory, the log
-// event, and OpenURL / Quit, which only record the request.
+// event, OpenURL, which only records the URL, and Quit, which does nothing.
 using System.IO;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { WindowsEditor, WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+    public enum RuntimePlatform { WindowsEditor, LinuxPlayer }
 
     public enum SystemLanguage { Chinese, English }
 
@@ -13,8 +13,8 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-        static string _persistentDataPath = Path.Combine(Path.GetTempPath(), "unity-standin", "persistent");
-        static string _temporaryCachePath = Path.Combine(Path.GetTempPath(), "unity-standin", "cache");
+        static readonly string _persistentDataPath = Path.Combine(Path.GetTempPath(), "unity-standin", "persistent");
+        static readonly string _temporaryCachePath = Path.Combine(Path.GetTempPath(), "unity-standin", "cache");
 
         public static event LogCallback logMessageReceived;
 
@@ -25,21 +25,18 @@ namespace UnityEngine
         public static string persistentDataPath
         {
             get { Directory.CreateDirectory(_persistentDataPath); return _persistentDataPath; }
-            set => _persistentDataPath = value;
         }
 
         public static string temporaryCachePath
         {
             get { Directory.CreateDirectory(_temporaryCachePath); return _temporaryCachePath; }
-            set => _temporaryCachePath = value;
         }
 
-        // Host side: the last URL asked for, and whether Quit was called.
+        // Host side: the last URL asked for.
         public static string LastOpenedURL { get; set; }
-        public static bool QuitRequested { get; set; }
 
         public static void OpenURL(string url) => LastOpenedURL = url;
-        public static void Quit() => QuitRequested = true;
+        public static void Quit() { }
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {

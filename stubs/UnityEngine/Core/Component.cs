@@ -16,12 +16,6 @@ namespace UnityEngine
 
         public Transform transform => _gameObject?.transform;
 
-        public string tag
-        {
-            get => _gameObject?.tag;
-            set => _gameObject.tag = value;
-        }
-
         internal override string GetName() => _gameObject?.name;
         internal override void SetName(string value) { if (!(_gameObject is null)) _gameObject.name = value; }
 
@@ -29,7 +23,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => _gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => _gameObject.GetComponentsInChildren<T>(includeInactive);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => _gameObject.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>(bool includeInactive = false) => _gameObject.GetComponentInParent<T>(includeInactive);
     }
 

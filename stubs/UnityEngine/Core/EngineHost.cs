@@ -36,7 +36,7 @@ namespace UnityEngine
         }
 
         // Destroys every object (running OnDisable/OnDestroy), drops timers, coroutines and
-        // registered prefabs, resets Time and the scene state. PlayerPrefs are kept.
+        // loaded resources, resets Time and the scene state. PlayerPrefs are kept.
         public static void Reset()
         {
             deferDepth = 0;
@@ -123,13 +123,6 @@ namespace UnityEngine
 
         // A prefab: a root kept out of the scene, so its scripts never wake; Instantiate makes live copies.
         public static GameObject CreatePrefab(string name) => new GameObject(name) { isAsset = true };
-
-        internal static void MarkAsset(GameObject go)
-        {
-            if (go.isAsset || !(go.transform.parentField is null)) return;
-            go.isAsset = true;
-            Sync(go);
-        }
 
         internal static void Track(GameObject go) => objects.Add(go);
 
@@ -381,14 +374,11 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour mb, string name, float time, float rate) =>
             invokes.Add(new InvokeTimer { owner = mb, name = name, due = Time.timeD + time, rate = rate });
 
-        internal static void CancelInvokes(MonoBehaviour mb, string name)
+        internal static void CancelInvokes(MonoBehaviour mb)
         {
             foreach (InvokeTimer i in invokes)
-                if (ReferenceEquals(i.owner, mb) && (name == null || i.name == name)) i.cancelled = true;
+                if (ReferenceEquals(i.owner, mb)) i.cancelled = true;
         }
-
-        internal static bool HasInvoke(MonoBehaviour mb, string name) =>
-            invokes.Exists(i => !i.cancelled && ReferenceEquals(i.owner, mb) && i.name == name);
 
         static void RunInvokes()
         {

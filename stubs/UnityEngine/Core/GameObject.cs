@@ -115,13 +115,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            var list = new List<Component>();
-            Collect(this, includeInactive, list, false);
-            return list.FindAll(type.IsInstanceOfType).ToArray();
-        }
-
         static bool Collect<T>(GameObject go, bool includeInactive, List<T> list, bool firstOnly)
         {
             if (!includeInactive && !go.ActiveChain) return false;

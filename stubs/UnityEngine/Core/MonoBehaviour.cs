@@ -34,11 +34,6 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)m.Invoke(this, null));
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && ReferenceEquals(routine.owner, this)) routine.done = true;
-        }
-
         public void StopAllCoroutines() => EngineHost.StopRoutines(this);
 
         // Calls the method after time seconds of scaled time.
@@ -47,9 +42,7 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             EngineHost.AddInvoke(this, methodName, time, repeatRate);
 
-        public void CancelInvoke() => EngineHost.CancelInvokes(this, null);
-        public void CancelInvoke(string methodName) => EngineHost.CancelInvokes(this, methodName);
-        public bool IsInvoking(string methodName) => EngineHost.HasInvoke(this, methodName);
+        public void CancelInvoke() => EngineHost.CancelInvokes(this);
     }
 
     public partial class YieldInstruction

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's Resources, TextAsset and JsonUtility (UnityEngine): Load reads a
-// TextAsset from a file under Resources.RootPath whose name without extension matches the path,
-// returns objects the host registered (prefabs), and gives a blank placeholder for missing art
-// (Sprite, Texture2D, ...). JsonUtility reads public fields from JSON.
+// TextAsset from a file under Resources beside the program whose name without extension matches the
+// path, and gives a blank placeholder for missing art (Sprite, Texture2D, ...). JsonUtility reads
+// public fields from JSON.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,22 +13,13 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
         static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
 
-        // Host side: the folder read for text assets (default: Resources beside the program).
-        public static string RootPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
-
-        // Host side: makes Load(path) return obj; a GameObject becomes a prefab (kept out of the scene).
-        public static void Register(string path, Object obj)
-        {
-            registered[Norm(path)] = obj;
-            if (obj is GameObject go) EngineHost.MarkAsset(go);
-        }
+        // The folder read for text assets.
+        static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         internal static void ResetState()
         {
-            registered.Clear();
             cache.Clear();
         }
 
@@ -42,11 +33,6 @@ namespace UnityEngine
         {
             if (path == null) return null;
             path = Norm(path);
-            if (registered.TryGetValue(path, out Object r) && r)
-            {
-                if (type.IsInstanceOfType(r)) return r;
-                if (typeof(Component).IsAssignableFrom(type) && r is GameObject rg) return rg.FindComponent(type);
-            }
             if (cache.TryGetValue((path, type), out Object hit) && hit) return hit;
             Object made = null;
             if (type.IsAssignableFrom(typeof(TextAsset)))
@@ -67,7 +53,7 @@ namespace UnityEngine
 
         static string FindFile(string path)
         {
-            string dir = Path.Combine(RootPath, Path.GetDirectoryName(path) ?? "");
+            string dir = Path.Combine(root, Path.GetDirectoryName(path) ?? "");
             if (!Directory.Exists(dir)) return null;
             string stem = Path.GetFileName(path);
             foreach (string f in Directory.GetFiles(dir))
@@ -80,7 +66,6 @@ namespace UnityEngine
     {
         readonly byte[] _bytes;
 
-        public TextAsset(string text) { _bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { _bytes = bytes; }
 
         public string text

@@ -17,13 +17,11 @@ namespace UnityEngine.SceneManagement
 {
     public partial struct Scene
     {
-        internal Scene(int buildIndex, string name)
+        internal Scene(string name)
         {
-            this.buildIndex = buildIndex;
             this.name = name;
         }
 
-        public int buildIndex { get; }
         public string name { get; }
     }
 
@@ -31,7 +29,6 @@ namespace UnityEngine.SceneManagement
     {
         sealed class Entry
         {
-            public int index;
             public string name;
             public Action build;
         }
@@ -44,35 +41,25 @@ namespace UnityEngine.SceneManagement
 
         static readonly Dictionary<int, Entry> scenes = new Dictionary<int, Entry>();
         static readonly List<Pending> pending = new List<Pending>();
-        static Scene active = new Scene(-1, "");
+        static Scene active = new Scene("");
 
         // Host side: the code that builds scene buildIndex (called with Awake/OnEnable held back until
         // it returns, as the engine wakes a scene's objects after loading them all).
         public static void RegisterScene(int buildIndex, string name, Action build) =>
-            scenes[buildIndex] = new Entry { index = buildIndex, name = name, build = build };
+            scenes[buildIndex] = new Entry { name = name, build = build };
 
         public static Scene GetActiveScene() => active;
 
         // Called from the host the scene loads at once; from a script, at the start of the next frame.
         public static void LoadScene(int sceneBuildIndex) => Queue(Lookup(sceneBuildIndex), null);
-        public static void LoadScene(string sceneName) => Queue(Lookup(sceneName), null);
 
         // Completes over the next frames: progress climbs to 0.9, then the scene loads and isDone is set.
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => QueueAsync(Lookup(sceneBuildIndex));
-        public static AsyncOperation LoadSceneAsync(string sceneName) => QueueAsync(Lookup(sceneName));
 
         static Entry Lookup(int index)
         {
             if (scenes.TryGetValue(index, out Entry e)) return e;
             Debug.LogError("Scene with build index " + index + " couldn't be loaded because it has not been registered.");
-            return null;
-        }
-
-        static Entry Lookup(string name)
-        {
-            foreach (Entry e in scenes.Values)
-                if (e.name == name) return e;
-            Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been registered.");
             return null;
         }
 
@@ -115,14 +102,14 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject go in EngineHost.objects.ToArray())
                 if (!go.destroyed && go.transform.parentField is null && !go.keepOnLoad && !go.isAsset)
                     EngineHost.DestroyNow(go);
-            active = new Scene(e.index, e.name);
+            active = new Scene(e.name);
             EngineHost.Build(e.build);
         }
 
         internal static void ResetState()
         {
             pending.Clear();
-            active = new Scene(-1, "");
+            active = new Scene("");
         }
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's analytics (UnityEngine.Analytics): custom events are kept in a list
-// in memory instead of being sent anywhere.
+// Stand-in for the Unity engine's analytics (UnityEngine.Analytics): custom events are sent nowhere.
 using System.Collections.Generic;
 
 namespace UnityEngine.Analytics
@@ -8,14 +7,6 @@ namespace UnityEngine.Analytics
 
     public static partial class Analytics
     {
-        // Every custom event recorded so far: its name and its parameters.
-        public static readonly List<KeyValuePair<string, IDictionary<string, object>>> SentEvents =
-            new List<KeyValuePair<string, IDictionary<string, object>>>();
-
-        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
-        {
-            SentEvents.Add(new KeyValuePair<string, IDictionary<string, object>>(customEventName, eventData));
-            return AnalyticsResult.Ok;
-        }
+        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData) => AnalyticsResult.Ok;
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's ParticleSystem (UnityEngine): no particles are simulated; it keeps
-// its playing state and its main settings.
+// its main settings.
 namespace UnityEngine
 {
     public partial class ParticleSystem : Component
@@ -15,24 +15,13 @@ namespace UnityEngine
 
         float _duration = 5f;
 
-        public bool isPlaying { get; private set; }
-
         public MainModule main => new MainModule(this);
 
-        public void Play(bool withChildren = true) => Each(withChildren, p => p.isPlaying = true);
+        // Play, Stop and Clear act on live particles; there are none.
+        public void Play(bool withChildren = true) { }
 
-        public void Stop(bool withChildren = true) => Each(withChildren, p => p.isPlaying = false);
+        public void Stop(bool withChildren = true) { }
 
-        // Removes the live particles; there are none to remove.
         public void Clear(bool withChildren = true) { }
-
-        void Each(bool withChildren, System.Action<ParticleSystem> act)
-        {
-            if (!withChildren)
-                act(this);
-            else
-                foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true))
-                    act(p);
-        }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's Mask (UnityEngine.UI): marks its children as masked; a raycast hits
-// it where a point lies inside its rect.
+// Stand-in for the Unity engine's Mask (UnityEngine.UI): marks its children as masked; every point is a
+// valid raycast location.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -8,12 +8,7 @@ namespace UnityEngine.UI
     {
         public RectTransform rectTransform => transform as RectTransform;
 
-        public virtual bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera)
-        {
-            if (!isActiveAndEnabled)
-                return true;
-            return RectTransformUtility.RectangleContainsScreenPoint(rectTransform, sp, eventCamera);
-        }
+        public virtual bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera) => true;
     }
 
     // Helpers the masking code uses to find the canvas and count enclosing masks.
