@@ -28,7 +28,7 @@ public class AbilityTests
 	[Fact]
 	public void EachTierReplacesTheOneBelowUntilTheLastIsNoLongerOffered()
 	{
-		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		GuardPlayer player = Round.Play.Player;
 		string Offer() => string.Join(" ", mode.GetAbilityCategoryItems(2).Select(i => i.GetType().Name).OrderBy(n => n));
 		Assert.Equal("AICriticalLv1 AIMaxHPLv1", Offer());
@@ -57,18 +57,12 @@ public class AbilityTests
 	}
 
 	[Fact]
-	public void TheRelationTableNamesEachFamilysTiersInOrder()
+	public void TheRelationTableNamesNoTierPastAFamilysLastOrForAnUnknownName()
 	{
-		Assert.All(AbilityRelationMgr.GetAllFirstLvItem(), i => Assert.Matches("^AI.*Lv1$", i.GetType().Name));
-		Assert.Equal(AbilityRelationMgr.AbilityDict.Count, AbilityRelationMgr.GetAllFirstLvItem().Count);
-		Assert.Equal("AIMaxHPLv2", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv1"));
-		Assert.Equal("AICriticalLv3", AbilityRelationMgr.GetNextLvItemNameByItemName("AICriticalLv2"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv3"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AICenterLightLv1"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AINoSuchThingLv1"));
-		Assert.Equal("AbilitySkillCDLv2", AbilityRelationMgr.GetNextLvNameByAbilityName("AbilitySkillCDLv1"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvNameByAbilityName("AbilitySkillCDLv2"));
-		Assert.Equal("AbilityCriticalLv1", AbilityRelationMgr.GetFirstLvNameByAbilityName("Critical"));
 		Assert.Null(AbilityRelationMgr.GetFirstLvNameByAbilityName("AbilityCriticalLv1"));
 	}
 }

@@ -38,6 +38,7 @@ public class AchievementTests
 		rows[0].OpenSharePanel();
 		Assert.True(panel.AchShowArea.activeSelf);
 		Assert.Equal(rows[0].Name1.text, panel.ShowName.text);
+		Round.NoExceptions();
 	}
 
 	[Fact]
@@ -78,5 +79,25 @@ public class AchievementTests
 
 		Assert.Equal(reached, GameRuntimeAchMgr.AllAchs.SingleOrDefault(a => a.HasReached())?.Id);
 		Assert.Equal(reached == null ? 0 : 1, Tips().Length);
+	}
+
+	/// <summary>An endless boss counts as a normal kill in a Lv1 boss level and as a hard one in a Lv2 level, in either phase.</summary>
+	[Fact]
+	public void EndlessBossKillsCountByTheBossLevelsTier()
+	{
+		EndlessLevelModeCtrl mode = Round.Endless();
+		GamePlayRuntimeStat stat = Round.Play.RuntimeStat;
+		string[] bosses = { "Boss001_wrap_Lizard", "Boss002_wrap_WolfKing", "Boss003_wrap_Millipede", "Boss004_wrap_Punk", "Boss005_wrap_Chaos" };
+		foreach (EndlessLevelModeCtrl.ENextToGoType type in new[] { EndlessLevelModeCtrl.ENextToGoType.BossP1Lv1, EndlessLevelModeCtrl.ENextToGoType.BossP2Lv1, EndlessLevelModeCtrl.ENextToGoType.BossP1Lv2, EndlessLevelModeCtrl.ENextToGoType.BossP2Lv2 })
+		{
+			mode.NextToGoType = type;
+			foreach (string boss in bosses)
+			{
+				stat.AddToCacheAsArcardeEnemyDead(boss);
+			}
+		}
+		// Two of each: the four bosses with a normal count, then the five with a hard one.
+		Assert.Equal("2 2 2 2", string.Join(" ", Enumerable.Range(0, 4).Select(i => stat.GetInCache(GameStatistic.EItem.BossLizardNormalKillCnt + i))));
+		Assert.Equal("2 2 2 2 2", string.Join(" ", Enumerable.Range(0, 5).Select(i => stat.GetInCache(GameStatistic.EItem.BossLizardHardKillCnt + i))));
 	}
 }

@@ -1,75 +1,6 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using Xunit;
-
-/// <summary>What the round tests share: a save past the tutorial, the arcade start presses, frames until something happens, and the exceptions the engine logged.</summary>
-public static class Round
-{
-	public static readonly List<string> Exceptions = new List<string>();
-
-	static Round()
-	{
-		Application.logMessageReceived += (condition, stack, type) =>
-		{
-			if (type == LogType.Exception)
-			{
-				Exceptions.Add(condition + "\n" + stack);
-			}
-		};
-	}
-
-	public static GamePlayCtrl Play { get { return GamePlayCtrl.Instance; } }
-
-	/// <summary>The main menu on a fresh save.</summary>
-	public static void Fresh()
-	{
-		World.StartMain();
-		UnityEngine.Random.InitState(2); // the same waves and draws each run
-		GameGlobalConf.AutoAim = 0; // the option is kept in a static once read
-		Exceptions.Clear();
-	}
-
-	/// <summary>The main menu on a save that has passed the tutorial once and holds these stars.</summary>
-	public static void Menu(int stars = 0)
-	{
-		Fresh();
-		GameStatistic.SaveAddition(GameStatistic.EItem.PassTutorialCnt, 1);
-		GameGlobalData.AddStars(stars);
-	}
-
-	/// <summary>The arcade options: difficulty and character (ArcadeLevelModeCtrl's enum values), then start.</summary>
-	public static void Arcade(int difficulty = 1, int charactor = 3, int stars = 0)
-	{
-		Menu(stars);
-		World.Press("UICanvas.EnterGuardSubModePanel true");
-		World.Press("UIArcadeModeOptionCtrl.SetDifficulty " + difficulty);
-		World.Press("UIArcadeModeOptionCtrl.SetCharactor " + charactor);
-		World.Press("UIArcadeModeOptionCtrl.StartArcade");
-		World.Run(0.1f);
-	}
-
-	/// <summary>Steps frames until done holds, for at most that many seconds; says whether it held.</summary>
-	public static bool Until(Func<bool> done, float seconds)
-	{
-		for (int i = 0; i < seconds * 60 && !done(); i++)
-		{
-			EngineHost.Step();
-		}
-		return done();
-	}
-
-	public static bool Open(Component panel)
-	{
-		return panel.gameObject.activeInHierarchy;
-	}
-
-	public static void NoExceptions()
-	{
-		Assert.True(Exceptions.Count == 0, string.Join("\n", Exceptions));
-	}
-}
 
 /// <summary>Job 2: arcade defense, from the mode panel through levels, boss rooms, game over and retry.</summary>
 public class ArcadeTests
@@ -205,8 +136,25 @@ public class ArcadeTests
 		EnemyBoss boss = Round.Play.EnemyParent.GetComponentInChildren<EnemyBoss>();
 		bool last = level == mode.GetLastLevelNumber();
 		Assert.True(Round.Until(() => Round.Open(last ? (Component)UICanvas.Instance.PanelStory : UICanvas.Instance.PanelChooseItem), 60));
-		Assert.True(boss == null || boss.HasDead());
+		Assert.True(boss.HasDead());
 		Assert.Equal(last ? 1 : 0, GameStatistic.GetStatNumber(GameStatistic.EItem.PassHardCnt));
 		Round.NoExceptions();
+	}
+
+	/// <summary>The game over's "died here N times" reads the save's death count of the level played (as the dev start does, level 2).</summary>
+	[Fact]
+	public void TheGameOverTellsTheDeathsOnTheLevelPlayed()
+	{
+		Round.Menu();
+		DevCtrl dev = Round.Play.Dev;
+		dev.DevMode = DevCtrl.EDevMode.ArcadeModeDev;
+		dev.UseDevEquipments = dev.UseDevAbilities = false;
+		dev.Difficulty = ArcadeLevelModeCtrl.EDifficulty.Easy;
+		dev.ArcadeStartLevel = 2;
+		Round.Play.StartGame(GameDef.EGamePlayMode.Arcade);
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 60));
+		int died = GameStatistic.GetStatNumber(GameStatistic.EItem.LevelDeathNLv2);
+		Assert.True(died > 0);
+		Assert.Equal(JsonLocalization.GetLanText("death_tip_this_level_times", died.ToString()), UICanvas.Instance.PanelGameOver.DiedTimesTxt.text);
 	}
 }

@@ -101,6 +101,5 @@ public class CombatTests
 		World.Press("PlayerInputCtrl.Fire");
 		Assert.True(Round.Until(() => Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum) > 0 || Round.Play.Player.CurrentHP < 3, 15));
 		Assert.Equal(autoAim == 1, Round.Play.Player.CurrentHP == 3);
-		GameGlobalConf.AutoAim = 0;
 	}
 }

@@ -5,31 +5,13 @@ using Xunit;
 /// <summary>Job 5: endless levels, the level-complete choice and score, its lock and best score.</summary>
 public class EndlessTests
 {
-	/// <summary>A save past one normal run, the endless view, then start.</summary>
-	public static EndlessLevelModeCtrl Start()
-	{
-		Round.Menu();
-		GameStatistic.SaveAddition(GameStatistic.EItem.PassNormalCnt, 1);
-		World.Press("UICanvas.EnterGuardSubModePanel false true");
-		World.Press("UIEndlessModeCtrl.StartEndless");
-		World.Run(0.1f);
-		return Round.Play.EndlessLevelMode;
-	}
-
-	/// <summary>Fires until the level is over and its complete panel opens.</summary>
-	public static void ClearLevel()
-	{
-		World.Press("PlayerInputCtrl.Fire");
-		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelEndlessLevelComplete), 60));
-	}
-
 	[Fact]
 	public void AClearedLevelScoresItsKillsAndCleanRunThenAChosenGunStartsTheNext()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, (int)mode.LevelNumber);
-		ClearLevel();
+		Round.ClearLevel();
 
 		UIPanelEndlessLevelComplete panel = UICanvas.Instance.PanelEndlessLevelComplete;
 		int kills = mode.StarGotInRuntime;
@@ -78,7 +60,7 @@ public class EndlessTests
 	[Fact]
 	public void BonusRateAndCleanComboAddToTheScoreAndAHitBreaksTheCombo()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		mode.BaseScoreThisLevel = 400;
 		mode.ScoreGotInRuntime = 400;
 		mode.EXScoreRate = 7;
@@ -102,7 +84,7 @@ public class EndlessTests
 	[Fact]
 	public void EndlessGameOverShowsTheRunsScoreAndKeepsTheBest()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 40));
 		UIPanelGameOver over = UICanvas.Instance.PanelGameOver;
 		int score = mode.ScoreGotInRuntime;

@@ -34,7 +34,6 @@ public class MissionTests
 		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, MissionModeCtrl.GetMaxCompletedLevel());
 		Assert.Equal(2, MissionModeCtrl.GetMissionScore(1));
-		Round.NoExceptions();
 
 		World.Press("UIPanelMissionComplete.NextMission");
 		World.Run(0.1f);
@@ -46,6 +45,7 @@ public class MissionTests
 		Assert.True(items[1].Btn.interactable);
 		Assert.False(items[2].Btn.interactable);
 		Assert.True(panel.BtnEquipment.interactable);
+		Round.NoExceptions();
 	}
 
 	[Fact]
@@ -63,5 +63,20 @@ public class MissionTests
 		Assert.Equal(MissionModeCtrl.MaxMissionNumber, MissionModeCtrl.ToGoMissionNumber);
 		MissionModeCtrl.RefreshMaxCompletedLevel();
 		Assert.Equal(MissionModeCtrl.MaxMissionNumber, MissionModeCtrl.GetMaxCompletedLevel());
+	}
+
+	/// <summary>A mission scores 3 less the HP lost, a point more on mission 2, and never below 1.</summary>
+	[Fact]
+	public void MissionTwoScoresAPointMoreAndNoScoreFallsBelowOne()
+	{
+		Round.Menu();
+		MissionModeCtrl.SetMaxCompletedLevel(1);
+		World.Press("UICanvas.EnterMissionPanel");
+		UICanvas.Instance.PanelMissions.MissionBlockGrids.GetComponentsInChildren<UIMissionItem>()[1].StartTheMission();
+		World.Run(0.1f);
+		Assert.Equal(4, Round.Play.MissionMode.GetMissionScore());
+		Round.Play.Player.MaxHP = 5;
+		Round.Play.Player.CurrentHP = 1;
+		Assert.Equal(1, Round.Play.MissionMode.GetMissionScore());
 	}
 }

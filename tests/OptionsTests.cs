@@ -43,6 +43,7 @@ public class OptionsTests
 		RowOf<ToggleBGMMute>().Confirm();
 		Assert.False(GameBGMCtrl.Instance.CurrentPlay.mute);
 		Assert.Equal("BattleNormal", GameBGMCtrl.Instance.CurrentPlay.name);
+		Round.NoExceptions();
 	}
 
 	[Fact]

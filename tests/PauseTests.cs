@@ -48,28 +48,33 @@ public class PauseTests
 		Round.NoExceptions();
 	}
 
-	/// <summary>Leaving the tutorial goes to the main menu, a mission to the mode list.</summary>
+	/// <summary>Leaving the tutorial goes to the main menu, a mission to the mode list with the stars it got banked.</summary>
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
 	public void LeavingReturnsToWhereTheRoundCameFrom(bool tutorial)
 	{
+		int stars = 0;
 		if (tutorial)
 		{
 			Round.Fresh();
 			World.Press("UICanvas.EnterGuardSubModePanel");
+			World.Run(0.1f);
 		}
 		else
 		{
 			Round.Menu();
 			World.Press("UICanvas.EnterMissionPanel");
 			World.Press("UIMissionItem.StartTheMission");
+			World.Run(0.1f);
+			World.Press("PlayerInputCtrl.Fire");
+			Assert.True(Round.Until(() => (stars = Round.Play.MissionMode.CurrMission.StarGotInRuntime) > 0, 10));
 		}
-		World.Run(0.1f);
 		World.Press("UIPanelGamePlay.OpenPausePanel");
 		World.Press("UIPanelPause.Exit");
 		Assert.Equal(tutorial, Round.Open(UICanvas.Instance.PanelMain));
 		Assert.Equal(!tutorial, Round.Open(UICanvas.Instance.PanelGuardSubMode) && Round.Open(UICanvas.Instance.PanelGuardSubMode.ModeSelect.transform));
 		Assert.Equal(GameMainCtrl.EMainState.MainMenu, GameMainCtrl.Instance.MainState);
+		Assert.Equal(stars, GameGlobalData.StarAmount);
 	}
 }

@@ -12,9 +12,9 @@ public class PlayLimitAdsTests
 		GameSave.SetInt("PL_COUNTDOWN_START_AT", PlayLimitMgr.GetTimeStampNow() - secondsAgo);
 	}
 
-	static void UseAllPlays()
+	static void UseAllPlays(int left = 5)
 	{
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < left; i++)
 		{
 			Assert.True(PlayLimitMgr.Instance.CostPL());
 		}
@@ -45,6 +45,34 @@ public class PlayLimitAdsTests
 		World.Press("PowerPurchaseCtrl.WatchVideo");
 		Assert.Equal(5, PlayLimitMgr.Instance.GetLeftPL());
 		Assert.False(power.gameObject.activeSelf);
+		Round.NoExceptions();
+	}
+
+	/// <summary>An arcade start takes one of the five plays; a retry with none left opens the power purchase, not a round.</summary>
+	[Fact]
+	public void AnArcadeStartTakesAPlayAndARetryWithNoneLeftOpensThePowerPurchase()
+	{
+		Round.Arcade();
+		UseAllPlays(4);
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 60));
+		GameObject ended = Round.Play.GamePlay;
+		World.Press("GamePlayCtrl.RestartGame");
+		World.Run(0.1f);
+		Assert.True(UICanvas.Instance.PowerPurchaseCtrl.gameObject.activeSelf);
+		Assert.Same(ended, Round.Play.GamePlay);
+	}
+
+	[Fact]
+	public void WithNoPlaysLeftEndlessOpensThePowerPurchaseAndStartsNoRound()
+	{
+		Round.Menu();
+		GameStatistic.SaveAddition(GameStatistic.EItem.PassNormalCnt, 1);
+		UseAllPlays();
+		World.Press("UICanvas.EnterGuardSubModePanel false true");
+		World.Press("UIEndlessModeCtrl.StartEndless");
+		World.Run(0.1f);
+		Assert.True(UICanvas.Instance.PowerPurchaseCtrl.gameObject.activeSelf);
+		Assert.Null(GamePlayCtrl.Instance.GamePlay);
 	}
 
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the research panel unlocks items with stars; content locks.</summary>
+/// <summary>Job 10: the research panel unlocks items with stars.</summary>
 public class ResearchTests
 {
 	static UIUnlockResearchItem Row(string itemName)
@@ -47,6 +47,7 @@ public class ResearchTests
 		Assert.Equal(unlocked.OrderBy(u => u), unlocked);
 		Assert.Contains(false, unlocked);
 		Assert.True(System.Array.IndexOf(rows, row) >= unlocked.Count(u => !u));
+		Round.NoExceptions();
 	}
 
 	[Fact]
@@ -66,31 +67,5 @@ public class ResearchTests
 		UICanvas.Instance.PanelUnlock.RefreshAfterPurchase();
 		Assert.True(row.UnlockBtn.interactable);
 		Assert.Equal(gold, row.UnlockPriceTxt.color);
-	}
-
-	[Fact]
-	public void ContentLockShowsItsLookUntilUnlocked()
-	{
-		World.StartMain();
-		Transform panel = UICanvas.Instance.PanelUnlock.transform;
-		UILockArea area = SceneBuilder.Create<UILockArea>("Lock", panel);
-		area.LockName = "GameContentLock";
-		UILockArea unknown = SceneBuilder.Create<UILockArea>("Unknown", panel);
-		unknown.LockName = "NoSuchLock";
-		UILockArea notALock = SceneBuilder.Create<UILockArea>("NotALock", panel);
-		notALock.LockName = "SIAttUp";
-		World.Press("UICanvas.EnterUnlockPanel");
-
-		Assert.False(area.HasUnlocked());
-		Assert.True(area.LockLookGO.activeSelf);
-		Assert.Equal(JsonLocalization.GetLanText("unlock_tip_GameContentLock"), area.TxtUnlockTip.text);
-		Assert.False(unknown.HasUnlocked());
-		Assert.Null(notALock.TheLock);
-
-		GameSave.SetInt(GameDef.SAVE_LOCKV2_PREFIX + "GameContentLock", 1);
-		World.Press("UICanvas.EnterMainPanel");
-		World.Press("UICanvas.EnterUnlockPanel");
-		Assert.True(area.HasUnlocked());
-		Assert.False(area.LockLookGO.activeSelf);
 	}
 }

@@ -82,9 +82,9 @@ public class RewardTests
 	[Fact]
 	public void AFateCardFlipsShowsItsEffectAndRunsItOnConfirm()
 	{
-		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		mode.LastShowCardLevel = -4; // five levels since the last card: one is due
-		EndlessTests.ClearLevel();
+		Round.ClearLevel();
 		CardsCtrl cards = UICanvas.Instance.PanelEndlessLevelComplete.Cards;
 		Assert.True(Round.Open(cards));
 		Assert.Equal(1, mode.LastShowCardLevel);
@@ -113,7 +113,7 @@ public class RewardTests
 	[Fact]
 	public void CardsComeEveryFiveLevelsAtLatestAndNoneTwoLevelsInARow()
 	{
-		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		CardsCtrl cards = UICanvas.Instance.PanelEndlessLevelComplete.Cards;
 		mode.LevelNumber = 6;
 		mode.LastShowCardLevel = 5;
@@ -128,7 +128,7 @@ public class RewardTests
 	[Fact]
 	public void OnlyOneBadCardARun()
 	{
-		EndlessTests.Start();
+		Round.Endless();
 		CardsCtrl cards = UICanvas.Instance.PanelEndlessLevelComplete.Cards;
 		List<CardItem> drawn = Enumerable.Range(0, 300).Select(i => cards.GetCardItem()).ToList();
 		int firstBad = drawn.FindIndex(c => c.GetCategory() == CardItem.ECategory.Negative);
@@ -142,7 +142,7 @@ public class RewardTests
 	[Fact]
 	public void CardSeriesLeaveOutCardsThatCannotApply()
 	{
-		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		CardsCtrl cards = UICanvas.Instance.PanelEndlessLevelComplete.Cards;
 		List<string> Names(CardItem.ECategory c) => cards.GetCardsSeries(c).Select(d => d.theItem.GetType().Name).ToList();
 

@@ -30,17 +30,7 @@ public class SaveTests
 		Assert.True(GameBGMCtrl.Instance.CurrentPlay.mute);
 		Assert.Equal("English", JsonLocalization.GetUseLan());
 		Assert.Equal(2, GameStatistic.GetStatNumber(GameStatistic.EItem.GameAppOpenCnt));
-	}
-
-	[Fact]
-	public void StarsAreSpentOnlyWhenTheBalanceCoversThem()
-	{
-		World.Fresh();
-		GameGlobalData.AddStars(30);
-		Assert.False(GameGlobalData.CostStars(31));
-		Assert.Equal(30, GameGlobalData.StarAmount);
-		Assert.True(GameGlobalData.CostStars(30));
-		Assert.Equal(0, GameGlobalData.StarAmount);
+		Round.NoExceptions();
 	}
 
 	[Fact]

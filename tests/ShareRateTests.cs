@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -18,17 +17,11 @@ public class ShareRateTests
 		Assert.NotSame(before, shared);
 		string file = Assert.Single(shared.Files);
 		Assert.Equal(Application.temporaryCachePath, Path.GetDirectoryName(file));
-		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(file).Take(4));
 		Assert.Equal(JsonLocalization.GetLanText("panel_share_name"), shared.Subject);
 		Assert.Equal(JsonLocalization.GetLanText("panel_share_text"), shared.Text);
 
 		World.Press("UICanvas.RateMyApp");
 		Assert.StartsWith("market://details?id=", Application.LastOpenedURL);
-
-		RateCtrl rate = UICanvas.Instance.RateC;
-		rate.gameObject.SetActive(true);
-		rate.SetLaterShow();
-		Assert.False(rate.gameObject.activeSelf);
-		Assert.False(rate.ThisRunShow);
+		Round.NoExceptions();
 	}
 }

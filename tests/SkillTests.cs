@@ -66,9 +66,9 @@ public class SkillTests
 	[Fact]
 	public void TheSkillBanCardForbidsSkillsForTheNextLevelOnly()
 	{
-		EndlessLevelModeCtrl mode = EndlessTests.Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		new SIAlugen().RunEffect();
-		EndlessTests.ClearLevel();
+		Round.ClearLevel();
 		new CISkillForbbiden().RunEffect(); // the card, confirmed
 		World.Press("UIPanelEndlessLevelComplete.ChooseCategory 0");
 		World.Press("UIPanelEndlessLevelComplete.ChooseItem 0");

@@ -27,8 +27,8 @@ public class StartTests
 		// A later launch keeps the player's choice over the system language.
 		JsonLocalization.SetUseLan("English");
 		World.Restart();
-		Application.systemLanguage = SystemLanguage.English;
 		Assert.Equal("English", JsonLocalization.GetUseLan());
+		Round.NoExceptions();
 	}
 
 	[Fact]

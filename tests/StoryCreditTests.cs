@@ -33,6 +33,7 @@ public class StoryCreditTests
 		Assert.False(UICanvas.Instance.PanelConfig.gameObject.activeSelf);
 		Assert.Equal("MainMenu", GameBGMCtrl.Instance.CurrentPlay.name);
 		Assert.True(GamePlayCtrl.Instance.RealPlayCtrlAble);
+		Round.NoExceptions();
 	}
 
 	[Fact]

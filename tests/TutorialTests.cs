@@ -43,12 +43,12 @@ public class TutorialTests
 		Assert.True(stars > 0);
 		Assert.Equal(stars, GameGlobalData.StarAmount);
 		Assert.False(Round.Play.ArcadeShouldGoTutorial);
-		Round.NoExceptions();
 
 		World.Press("UICanvas.EnterGuardSubModePanel true");
 		Assert.True(Round.Open(UICanvas.Instance.PanelGuardSubMode));
 		Assert.True(Round.Open(UICanvas.Instance.PanelGuardSubMode.ArcadeModeCtrl));
 		Assert.Equal(GameMainCtrl.EMainState.MainMenu, GameMainCtrl.Instance.MainState);
+		Round.NoExceptions();
 	}
 
 	[Fact]
@@ -62,6 +62,7 @@ public class TutorialTests
 		int held = GameGlobalData.StarAmount;
 		Assert.True(held < ArcadeLevelModeCtrl.GetCostOfCharactor(ArcadeLevelModeCtrl.ECharactor.Thug));
 
+		EngineHost.Step(); // the panel's first frame, as a player sees it before pressing Retry
 		World.Press("GamePlayCtrl.RestartGame");
 		World.Run(0.1f);
 		Assert.True(Round.Play.ArcadeLevelMode.IsTutorial);
@@ -69,5 +70,6 @@ public class TutorialTests
 		Assert.Equal(1, (int)Round.Play.ArcadeLevelMode.LevelNumber);
 		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(held, GameGlobalData.StarAmount);
+		Round.NoExceptions();
 	}
 }

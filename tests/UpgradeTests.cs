@@ -42,6 +42,7 @@ public class UpgradeTests
 		Assert.False(row.UpgradeBtn.interactable);
 		Assert.Equal(2, LevelsLit(row));
 		Assert.Equal(6, row.LevelDispCtrl.Items.Count);
+		Round.NoExceptions();
 	}
 
 	[Fact]
