@@ -5,31 +5,13 @@ using Xunit;
 /// <summary>Job 5: endless levels, the level-complete choice and score, its lock and best score.</summary>
 public class EndlessTests
 {
-	/// <summary>A save past one normal run, the endless view, then start.</summary>
-	public static EndlessLevelModeCtrl Start()
-	{
-		Round.Menu();
-		GameStatistic.SaveAddition(GameStatistic.EItem.PassNormalCnt, 1);
-		World.Press("UICanvas.EnterGuardSubModePanel false true");
-		World.Press("UIEndlessModeCtrl.StartEndless");
-		World.Run(0.1f);
-		return Round.Play.EndlessLevelMode;
-	}
-
-	/// <summary>Fires until the level is over and its complete panel opens.</summary>
-	public static void ClearLevel()
-	{
-		World.Press("PlayerInputCtrl.Fire");
-		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelEndlessLevelComplete), 60));
-	}
-
 	[Fact]
 	public void AClearedLevelScoresItsKillsAndCleanRunThenAChosenGunStartsTheNext()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		Assert.True(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, (int)mode.LevelNumber);
-		ClearLevel();
+		Round.ClearLevel();
 
 		UIPanelEndlessLevelComplete panel = UICanvas.Instance.PanelEndlessLevelComplete;
 		int kills = mode.StarGotInRuntime;
@@ -61,7 +43,7 @@ public class EndlessTests
 	[Fact]
 	public void ALevelPastTheLastPickConfUsesTheLastOne()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		mode.LevelNumber = GamePlayPrefab.Levels + 12;
 		mode.GoNextLevel();
 		Assert.Same(Round.Play.WaveCategory.GetPickConf(GamePlayPrefab.Levels), mode.CurrentLevelCtrl.APC);
@@ -73,7 +55,7 @@ public class EndlessTests
 	[Fact]
 	public void AFateCardChangesTheNextLevelAndTheOneAfterIsPlain()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		ArcadeLevelPickConf conf = Round.Play.WaveCategory.GetPickConf(5);
 		float dps = conf.GuessDPS; // each fill lowers it
 		System.Func<CardItem, int> enemiesAfter = card =>
@@ -127,7 +109,7 @@ public class EndlessTests
 	[Fact]
 	public void WithBothSlotsFullAChoiceStillOffersTwoGunsAndTwoSkills()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		new WIMachineGun().RunEffect();
 		new SIAlugen().RunEffect();
 		new SIFlashLight().RunEffect();
@@ -169,7 +151,7 @@ public class EndlessTests
 	[Fact]
 	public void BonusRateAndCleanComboAddToTheScoreAndAHitBreaksTheCombo()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		mode.BaseScoreThisLevel = 400;
 		mode.ScoreGotInRuntime = 400;
 		mode.EXScoreRate = 7;
@@ -193,7 +175,7 @@ public class EndlessTests
 	[Fact]
 	public void EndlessGameOverShowsTheRunsScoreAndKeepsTheBest()
 	{
-		EndlessLevelModeCtrl mode = Start();
+		EndlessLevelModeCtrl mode = Round.Endless();
 		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 40));
 		UIPanelGameOver over = UICanvas.Instance.PanelGameOver;
 		int score = mode.ScoreGotInRuntime;
