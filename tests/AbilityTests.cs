@@ -25,6 +25,32 @@ public class AbilityTests
 		Round.NoExceptions();
 	}
 
+	/// <summary>The gun-fire ability: offered from level 6 with an automatic gun in each slot, it fires its own gun for a while after a switch.</summary>
+	[Fact]
+	public void TheGunFireAbilityIsOfferedWithTwoAutomaticGunsAndFiresAfterASwitch()
+	{
+		EndlessLevelModeCtrl mode = Round.Endless();
+		mode.LevelNumber = 6;
+		System.Collections.Generic.List<ArcadeLevelRewardConf.ItemRewardConf> pool = new System.Collections.Generic.List<ArcadeLevelRewardConf.ItemRewardConf>();
+		mode.FillSpAbilityToPool(pool);
+		Assert.DoesNotContain(pool, r => r.ItemClassName == "AIGunFireLv1"); // one gun
+		new WIMachineGun().RunEffect();
+		mode.FillSpAbilityToPool(pool);
+		Assert.Contains(pool, r => r.ItemClassName == "AIGunFireLv1");
+
+		new AIGunFireLv1().RunEffect();
+		Gun gun = Round.Play.Player.AbilityPacakge.GunFireLv1.TheGun;
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.Equal(Gun.EState.Idle, gun.State); // no switch yet
+		World.Press("PlayerInputCtrl.SwitchGun");
+		World.Run(0.5f);
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.Equal(Gun.EState.Firing, gun.State);
+		World.Run(2f);
+		Assert.Equal(Gun.EState.Idle, gun.State);
+		Round.NoExceptions();
+	}
+
 	[Fact]
 	public void EachTierReplacesTheOneBelowUntilTheLastIsNoLongerOffered()
 	{
