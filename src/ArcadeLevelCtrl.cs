@@ -34,12 +34,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 			return;
 		}
 
-		ArcadeLevelPickConf apc = GamePlayCtrl.Instance.WaveCategory.GetPickConf( Level );
-		// An endless level past the last pick conf uses the last one, as its reward confs do.
-		for( int l = Level - 1 ; apc == null && l >= 1 && this is EndlessLevelCtrl ; l -- )
-		{
-			apc = GamePlayCtrl.Instance.WaveCategory.GetPickConf( l );
-		}
+		ArcadeLevelPickConf apc = GetLevelPickConf();
 		APC = apc;
 
 		// Slots that already hold a wave are kept; only null slots are generated.
@@ -411,21 +406,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 			}
 
 
-			// Endless fate cards: this level fills that many fewer or more enemies, at least one.
-			if( this is EndlessLevelCtrl && filledEnemies.Count > 0 )
-			{
-				EndlessRuntimeExtra extra = GamePlayCtrl.Instance.EndlessLevelMode.RuntimeExtra;
-				int enemyCnt = Math.Max( 1, (int)Math.Round( filledEnemies.Count * (1f - extra.NextLevelReduceEnemyRate + extra.NextLevelIncreaseEnemyRate) ) );
-				while( filledEnemies.Count > enemyCnt )
-				{
-					filledEnemies.RemoveAt( filledEnemies.Count - 1 );
-				}
-				while( filledEnemies.Count < enemyCnt )
-				{
-					ComputerEnemyPick copied = filledEnemies[RandomUtil.RandomIdx( filledEnemies.Count, false )];
-					filledEnemies.Add( new ComputerEnemyPick { RuntimeData = copied.RuntimeData, PickRow = copied.PickRow } );
-				}
-			}
+			AdjustFilledEnemies( filledEnemies );
 
 			if( DevDebug )
 			{
@@ -543,6 +524,21 @@ public class ArcadeLevelCtrl : LevelCtrl
 				Waves[i] = wcc;
 			}
 		}
+	}
+
+	/// <summary>
+	/// The pick conf Level_N of WaveCategoryList.
+	/// </summary>
+	protected virtual ArcadeLevelPickConf GetLevelPickConf()
+	{
+		return GamePlayCtrl.Instance.WaveCategory.GetPickConf( Level );
+	}
+
+	/// <summary>
+	/// Called once a wave's enemies are filled, before their times are set; the arcade keeps them.
+	/// </summary>
+	protected virtual void AdjustFilledEnemies( List<ComputerEnemyPick> filledEnemies )
+	{
 	}
 
 	public class ComputerEnemyPick

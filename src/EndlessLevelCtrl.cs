@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -49,6 +51,41 @@ public class EndlessLevelCtrl : ArcadeLevelCtrl
 			bossName = names[RandomUtil.RandomIdx(names.Length)];
 		}
 		Waves[0] = GamePlayCtrl.Instance.WaveCategory.GetBossWaveCtrl(this.transform, bossName);
+	}
+
+	/// <summary>
+	/// A level past the last pick conf uses the last one, as the reward confs do.
+	/// </summary>
+	protected override ArcadeLevelPickConf GetLevelPickConf()
+	{
+		ArcadeLevelPickConf apc = base.GetLevelPickConf();
+		for (int l = Level - 1; apc == null && l >= 1; l--)
+		{
+			apc = GamePlayCtrl.Instance.WaveCategory.GetPickConf(l);
+		}
+		return apc;
+	}
+
+	/// <summary>
+	/// Fate cards: this level fills that many fewer or more enemies, at least one.
+	/// </summary>
+	protected override void AdjustFilledEnemies(List<ComputerEnemyPick> filledEnemies)
+	{
+		if (filledEnemies.Count == 0)
+		{
+			return;
+		}
+		EndlessRuntimeExtra extra = GamePlayCtrl.Instance.EndlessLevelMode.RuntimeExtra;
+		int enemyCnt = Math.Max(1, (int)Math.Round(filledEnemies.Count * (1f - extra.NextLevelReduceEnemyRate + extra.NextLevelIncreaseEnemyRate)));
+		while (filledEnemies.Count > enemyCnt)
+		{
+			filledEnemies.RemoveAt(filledEnemies.Count - 1);
+		}
+		while (filledEnemies.Count < enemyCnt)
+		{
+			ComputerEnemyPick copied = filledEnemies[RandomUtil.RandomIdx(filledEnemies.Count, false)];
+			filledEnemies.Add(new ComputerEnemyPick { RuntimeData = copied.RuntimeData, PickRow = copied.PickRow });
+		}
 	}
 
 	/// <summary>
