@@ -102,18 +102,10 @@ public class EndlessLevelCtrl : ArcadeLevelCtrl
 		return null;
 	}
 
-	/// <summary>
-	/// Found under EndlessWaves/Wave_<kind> of WaveCategoryList, as boss waves are under
-	/// BossWaves/Boss_<name>.
-	/// </summary>
 	public void FillCardWave(string kind)
 	{
 		Waves = new WaveCtrl[1];
-		Transform t = GamePlayCtrl.Instance.WaveCategory.transform.Find("EndlessWaves").Find("Wave_" + kind);
-		GameObject clone = (GameObject)GameObject.Instantiate(t.gameObject, this.transform);
-		clone.name = t.gameObject.name;
-		clone.SetActive(true);
-		Waves[0] = clone.GetComponent<WaveCtrl>();
+		Waves[0] = GamePlayCtrl.Instance.WaveCategory.GetCardWaveCtrl(this.transform, kind);
 	}
 
 	public override void OnLevelFinishDo()

@@ -109,8 +109,25 @@ public class WaveCategoryList : MonoBehaviour {
         Debug.Log("boss is Boss_" + bossName);
         // Requires BossWaves/Boss_<bossName> to exist.
         Transform bossTransform = this.transform.Find("BossWaves").Find("Boss_" + bossName);
-        GameObject clone = (GameObject)GameObject.Instantiate(bossTransform.gameObject, parent);
-        clone.name = bossTransform.gameObject.name;
+        return CloneWave(bossTransform, parent);
+    }
+
+    /// <summary>
+    /// The wave of the kind a fate card set for the next endless level. Requires
+    /// EndlessWaves/Wave_<kind> to exist.
+    /// </summary>
+    public WaveCtrl GetCardWaveCtrl(Transform parent, string kind)
+    {
+        return CloneWave(this.transform.Find("EndlessWaves").Find("Wave_" + kind), parent);
+    }
+
+    /// <summary>
+    /// An active copy of the template under parent, named as the template.
+    /// </summary>
+    WaveCtrl CloneWave(Transform template, Transform parent)
+    {
+        GameObject clone = (GameObject)GameObject.Instantiate(template.gameObject, parent);
+        clone.name = template.gameObject.name;
         clone.SetActive(true);
 
         return clone.GetComponent<WaveCtrl>();
