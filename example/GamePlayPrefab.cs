@@ -124,8 +124,9 @@ public static class GamePlayPrefab
 		Transform milk = EnemyTemplates.Child(tw, "MilkPickConf", Vector3.zero).transform;
 		Pick(milk, "Normal", enemy);
 		Pick(milk, "Hard", enemy);
-		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf", Vector3.zero).transform);
-		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf_Hard", Vector3.zero).transform);
+		string[] guns = { "WIMachineGun", "WIShotGun" }, skills = { "SIFlashLight", "SISelfProtection" }, abilities = { "AIMaxHPLv1", "AICriticalLv1" };
+		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf", Vector3.zero).transform, guns, skills, abilities);
+		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf_Hard", Vector3.zero).transform, guns, skills, abilities);
 		Transform tutorial = EnemyTemplates.Child(tw, "ArcadeTutorialLevels", Vector3.zero).transform;
 		EnemyTemplates.Wave<TutorialFirstLevelWaveCtrl>(tutorial, "1_1", enemy, 1, 1);
 		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "2_1", enemy, 2, 1);
@@ -151,15 +152,13 @@ public static class GamePlayPrefab
 			EnemyTemplates.Wave<WaveCtrl>(m, "Wave1", enemy, 1, 1);
 			EnemyTemplates.Wave<WaveCtrl>(m, "Wave2", enemy, 2, 1 + i / 3);
 		}
-		Transform endlessConfs = Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform;
-		Rewards(endlessConfs, "MaxHP", "Critical"); // endless names ability families
 		// An endless choice shows two and leaves out what is equipped: with both slots full, four guns
-		// and five skills (four in Flare mode, which leaves out the flashlight) still fill it.
-		foreach (ArcadeLevelRewardConf c in endlessConfs.GetComponentsInChildren<ArcadeLevelRewardConf>())
-		{
-			c.Guns = Rows("WIMachineGun", "WIShotGun", "WISniperGun", "WIFlameGun");
-			c.Skills = Rows("SIFlashLight", "SISelfProtection", "SIAlugen", "SIFastShooting", "SIDoubleGun");
-		}
+		// and five skills (four in Flare mode, which leaves out the flashlight) still fill it. Endless
+		// names ability families.
+		Rewards(Part<EndlessLevelConfs>(t, "EndlessLevelConfs").transform,
+			new[] { "WIMachineGun", "WIShotGun", "WISniperGun", "WIFlameGun" },
+			new[] { "SIFlashLight", "SISelfProtection", "SIAlugen", "SIFastShooting", "SIDoubleGun" },
+			new[] { "MaxHP", "Critical" });
 		return root;
 	}
 
@@ -176,15 +175,15 @@ public static class GamePlayPrefab
 		Part<ArcadeLevelPickConf>(dir, name).EnemyPool = new[] { new ArcadeLevelPickConf.EnemyPickRow { EnemyWrap = enemy } };
 	}
 
-	/// <summary>Level_1..Level_N reward confs offering a gun, a skill and an ability.</summary>
-	static void Rewards(Transform dir, params string[] abilities)
+	/// <summary>Level_1..Level_N reward confs offering these guns, skills and abilities.</summary>
+	static void Rewards(Transform dir, string[] guns, string[] skills, string[] abilities)
 	{
 		for (int i = 1; i <= Levels; i++)
 		{
 			ArcadeLevelRewardConf c = Part<ArcadeLevelRewardConf>(dir, "Level_" + i);
-			c.Guns = Rows("WIMachineGun", "WIShotGun");
-			c.Skills = Rows("SIFlashLight", "SISelfProtection");
-			c.Abilities = Rows(abilities.Length > 0 ? abilities : new[] { "AIMaxHPLv1", "AICriticalLv1" });
+			c.Guns = Rows(guns);
+			c.Skills = Rows(skills);
+			c.Abilities = Rows(abilities);
 		}
 	}
 
