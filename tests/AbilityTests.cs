@@ -85,6 +85,7 @@ public class AbilityTests
 	[Fact]
 	public void TheRelationTableNamesNoTierPastAFamilysLastOrForAnUnknownName()
 	{
+		AbilityRelationMgr.Init(); // as the game does before its lookups
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AIMaxHPLv3"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AICenterLightLv1"));
 		Assert.Equal("", AbilityRelationMgr.GetNextLvItemNameByItemName("AINoSuchThingLv1"));
