@@ -1,23 +1,13 @@
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Each tutorial tip is a child named after the tutorial (its text comes from a LocalizeText on
-/// it). A tip shows after its delay and hides StayDuration game seconds later; a name without a
-/// child shows nothing.
+/// Each tutorial tip is a tip named after the tutorial.
 /// </summary>
-public class UITutorialCtrl : MonoBehaviour
+public class UITutorialCtrl : UINamedTipsCtrl
 {
-    public float StayDuration = 4f;
-
     public void ShowTutorial(string tutorialName, float delay = 0f)
     {
-        Transform tip = transform.Find(tutorialName);
-        if (tip == null)
-        {
-            return;
-        }
-        StartCoroutine(ShowTipRun(tip.gameObject, delay));
+        ShowTip(tutorialName, delay);
     }
 
     /// <summary>
@@ -39,16 +29,5 @@ public class UITutorialCtrl : MonoBehaviour
         {
             child.gameObject.SetActive(false);
         }
-    }
-
-    IEnumerator ShowTipRun(GameObject tip, float delay)
-    {
-        if (delay > 0)
-        {
-            yield return new WaitForSeconds(delay);
-        }
-        tip.SetActive(true);
-        yield return new WaitForSeconds(StayDuration);
-        tip.SetActive(false);
     }
 }
