@@ -9,13 +9,17 @@ public class PauseTests
 	{
 		Round.Arcade();
 		Assert.True(Round.Until(() => Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null, 5));
+		World.Run(5f);
 		World.Press("UIPanelGamePlay.OpenPausePanel");
 		Transform enemy = Round.Play.EnemyParent.GetComponentInChildren<Enemy>().transform;
 		Vector3 at = enemy.position;
 		float clock = Time.time;
+		// The spawner repeats every 0.01 s, faster than a frame: it keeps to the clock and stops with it.
+		int enemies = Round.Play.EnemyParent.GetComponentsInChildren<Enemy>().Length;
 		World.Run(10f);
 		Assert.Equal(at, enemy.position);
 		Assert.Equal(clock, Time.time);
+		Assert.Equal(enemies, Round.Play.EnemyParent.GetComponentsInChildren<Enemy>().Length);
 		Assert.Equal(3, (int)Round.Play.Player.CurrentHP);
 		World.Press("UIPanelPause.ClosePanel");
 		World.Run(0.5f);

@@ -92,6 +92,7 @@ public class RewardTests
 		Assert.False(cards.ShowArea.activeSelf);
 		Assert.False(UICanvas.Instance.PanelEndlessLevelComplete.CategoryChooseSeqCtrl.Usable);
 
+		UnityEngine.Random.InitState(5); // the same draw, whatever the level's spawns took
 		World.Press("CardsCtrl.OpenCardAnim 1");
 		Assert.All(cards.CardButtons, b => Assert.False(b.interactable));
 		World.Run(0.7f);

@@ -382,21 +382,21 @@ namespace UnityEngine
 
         static void RunInvokes()
         {
+            // A due timer runs as many times as game time has passed its rate, so it keeps to the clock.
             foreach (InvokeTimer i in invokes.ToArray())
-            {
-                if (i.cancelled) continue;
-                if (i.owner.destroyed) { i.cancelled = true; continue; }
-                if (i.due > Time.timeD) continue;
-                if (i.rate > 0f) i.due += i.rate;
-                else i.cancelled = true;
-                MethodInfo m = FindMethod(i.owner.GetType(), i.name);
-                if (m == null || m.GetParameters().Length != 0)
+                while (!i.cancelled && i.due <= Time.timeD)
                 {
-                    Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.name + " couldn't be called.");
-                    continue;
+                    if (i.owner.destroyed) { i.cancelled = true; break; }
+                    if (i.rate > 0f) i.due += i.rate;
+                    else i.cancelled = true;
+                    MethodInfo m = FindMethod(i.owner.GetType(), i.name);
+                    if (m == null || m.GetParameters().Length != 0)
+                    {
+                        Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.name + " couldn't be called.");
+                        break;
+                    }
+                    Call(i.owner, i.name);
                 }
-                Call(i.owner, i.name);
-            }
         }
     }
 }
