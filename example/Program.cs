@@ -9,10 +9,11 @@ using UnityEngine;
 /// Does Unity's part: registers the two scenes, loads the logo scene, then reads the player's
 /// presses from standard input, one a line:
 ///   a number            runs that many frames (60 a second)
-///   Class.Method args   calls a public method on the scene object of that class (a static method
-///                       on the class itself), as a button or key would; arguments are numbers,
-///                       true/false, enum names, words, or a scene object by class
-///                       ("UIItem:1" is the second active UIItem)
+///   Class.Method args   calls a public method on the scene object of that class, as a button or
+///                       key would ("Class:1.Method" on the second active one); arguments are
+///                       numbers, true/false, enum names, words, or a scene object by class
+///                       ("UIItem:1" is the second active UIItem). A press reaches only what is
+///                       under the UI canvas, the input (PlayerInputCtrl) and the game over's retry
 ///   key NAME            presses the input action NAME (a key or pad button) for one frame
 ///   # ...               a comment
 /// After each line it prints what changed. With --new-save it starts from an empty save.
@@ -20,8 +21,8 @@ using UnityEngine;
 public static class Program
 {
 	static readonly List<string> _log = new List<string>();
-	/// <summary>Classes and methods that only the store, the ad network, the clock or the save call.</summary>
-	static readonly string[] _refused = { "GamePurchaseCtrl.OnPurchaseSuccess", "GamePurchaseCtrl.OnPurchaseFail", "PlayLimitMgr", "ADUtil", "UnityADWrap", "GameGlobalData", "GameSave" };
+	/// <summary>The store's purchase callbacks, on the canvas but called only by the store.</summary>
+	static readonly string[] _refused = { "GamePurchaseCtrl.OnPurchaseSuccess", "GamePurchaseCtrl.OnPurchaseFail" };
 
 	public static int Main(string[] args)
 	{
@@ -87,14 +88,17 @@ public static class Program
 			return null;
 		}
 		int dot = parts[0].LastIndexOf('.');
-		Type type = typeof(GameMainCtrl).Assembly.GetType(parts[0].Substring(0, dot)) ?? throw new ArgumentException("no class " + parts[0].Substring(0, dot));
+		string[] named = parts[0].Substring(0, dot).Split(':');
+		Type type = typeof(GameMainCtrl).Assembly.GetType(named[0]) ?? throw new ArgumentException("no class " + named[0]);
 		string name = parts[0].Substring(dot + 1);
 		string[] words = parts.Skip(1).ToArray();
 		MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
 			.FirstOrDefault(m => m.Name == name && m.GetParameters().Count(p => !p.IsOptional) <= words.Length && m.GetParameters().Length >= words.Length)
 			?? throw new ArgumentException("no method " + parts[0] + " taking " + words.Length + " arguments");
-		// No press reaches those, nor the engine's own members (Invoke by name reaches any method).
-		if (_refused.Contains(type.Name) || _refused.Contains(type.Name + "." + name) || method.DeclaringType.Assembly != type.Assembly)
+		// A player reaches the canvas's buttons and panels, the input and the game over's retry; no
+		// press reaches the store's callbacks, nor the engine's own members (Invoke reaches any method).
+		bool input = type == typeof(PlayerInputCtrl) || type.Name + "." + name == "GamePlayCtrl.RestartGame";
+		if (_refused.Contains(type.Name + "." + name) || method.DeclaringType.Assembly != type.Assembly || method.IsStatic && !input)
 		{
 			throw new ArgumentException(parts[0] + " is not for a press");
 		}
@@ -105,7 +109,11 @@ public static class Program
 			values[i] = i < words.Length ? Convert(words[i], ps[i].ParameterType) : ps[i].DefaultValue;
 		}
 		// A button or key reaches only what is on screen, or opens a panel.
-		Component target = method.IsStatic ? null : Find(type) ?? throw new ArgumentException("no " + type.Name + " in the scene");
+		Component target = method.IsStatic ? null : (named.Length > 1 ? Active(type, int.Parse(named[1])) : Find(type)) ?? throw new ArgumentException("no " + type.Name + " in the scene");
+		if (target != null && !input && target.GetComponentInParent<UICanvas>(true) == null)
+		{
+			throw new ArgumentException(parts[0] + " is not for a press");
+		}
 		if (target != null && !target.gameObject.activeInHierarchy && !(target is UIPanel && name == "OpenPanel"))
 		{
 			throw new ArgumentException(type.Name + " is not on screen");
@@ -127,9 +135,7 @@ public static class Program
 		{
 			// "UIItem:1" is the second active UIItem of the scene.
 			string[] named = word.Split(':');
-			Type t = typeof(GameMainCtrl).Assembly.GetType(named[0]) ?? type;
-			List<Component> active = All(t).Where(c => c.gameObject.activeInHierarchy).ToList();
-			return active[named.Length > 1 ? int.Parse(named[1]) : 0];
+			return Active(typeof(GameMainCtrl).Assembly.GetType(named[0]) ?? type, named.Length > 1 ? int.Parse(named[1]) : 0) ?? throw new ArgumentException("no " + word + " on screen");
 		}
 		return System.Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
 	}
@@ -139,6 +145,12 @@ public static class Program
 	{
 		List<Component> found = All(type);
 		return found.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? found.FirstOrDefault();
+	}
+
+	/// <summary>The scene's n-th active object of that class.</summary>
+	static Component Active(Type type, int n)
+	{
+		return All(type).Where(c => c.gameObject.activeInHierarchy).ElementAtOrDefault(n);
 	}
 
 	public static List<Component> All(Type type)

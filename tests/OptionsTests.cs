@@ -38,7 +38,7 @@ public class OptionsTests
 		Assert.False(World.Find<ToggleFullScreen>().UIToggle.isOn);
 		Assert.True(World.Find<ToggleDynamicJoystick>().UIToggle.isOn);
 
-		World.Press("GameBGMCtrl.PlayBGMByName BattleNormal");
+		GameBGMCtrl.Instance.PlayBGMByName("BattleNormal");
 		Assert.True(GameBGMCtrl.Instance.CurrentPlay.mute);
 		RowOf<ToggleBGMMute>().Confirm();
 		Assert.False(GameBGMCtrl.Instance.CurrentPlay.mute);

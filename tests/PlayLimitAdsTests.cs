@@ -170,7 +170,7 @@ public class PlayLimitAdsTests
 		World.StartMain();
 		UseAllPlays();
 		UICanvas.Instance.GamePurchaseCtrl.gameObject.SetActive(true); // on screen, as ShowPurchase opens it
-		foreach (string press in new[] { "GamePurchaseCtrl.OnPurchaseSuccess", "GamePurchaseCtrl.Invoke DoOnPurchaseSuccess 0", "PlayLimitMgr.AddLeftPL 5", "ADUtil.SaveNoAdsPurchased", "GameGlobalData.AddStars 50000" })
+		foreach (string press in new[] { "GamePurchaseCtrl.OnPurchaseSuccess", "GamePurchaseCtrl.Invoke DoOnPurchaseSuccess 0", "PlayLimitMgr.AddLeftPL 5", "ADUtil.SaveNoAdsPurchased", "GameGlobalData.AddStars 50000", "GamePlayCtrl.StartGame Arcade" })
 		{
 			Assert.Throws<ArgumentException>(() => World.Press(press));
 		}
