@@ -24,7 +24,6 @@ public static class GamePlayPrefab
 		EndlessLevelModeCtrl endless = root.AddComponent<EndlessLevelModeCtrl>();
 		endless.RuntimeExtra = new EndlessRuntimeExtra();
 		EnemyWrapBase enemy = EnemyTemplates.Wrap<EnemyWrapBase, Enemy>(EnemyTemplates.EnemyName, 100, 1, EnemyTemplates.Velocity);
-		EnemyWrapBoss boss = EnemyTemplates.Wrap<EnemyWrapBoss, EnemyBoss>("Boss_wrap", 1000, 5, 0.04f);
 
 		// The player's light: bullets stop hitting past its radius; guns aim at ShootAtPoint (up).
 		GameObject lightGo = EnemyTemplates.Child(t, "PlayerLightSector", Vector3.zero);
@@ -132,9 +131,10 @@ public static class GamePlayPrefab
 		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "2_1", enemy, 2, 1);
 		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "3_1", enemy, 2, 2);
 		Transform bossWaves = EnemyTemplates.Child(tw, "BossWaves", Vector3.zero).transform;
-		foreach (string name in Bosses)
+		// Each boss's wrap is named as the round's stats read its kills (Boss001_wrap_Lizard...).
+		for (int i = 0; i < Bosses.Length; i++)
 		{
-			EnemyTemplates.Wave<WaveCtrl>(bossWaves, "Boss_" + name, boss, 1);
+			EnemyTemplates.Wave<WaveCtrl>(bossWaves, "Boss_" + Bosses[i], EnemyTemplates.Wrap<EnemyWrapBoss, EnemyBoss>("Boss00" + (i + 1) + "_wrap_" + Bosses[i], 1000, 5, 0.04f), 1);
 		}
 		// One plain wave for each wave kind a fate card sets for the next endless level.
 		Transform cardWaves = EnemyTemplates.Child(tw, "EndlessWaves", Vector3.zero).transform;
