@@ -93,7 +93,9 @@ public static class GameScenes
 		SceneBuilder.Shared.Remove(typeof(TwoStateItemCtrl), out Component starRow); // each row its own level row
 		UIUpgradeItem upgradeRow = Template<UIUpgradeItem>(upgrade.transform);
 		SceneBuilder.Shared[typeof(TwoStateItemCtrl)] = starRow;
-		foreach ((ScrollRect view, string[] names) in new[] { (upgrade.ScrollViewSkill, skills), (upgrade.ScrollViewAbilities, abilities) })
+		// The abilities' list holds those that name an upgrade, as the scene lists its upgradable items.
+		string[] upgradable = AbilityRelationMgr.GetAllFirstLvItem().Where(i => i.GetUpgradeDesc() != "").Select(i => i.GetType().Name).ToArray();
+		foreach ((ScrollRect view, string[] names) in new[] { (upgrade.ScrollViewSkill, skills), (upgrade.ScrollViewAbilities, upgradable) })
 		{
 			UIUpgradeItemOrder order = SceneBuilder.Create<UIUpgradeItemOrder>("Items", view.transform, false);
 			order.ItemNames = names;
