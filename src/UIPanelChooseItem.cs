@@ -153,6 +153,7 @@ public class UIPanelChooseItem : UIPanel
     {
         ClosePanel();
         MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshWeaponAndSkillNextUpdate = true;
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshHPOnDamage();
         MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.GoNextLevel();
     }
 }

@@ -129,6 +129,7 @@ public class UIPanelEndlessLevelComplete : UIPanel
     {
         Backpack.RefreshBackpack();
         MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshWeaponAndSkillNextUpdate = true;
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshHPOnDamage();
         if (_doNotCloseNextComfirm)
         {
             _doNotCloseNextComfirm = false;

@@ -17,6 +17,7 @@ public class AbilityTests
 
 		World.Press("UIPanelChooseItem.SelectItem UIItem:2");
 		World.Press("UIPanelChooseItem.ConfirmSelected");
+		Assert.Equal("4 / 4", UICanvas.Instance.PanelGamePlay.HPArea.HPText.text); // the seeded draw raises Max HP
 		Assert.True(item.GetAbility().IsUsing());
 		Assert.True(item.GetAbility().gameObject.activeSelf);
 		Assert.Equal(2, (int)Round.Play.ArcadeLevelMode.LevelNumber);
