@@ -50,12 +50,11 @@ public class EndlessLockCtrl : MonoBehaviour
             if (LockGO.activeInHierarchy)
             {
                 LockGO.SetActive(false);
+                Btn.interactable = true;
             }
         }
         else
         {
-            // Unlocking never sets interactable back to true, so the button state must come from
-            // elsewhere.
             Btn.interactable = false;
             if (!LockGO.activeInHierarchy)
             {

@@ -145,6 +145,7 @@ public class EndlessTests
 		UICanvas.Instance.PanelGuardSubMode.FlashReopenPanel();
 		World.Run(0.1f);
 		Assert.False(endless.LockGO.activeSelf);
+		Assert.True(endless.Btn.interactable);
 	}
 
 	/// <summary>A level's score: base kills, a bonus rate on the base, and a clean-run combo of 25 a level in a row, which a hit breaks.</summary>
