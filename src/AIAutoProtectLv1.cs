@@ -44,6 +44,8 @@ public class AIAutoProtectLv1 : AbilityItem
 
 	public override void RunUpgradedEffect()
 	{
+		MonoSingleton<GamePlayCtrl>.Instance.Player.AbilityPacakge.AutoProtectLv1.Percent += (GetUpLevel() - 1) * 0.01f;
+		MonoSingleton<GamePlayCtrl>.Instance.Player.AbilityPacakge.AutoProtectLv2.Percent += (GetUpLevel() - 1) * 0.02f;
 	}
 
 	public override int GetUpgradeStartPrice()

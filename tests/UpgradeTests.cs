@@ -100,6 +100,7 @@ public class UpgradeTests
 		World.Run(0.5f);
 		GuardPlayerAbilityPackage abilities = GamePlayCtrl.Instance.Player.AbilityPacakge;
 		int lv1 = abilities.CriticalLv1.CriticalPercent, lv3 = abilities.CriticalLv3.CriticalPercent;
+		float shield = abilities.AutoProtectLv1.GetPercent();
 
 		World.Press("UICanvas.EnterUpgradePanel");
 		UIUpgradeTypeCtrl tabs = UICanvas.Instance.PanelUpgrade.UpgradeTabTypeCtrl;
@@ -108,12 +109,14 @@ public class UpgradeTests
 		Row("AICriticalLv1").PurchaseUpgrade();
 		Row("AICriticalLv1").PurchaseUpgrade();
 		Assert.Equal(0, GameGlobalData.StarAmount);
+		new AIAutoProtectLv1().Upgrade();
 		GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Arcade);
 		World.Run(0.5f);
 
 		abilities = GamePlayCtrl.Instance.Player.AbilityPacakge;
 		Assert.Equal(lv1 + 2, abilities.CriticalLv1.CriticalPercent);
 		Assert.Equal(lv3 + 6, abilities.CriticalLv3.CriticalPercent);
+		Assert.True(abilities.AutoProtectLv1.GetPercent() > shield);
 	}
 
 	[Fact]
