@@ -128,7 +128,7 @@ public static class GamePlayPrefab
 		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf", Vector3.zero).transform, guns, skills, abilities);
 		Rewards(EnemyTemplates.Child(tw, "ArcadeLevelRewardConf_Hard", Vector3.zero).transform, guns, skills, abilities);
 		Transform tutorial = EnemyTemplates.Child(tw, "ArcadeTutorialLevels", Vector3.zero).transform;
-		EnemyTemplates.Wave<TutorialFirstLevelWaveCtrl>(tutorial, "1_1", enemy, 1, 1);
+		((TutorialFirstLevelWaveCtrl)EnemyTemplates.Wave<TutorialFirstLevelWaveCtrl>(tutorial, "1_1", enemy, 1, 1)).NeedCheckStoryFinish = true; // the begin story first
 		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "2_1", enemy, 2, 1);
 		EnemyTemplates.Wave<TutorialWaveCtrl>(tutorial, "3_1", enemy, 2, 2);
 		Transform bossWaves = EnemyTemplates.Child(tw, "BossWaves", Vector3.zero).transform;
