@@ -18,6 +18,13 @@ public class TutorialTests
 		Assert.False(Round.Open(UICanvas.Instance.PanelGuardSubMode));
 		Assert.Equal(0, GameStatistic.GetStatNumber(GameStatistic.EItem.PlayTimes));
 
+		// The first wave opens the begin story; its first enemy comes once the story has closed.
+		UIPanelStory story = UICanvas.Instance.PanelStory;
+		bool storyShown = false;
+		Assert.True(Round.Until(() => { storyShown |= Round.Open(story); return Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null; }, 25));
+		Assert.True(storyShown);
+		Assert.False(Round.Open(story));
+
 		// The first hit shows the injury tip once, for its stay of 4 s.
 		GameObject injured = UICanvas.Instance.TutorialCtrl.transform.Find("OnInjured").gameObject;
 		Assert.True(Round.Until(() => Round.Play.Player.CurrentHP < 3, 15));
@@ -58,7 +65,7 @@ public class TutorialTests
 		World.Press("UICanvas.EnterGuardSubModePanel");
 		World.Run(0.1f);
 		Round.Play.ArcadeCharactor = ArcadeLevelModeCtrl.ECharactor.Thug;
-		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 40));
+		Assert.True(Round.Until(() => Round.Open(UICanvas.Instance.PanelGameOver), 60)); // the begin story first (20 s)
 		int held = GameGlobalData.StarAmount;
 		Assert.True(held < ArcadeLevelModeCtrl.GetCostOfCharactor(ArcadeLevelModeCtrl.ECharactor.Thug));
 
