@@ -5,10 +5,10 @@ public class MissionAward  {
 
 
 	/// <summary>
-	/// Always returns 0 here, so mission stars come only from StarGotInRuntime.
+	/// The mission's own Award from its MissionConfig, banked beside its StarGotInRuntime.
 	/// </summary>
 	public static int GetStarNumberOfMission(int mission)
 	{
-		return 0;
+		return GamePlayCtrl.Instance.MissionWaves.GetMissionConfig(mission).Award;
 	}
 }

@@ -92,7 +92,7 @@ public class MissionModeCtrl : MonoBehaviour {
             CurrMission.StarGotInRuntime = 0; // banked here with the award, not again on leaving
         }
 
-        // Example: 0 awarded plus 2 picked up gives 2 stars. A StarItem is granted only when the
+        // Example: 1 awarded plus 2 picked up gives 3 stars. A StarItem is granted only when the
         // total is above 0.
         int starThisTime = awardedStarNumber + starGotByTake;
 

@@ -29,8 +29,8 @@ public class MissionTests
 
 		UIPanelMissionComplete complete = UICanvas.Instance.PanelMissionComplete;
 		int stars = GameGlobalData.StarAmount;
-		Assert.Equal(5, stars); // the five enemies of its two waves, a star each
-		Assert.Equal("+5", complete.TxtGetStarNumber.text);
+		Assert.Equal(1 + 5, stars); // its config's award of 1 and the five enemies of its two waves, a star each
+		Assert.Equal("+" + stars, complete.TxtGetStarNumber.text);
 		Assert.True(complete.NextMissionBtn.activeSelf);
 		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, MissionModeCtrl.GetMaxCompletedLevel());
