@@ -63,9 +63,13 @@ public static class GameScenes
 		SceneBuilder.Create<PlayerInputCtrl>("PlayerInputCtrl");
 		SceneBuilder.Create<GameInputCtrl>("GameInputCtrl");
 		UICanvas canvas = SceneBuilder.Create<UICanvas>("UICanvas");
+		foreach (int i in Enumerable.Range(1, 10)) // the mission page's ten buttons, each with its own score row
+		{
+			SceneBuilder.Shared.Remove(typeof(TwoStateItemCtrl));
+			SceneBuilder.Create<UIMissionItem>("Mission" + i, canvas.PanelMissions.MissionBlockGrids);
+		}
 		BuildMenus(canvas);
 		BuildRoundPanels(canvas);
-		foreach (int i in Enumerable.Range(1, 10)) SceneBuilder.Create<UIMissionItem>("Mission" + i, canvas.PanelMissions.MissionBlockGrids); // the mission page's ten buttons
 		canvas.PanelGamePlay.MoneyStarDisp.Template.gameObject.AddComponent<RectTransform>().gameObject.SetActive(false); // the row each star gain copies
 		// The scene holds every panel and popup closed; the Enter methods and their callers open them.
 		foreach (Component popup in new Component[] { canvas.PowerPurchaseCtrl, canvas.GamePurchaseCtrl, canvas.TipAlert, canvas.RateC })
@@ -116,6 +120,11 @@ public static class GameScenes
 				new GameObject("On").transform.SetParent(row.ItemTemplate.transform, false);
 				row.ItemTemplate.SetActive(false);
 			}
+		}
+		// A mission's score rows hold four stars, the most it scores (3, and 1 more on mission 2).
+		foreach (TwoStateItemCtrl row in canvas.PanelMissions.MissionBlockGrids.GetComponentsInChildren<TwoStateItemCtrl>(true).Append(canvas.PanelMissionComplete.MissionScoreStarCtrl))
+		{
+			row.SetInitItems(row.transform, 4);
 		}
 
 		// The options: a title, the language choice, four switches and the resolutions.
