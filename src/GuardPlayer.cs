@@ -305,7 +305,7 @@ public class GuardPlayer : MonoBehaviour {
             Camera.main.DOShakePosition(0.3f, 0.6f, 10, 90f); 
 
             //tutorial
-            if(GamePlayCtrl.Instance.GamePlayMode == GameDef.EGamePlayMode.Arcade && MissionModeCtrl.ToGoMissionNumber == 2) {
+            if(GamePlayCtrl.Instance.GamePlayMode == GameDef.EGamePlayMode.Mission && MissionModeCtrl.ToGoMissionNumber == 2) {
                 UICanvas.Instance.TutorialCtrl.ShowTutorial("Mission2SelfProtection");
                 UICanvas.Instance.TutorialCtrl.ShowTutorial("Mission2Led", 1.1f);
             }

@@ -76,9 +76,10 @@ public class MissionTests
 		Assert.Equal(MissionModeCtrl.MaxMissionNumber, MissionModeCtrl.GetMaxCompletedLevel());
 	}
 
-	/// <summary>A mission scores 3 less the HP lost, a point more on mission 2, and never below 1.</summary>
+	/// <summary>A mission scores 3 less the HP lost, a point more on mission 2, and never below 1; a hit in
+	/// mission 2 shows its tips, a hit in arcade after it doesn't.</summary>
 	[Fact]
-	public void MissionTwoScoresAPointMoreAndNoScoreFallsBelowOne()
+	public void MissionTwoScoresAPointMoreNoScoreFallsBelowOneAndOnlyItsHitsShowItsTips()
 	{
 		Round.Menu();
 		MissionModeCtrl.SetMaxCompletedLevel(1);
@@ -86,8 +87,22 @@ public class MissionTests
 		UICanvas.Instance.PanelMissions.MissionBlockGrids.GetComponentsInChildren<UIMissionItem>()[1].StartTheMission();
 		World.Run(0.1f);
 		Assert.Equal(4, Round.Play.MissionMode.GetMissionScore());
+		Round.Play.Player.OnHit((Enemy)null, false);
+		World.Run(1.2f);
+		Assert.True(Tip("Mission2SelfProtection") && Tip("Mission2Led"));
 		Round.Play.Player.MaxHP = 5;
 		Round.Play.Player.CurrentHP = 1;
 		Assert.Equal(1, Round.Play.MissionMode.GetMissionScore());
+
+		Round.Arcade();
+		MissionModeCtrl.ToGoMissionNumber = 2; // still the mission last chosen
+		Round.Play.Player.OnHit((Enemy)null, false);
+		World.Run(1.2f);
+		Assert.False(Tip("Mission2SelfProtection") || Tip("Mission2Led"));
+	}
+
+	static bool Tip(string name)
+	{
+		return UICanvas.Instance.TutorialCtrl.transform.Find(name).gameObject.activeSelf;
 	}
 }
