@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -29,12 +30,13 @@ public class MissionTests
 
 		UIPanelMissionComplete complete = UICanvas.Instance.PanelMissionComplete;
 		int stars = GameGlobalData.StarAmount;
-		Assert.Equal(5, stars); // the five enemies of its two waves, a star each
-		Assert.Equal("+5", complete.TxtGetStarNumber.text);
+		Assert.Equal(1 + 5, stars); // its config's award of 1 and the five enemies of its two waves, a star each
+		Assert.Equal("+" + stars, complete.TxtGetStarNumber.text);
 		Assert.True(complete.NextMissionBtn.activeSelf);
 		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, MissionModeCtrl.GetMaxCompletedLevel());
 		Assert.Equal(2, MissionModeCtrl.GetMissionScore(1));
+		Assert.Equal(2, Lit(complete.MissionScoreStarCtrl));
 
 		World.Press("UIPanelMissionComplete.NextMission");
 		World.Run(0.1f);
@@ -44,10 +46,17 @@ public class MissionTests
 		World.Press("UICanvas.EnterMissionPanel");
 		Assert.Equal(stars, GameGlobalData.StarAmount);
 		Assert.True(items[1].Btn.interactable);
+		Assert.Equal(2, Lit(items[0].Scores));
 		Assert.False(items[2].Btn.interactable);
 		Assert.True(panel.BtnEquipment.interactable);
 		Assert.False(panel.EquipmentLockMask.activeSelf);
 		Round.NoExceptions();
+	}
+
+	/// <summary>How many of a score row's stars show their "on" look.</summary>
+	static int Lit(TwoStateItemCtrl row)
+	{
+		return row.Items.Count(i => i.transform.GetChild(1).gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -67,9 +76,10 @@ public class MissionTests
 		Assert.Equal(MissionModeCtrl.MaxMissionNumber, MissionModeCtrl.GetMaxCompletedLevel());
 	}
 
-	/// <summary>A mission scores 3 less the HP lost, a point more on mission 2, and never below 1.</summary>
+	/// <summary>A mission scores 3 less the HP lost, a point more on mission 2, and never below 1; a hit in
+	/// mission 2 shows its tips, a hit in arcade after it doesn't.</summary>
 	[Fact]
-	public void MissionTwoScoresAPointMoreAndNoScoreFallsBelowOne()
+	public void MissionTwoScoresAPointMoreNoScoreFallsBelowOneAndOnlyItsHitsShowItsTips()
 	{
 		Round.Menu();
 		MissionModeCtrl.SetMaxCompletedLevel(1);
@@ -77,8 +87,22 @@ public class MissionTests
 		UICanvas.Instance.PanelMissions.MissionBlockGrids.GetComponentsInChildren<UIMissionItem>()[1].StartTheMission();
 		World.Run(0.1f);
 		Assert.Equal(4, Round.Play.MissionMode.GetMissionScore());
+		Round.Play.Player.OnHit((Enemy)null, false);
+		World.Run(1.2f);
+		Assert.True(Tip("Mission2SelfProtection") && Tip("Mission2Led"));
 		Round.Play.Player.MaxHP = 5;
 		Round.Play.Player.CurrentHP = 1;
 		Assert.Equal(1, Round.Play.MissionMode.GetMissionScore());
+
+		Round.Arcade();
+		MissionModeCtrl.ToGoMissionNumber = 2; // still the mission last chosen
+		Round.Play.Player.OnHit((Enemy)null, false);
+		World.Run(1.2f);
+		Assert.False(Tip("Mission2SelfProtection") || Tip("Mission2Led"));
+	}
+
+	static bool Tip(string name)
+	{
+		return UICanvas.Instance.TutorialCtrl.transform.Find(name).gameObject.activeSelf;
 	}
 }
