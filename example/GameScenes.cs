@@ -273,6 +273,10 @@ public static class GameScenes
 		if (canvas != null)
 		{
 			s["panels"] = string.Join(", ", canvas.GetComponentsInChildren<UIPanel>().Select(p => p.GetType().Name).Distinct());
+			if (canvas.PanelMissionComplete.gameObject.activeInHierarchy)
+			{
+				s["score stars lit"] = canvas.PanelMissionComplete.MissionScoreStarCtrl.Items.Count(i => i.transform.GetChild(1).gameObject.activeSelf).ToString();
+			}
 		}
 		s["stars"] = GameGlobalData.StarAmount.ToString();
 		s["language"] = JsonLocalization.GetUseLan();
