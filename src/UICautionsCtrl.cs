@@ -4,10 +4,7 @@
 /// </summary>
 public class UICautionsCtrl : UINamedTipsCtrl
 {
-    public UICautionsCtrl()
-    {
-        StayDuration = 3f;
-    }
+    public float StayDuration = 3f;
 
     /// <summary>
     /// The saved flag is read now, not when the delay ends, so callers may mark the caution as
@@ -19,7 +16,7 @@ public class UICautionsCtrl : UINamedTipsCtrl
         {
             return;
         }
-        ShowTip(cautionName, delay);
+        ShowTip(cautionName, delay, StayDuration);
     }
 
     public static void SetCautionNeverShow(string cautionName)

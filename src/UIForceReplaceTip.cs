@@ -9,10 +9,7 @@ public class UIForceReplaceTip : UITimedTip
 {
     public Image Icon;
 
-    public UIForceReplaceTip()
-    {
-        StayDuration = 2.5f;
-    }
+    public float StayDuration = 2.5f;
 
     public void ShowAndDoReplace()
     {
@@ -30,6 +27,6 @@ public class UIForceReplaceTip : UITimedTip
         item.RunEffect();
 
         Icon.sprite = Resources.Load<Sprite>(item.GetIconPath());
-        Show(JsonLocalization.GetLanText("tip_force_replace", item.GetLocalizedName()));
+        Show(JsonLocalization.GetLanText("tip_force_replace", item.GetLocalizedName()), StayDuration);
     }
 }

@@ -3,34 +3,32 @@ using UnityEngine;
 
 /// <summary>
 /// Tips that are children named after what they tell (each one's text comes from a LocalizeText on
-/// it). A tip shows after its delay and hides StayDuration game seconds later; a name without a
-/// child shows nothing.
+/// it). A tip shows after its delay and hides the given game seconds later; a name without a child
+/// shows nothing.
 /// </summary>
 public class UINamedTipsCtrl : MonoBehaviour
 {
-    public float StayDuration = 4f;
-
     /// <summary>
     /// A delay of zero or less shows the tip at once.
     /// </summary>
-    protected void ShowTip(string tipName, float delay)
+    protected void ShowTip(string tipName, float delay, float stayDuration)
     {
         Transform tip = transform.Find(tipName);
         if (tip == null)
         {
             return;
         }
-        StartCoroutine(ShowTipRun(tip.gameObject, delay));
+        StartCoroutine(ShowTipRun(tip.gameObject, delay, stayDuration));
     }
 
-    IEnumerator ShowTipRun(GameObject tip, float delay)
+    IEnumerator ShowTipRun(GameObject tip, float delay, float stayDuration)
     {
         if (delay > 0)
         {
             yield return new WaitForSeconds(delay);
         }
         tip.SetActive(true);
-        yield return new WaitForSeconds(StayDuration);
+        yield return new WaitForSeconds(stayDuration);
         tip.SetActive(false);
     }
 }

@@ -2,22 +2,21 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A tip that hides itself StayDuration game seconds after it was last shown; a new Show replaces
-/// the text and restarts the wait.
+/// A tip that hides itself the given game seconds after it was last shown; a new Show replaces the
+/// text and restarts the wait.
 /// </summary>
 public class UITimedTip : MonoBehaviour
 {
     public GameObject TipGO;
     public Text TxtTip;
-    public float StayDuration = 2f;
 
     protected float _hideAt = -1f;
 
-    protected void Show(string txt)
+    protected void Show(string txt, float stayDuration)
     {
         TxtTip.text = txt;
         TipGO.SetActive(true);
-        _hideAt = Time.time + StayDuration;
+        _hideAt = Time.time + stayDuration;
     }
 
     private void Update()

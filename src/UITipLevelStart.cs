@@ -1,11 +1,13 @@
 /// <summary>
-/// Banner shown as a level or a mission begins.
+/// Banner shown as a level or a mission begins; it hides StayDuration game seconds later.
 /// </summary>
 public class UITipLevelStart : UITimedTip
 {
+    public float StayDuration = 2f;
+
     public void ShowLevel(int level)
     {
-        Show(JsonLocalization.GetLanText("word_level_big") + " " + level);
+        Show(JsonLocalization.GetLanText("word_level_big") + " " + level, StayDuration);
     }
 
     /// <summary>
@@ -13,6 +15,6 @@ public class UITipLevelStart : UITimedTip
     /// </summary>
     public void ShowMissionTitle(string title)
     {
-        Show(JsonLocalization.GetLanText(title));
+        Show(JsonLocalization.GetLanText(title), StayDuration);
     }
 }

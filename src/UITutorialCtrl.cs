@@ -5,9 +5,11 @@ using UnityEngine;
 /// </summary>
 public class UITutorialCtrl : UINamedTipsCtrl
 {
+    public float StayDuration = 4f;
+
     public void ShowTutorial(string tutorialName, float delay = 0f)
     {
-        ShowTip(tutorialName, delay);
+        ShowTip(tutorialName, delay, StayDuration);
     }
 
     /// <summary>
