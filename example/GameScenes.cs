@@ -258,6 +258,12 @@ public static class GameScenes
 		return new UIPanelStory.StoryStep { ImageName = key, TxtKey = key };
 	}
 
+	/// <summary>How many of a score row's stars show their "on" look.</summary>
+	public static int Lit(TwoStateItemCtrl row)
+	{
+		return row.Items.Count(i => i.transform.GetChild(1).gameObject.activeSelf);
+	}
+
 	/// <summary>What the example prints after each press: the main state, the open panels, stars and the round.</summary>
 	public static Dictionary<string, string> Status()
 	{
@@ -275,7 +281,7 @@ public static class GameScenes
 			s["panels"] = string.Join(", ", canvas.GetComponentsInChildren<UIPanel>().Select(p => p.GetType().Name).Distinct());
 			if (canvas.PanelMissionComplete.gameObject.activeInHierarchy)
 			{
-				s["score stars lit"] = canvas.PanelMissionComplete.MissionScoreStarCtrl.Items.Count(i => i.transform.GetChild(1).gameObject.activeSelf).ToString();
+				s["score stars lit"] = Lit(canvas.PanelMissionComplete.MissionScoreStarCtrl).ToString();
 			}
 		}
 		s["stars"] = GameGlobalData.StarAmount.ToString();

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -36,7 +35,7 @@ public class MissionTests
 		Assert.False(Round.Open(UICanvas.Instance.PanelGamePlay));
 		Assert.Equal(1, MissionModeCtrl.GetMaxCompletedLevel());
 		Assert.Equal(2, MissionModeCtrl.GetMissionScore(1));
-		Assert.Equal(2, Lit(complete.MissionScoreStarCtrl));
+		Assert.Equal(2, GameScenes.Lit(complete.MissionScoreStarCtrl));
 
 		World.Press("UIPanelMissionComplete.NextMission");
 		World.Run(0.1f);
@@ -46,17 +45,11 @@ public class MissionTests
 		World.Press("UICanvas.EnterMissionPanel");
 		Assert.Equal(stars, GameGlobalData.StarAmount);
 		Assert.True(items[1].Btn.interactable);
-		Assert.Equal(2, Lit(items[0].Scores));
+		Assert.Equal(2, GameScenes.Lit(items[0].Scores));
 		Assert.False(items[2].Btn.interactable);
 		Assert.True(panel.BtnEquipment.interactable);
 		Assert.False(panel.EquipmentLockMask.activeSelf);
 		Round.NoExceptions();
-	}
-
-	/// <summary>How many of a score row's stars show their "on" look.</summary>
-	static int Lit(TwoStateItemCtrl row)
-	{
-		return row.Items.Count(i => i.transform.GetChild(1).gameObject.activeSelf);
 	}
 
 	[Fact]
