@@ -13,7 +13,8 @@ using UnityEngine;
 ///                       key would ("Class:1.Method" on the second active one); arguments are
 ///                       numbers, true/false, enum names, words, or a scene object by class
 ///                       ("UIItem:1" is the second active UIItem). A press reaches only what is
-///                       under the UI canvas, the input (PlayerInputCtrl) and the game over's retry
+///                       under the UI canvas, the input (PlayerInputCtrl) and the game over's retry,
+///                       and not what has only disabled buttons
 ///   key NAME            presses the input action NAME (a key or pad button) for one frame
 ///   # ...               a comment
 /// After each line it prints what changed. With --new-save it starts from an empty save.
@@ -117,6 +118,13 @@ public static class Program
 		if (target != null && !target.gameObject.activeInHierarchy && !(target is UIPanel && name == "OpenPanel"))
 		{
 			throw new ArgumentException(type.Name + " is not on screen");
+		}
+		// A disabled button ignores its click: a component whose buttons are all disabled takes no press.
+		List<UnityEngine.UI.Button> buttons = target == null ? new List<UnityEngine.UI.Button>() : target.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+			.Where(f => f.FieldType == typeof(UnityEngine.UI.Button)).Select(f => (UnityEngine.UI.Button)f.GetValue(target)).Where(b => b != null).ToList();
+		if (buttons.Count > 0 && buttons.All(b => !b.interactable))
+		{
+			throw new ArgumentException(parts[0] + " is disabled");
 		}
 		return method.Invoke(target, values);
 	}

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,9 @@ public class MissionTests
 		Assert.True(items[1].LockMask.activeSelf);
 		Assert.False(panel.BtnEquipment.interactable);
 		Assert.True(panel.EquipmentLockMask.activeSelf);
+		Assert.Throws<ArgumentException>(() => World.Press("UIMissionItem:4.StartTheMission")); // locked: its button is disabled
+		Assert.Null(Round.Play.GamePlay);
+		Assert.True(Round.Open(panel));
 
 		World.Press("UIMissionItem.StartTheMission");
 		World.Run(0.1f);

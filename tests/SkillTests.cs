@@ -26,7 +26,8 @@ public class SkillTests
 		Assert.False(button.UIButton.interactable);
 		Assert.Equal("5", button.CDCountDown.text);
 		float ready = alugen.GetNextCDOKTime();
-		World.Press("SkillButton.UseSkill");
+		Assert.Throws<ArgumentException>(() => World.Press("SkillButton.UseSkill")); // its button is disabled
+		World.Press("key Skill0"); // the key reaches the skill, which holds its cooldown
 		Assert.Equal(Skill.EState.CD, alugen.State);
 		Assert.Equal(ready, alugen.GetNextCDOKTime());
 		World.Run(3f);
