@@ -119,8 +119,10 @@ public static class Program
 		{
 			throw new ArgumentException(type.Name + " is not on screen");
 		}
-		// A disabled button ignores its click: a component whose buttons are all disabled takes no press.
-		List<UnityEngine.UI.Button> buttons = target == null ? new List<UnityEngine.UI.Button>() : target.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+		// A disabled button ignores its click: a component (not a panel, whose other buttons are not its
+		// fields) whose buttons are all disabled takes no press.
+		List<UnityEngine.UI.Button> buttons = target == null || target is UIPanel ? new List<UnityEngine.UI.Button>()
+			: target.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
 			.Where(f => f.FieldType == typeof(UnityEngine.UI.Button)).Select(f => (UnityEngine.UI.Button)f.GetValue(target)).Where(b => b != null).ToList();
 		if (buttons.Count > 0 && buttons.All(b => !b.interactable))
 		{
