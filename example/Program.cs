@@ -98,8 +98,9 @@ public static class Program
 			?? throw new ArgumentException("no method " + parts[0] + " taking " + words.Length + " arguments");
 		// A player reaches the canvas's buttons and panels, the input and the game over's retry; no
 		// press reaches the store's callbacks, nor the engine's own members (Invoke reaches any method).
-		bool input = type == typeof(PlayerInputCtrl) || type.Name + "." + name == "GamePlayCtrl.RestartGame";
-		if (_refused.Contains(type.Name + "." + name) || method.DeclaringType.Assembly != type.Assembly || method.IsStatic && !input)
+		string press = type.Name + "." + name;
+		bool input = type == typeof(PlayerInputCtrl) || press == "GamePlayCtrl.RestartGame";
+		if (_refused.Contains(press) || method.DeclaringType.Assembly != type.Assembly || method.IsStatic && !input)
 		{
 			throw new ArgumentException(parts[0] + " is not for a press");
 		}
