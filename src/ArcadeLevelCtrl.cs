@@ -272,7 +272,8 @@ public class ArcadeLevelCtrl : LevelCtrl
 			// Computed from the duration and difficulty as they stand here. The milk override
 			// below changes both but does not recompute free time.
 			float freeTimeDuration = GetFreeTimePercentByDifficulty( currentDifficulty ) * waveDuration;
-
+			// This wave's own estimate: the pick conf is shared by every wave and game.
+			float guessDPS = apc.GuessDPS;
 			
 			// 牛奶盒换難度
 			if( GamePlayCtrl.Instance.Player.AbilityPacakge.MilkLv1.IsUsing() && GamePlayCtrl.Instance.Player.AbilityPacakge.MilkLv1.HasTokenAward() == false )
@@ -282,7 +283,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 				ArcadeLevelPickConf milkAlpc = GamePlayCtrl.Instance.WaveCategory.GetMilkPickConf();
 
 				currentDifficulty = milkAlpc.Difficulty;
-				apc.GuessDPS = milkAlpc.GuessDPS;
+				guessDPS = milkAlpc.GuessDPS;
 
 				if( GamePlayCtrl.Instance.ArcadeLevelMode.Difficulty == ArcadeLevelModeCtrl.EDifficulty.Easy )
 				{
@@ -304,7 +305,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 			
 
 			// 难度 低估
-			apc.GuessDPS= 0.9f * apc.GuessDPS;
+			guessDPS= 0.9f * guessDPS;
 
 			int playerPlayTimes = GameStatistic.GetStatNumber(GameStatistic.EItem.PlayTimes);
 			playerPlayTimes -= 1;
@@ -322,21 +323,21 @@ public class ArcadeLevelCtrl : LevelCtrl
 				// plays cut it by 3%.
 				float percent = (10 - playerPlayTimes) * 0.03f;
 				
-				apc.GuessDPS -= percent * apc.GuessDPS;
+				guessDPS -= percent * guessDPS;
 
-				Debug.Log("beginner reduce = " + (percent * apc.GuessDPS) );
+				Debug.Log("beginner reduce = " + (percent * guessDPS) );
 			}
 			// 强盗，第4回合后给予降低难度
 			if( Level > 4 
 				&& GamePlayCtrl.Instance.ArcadeLevelMode.Charactor == ArcadeLevelModeCtrl.ECharactor.Thug )
 			{
-				apc.GuessDPS += 160;
+				guessDPS += 160;
 			}
 
 			if( DevDebug )
 			{
 				Debug.Log("开始计算敌方情况, Level " + Level );
-				Debug.Log("Difficulty=" + apc.Difficulty + ", GuessDPS=" + apc.GuessDPS );
+				Debug.Log("Difficulty=" + apc.Difficulty + ", GuessDPS=" + guessDPS );
 				string info = "";
 				for( int i1 = 0 ; i1 < apc.EnemyPool.Length ; i1 ++ )
 				{
@@ -371,7 +372,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 				List<ComputerEnemyPick> tmpEnemies = new List<ComputerEnemyPick>();
 				for( int i1 = 0 ; i1 < realPicked.Length ; i1 ++ )
 				{
-					if( filledDuration + datas[i1].GetDeathDuration( apc.GuessDPS ) + freeTimeDuration > waveDuration )
+					if( filledDuration + datas[i1].GetDeathDuration( guessDPS ) + freeTimeDuration > waveDuration )
 					{
 						Debug.Log("over duation: " + datas[i1].WrapGOName );
 						continue;
@@ -401,7 +402,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 					int ri = RandomUtil.RandomIdxUseWeight(weights);
 
 					filledEnemies.Add( tmpEnemies[ri] );
-					filledDuration += tmpEnemies[ri].RuntimeData.GetDeathDuration(apc.GuessDPS);
+					filledDuration += tmpEnemies[ri].RuntimeData.GetDeathDuration(guessDPS);
 				}
 			}
 
@@ -443,7 +444,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 			for( int i1 = 0 ; i1 < filledEnemies.Count ; i1 ++ )
 			{
 				filledEnemies[i1].TimeStartAt = acct + timespaceLists[i1];
-				acct += timespaceLists[i1] + filledEnemies[i1].RuntimeData.GetDeathDuration( apc.GuessDPS );
+				acct += timespaceLists[i1] + filledEnemies[i1].RuntimeData.GetDeathDuration( guessDPS );
 			}
 
 
@@ -453,7 +454,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 			{
 				// This is the current enemy's own no-act time. The spawn box opens that much
 				// before TimeStartAt, clamped at 0.
-				float lastNoActDuration = filledEnemies[i1].RuntimeData.GetNoActDuration( apc.GuessDPS );
+				float lastNoActDuration = filledEnemies[i1].RuntimeData.GetNoActDuration( guessDPS );
 				if( i1 == 0 )
 				{
 					if( lastNoActDuration > filledEnemies[i1].TimeStartAt )
@@ -582,7 +583,7 @@ public class ArcadeLevelCtrl : LevelCtrl
 			return highest;
 		}
 
-		return highest - (highest - lowest) * ((100.0f - difficulty) / 100.0f);
+		return highest - (highest - lowest) * (difficulty / 100.0f);
 	}
 
 	public void FillBossWave()

@@ -167,4 +167,15 @@ public class ArcadeTests
 		Assert.True(died > 0);
 		Assert.Equal(JsonLocalization.GetLanText("death_tip_this_level_times", died.ToString()), UICanvas.Instance.PanelGameOver.DiedTimesTxt.text);
 	}
+
+	/// <summary>Filling a level's waves leaves the shared pick conf as set; a harder wave leaves less free time.</summary>
+	[Fact]
+	public void FillingWavesKeepsThePickConfAndHarderWavesLeaveLessFreeTime()
+	{
+		Round.Arcade();
+		ArcadeLevelCtrl level = Round.Play.ArcadeLevelMode.CurrentLevelCtrl;
+		Assert.Equal(100f, level.APC.GuessDPS);
+		Assert.InRange(level.GetFreeTimePercentByDifficulty(2), 0.65f, 0.66f);
+		Assert.InRange(level.GetFreeTimePercentByDifficulty(99), 0.22f, 0.23f);
+	}
 }
