@@ -123,9 +123,9 @@ public class EnemySpawnerStyle02 : GamePlayObjPool, IEnemySpawner
                 if (_addUpAmountByFrame >= 1)
                 {
                     var amount = (int)Mathf.Floor(_addUpAmountByFrame);
-                    // The second-to-last step spawns the remainder, so rounding never leaves the
-                    // total short or over.
-                    if (_hasSpawnSegCount == _spawnSegCount - 1)
+                    // From the second-to-last step on, a step spawns only the remainder, so rounding
+                    // never leaves the total short or over.
+                    if (_hasSpawnSegCount >= _spawnSegCount - 1)
                     {
                         amount = TotalAmount - _hasSpawnAmount;
                     }

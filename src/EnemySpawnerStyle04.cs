@@ -107,10 +107,14 @@ public class EnemySpawnerStyle04 : GamePlayObjPool, IEnemySpawner
         var nextObj = Fetch(PlayRuntimeParent);
         var rndIdx = 0;
 
-        // Seq always uses point 0, because nothing advances the index.
+        // Seq takes the points in turn, from point 0 at each start.
         if(RelPointsStyle == ERelPointsStyle.Random)
         {
             rndIdx = RandomUtil.RandomIdx(RelSpawnPoints.Length);
+        }
+        else
+        {
+            rndIdx = (_hasSpawnAmount - 1) % RelSpawnPoints.Length;
         }
 
         var rndPoint = RelSpawnPoints[rndIdx];
@@ -153,11 +157,16 @@ public class EnemySpawnerStyle04 : GamePlayObjPool, IEnemySpawner
         nextObj.Rotate(0, 0,
             rndDirectionFactor * Vector2.Angle(new Vector2(0,1), rndPoint.position));
 
-        // Spawning chains itself, with one Invoke per enemy, until TotalAmount is reached.
+        // Spawning chains itself, with one Invoke per enemy, until TotalAmount is reached, and
+        // then stops as finished.
         if (_hasSpawnAmount < TotalAmount)
         {
             var randomInterval = UnityEngine.Random.Range(MinInterval, MaxInterval);
             Invoke("SpawnNext", randomInterval);
+        }
+        else
+        {
+            StopSpawn(true);
         }
     }
 

@@ -62,6 +62,8 @@ public class WaveStep : MonoBehaviour {
     }
     // The spawner object is activated before StartSpawn is called on its component.
     Spawner.SetActive(true);
-    _spawnerCmplt.StartSpawn();
+    if (_spawnerCmplt != null) {
+      _spawnerCmplt.StartSpawn();
+    }
   }
 }

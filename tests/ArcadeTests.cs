@@ -178,4 +178,56 @@ public class ArcadeTests
 		Assert.InRange(level.GetFreeTimePercentByDifficulty(2), 0.65f, 0.66f);
 		Assert.InRange(level.GetFreeTimePercentByDifficulty(99), 0.22f, 0.23f);
 	}
+
+	/// <summary>Spawners built as a wave's steps hold them: 100 over a second (Style02), three taken in turn from two points (Style04).</summary>
+	[Fact]
+	public void SpawnersSpawnTheirTotalFromTheirPointsAndFinish()
+	{
+		World.Fresh();
+		GameObject thing = EngineHost.CreatePrefab("Thing");
+		EnemySpawnerStyle02 even = new GameObject("Even").AddComponent<EnemySpawnerStyle02>();
+		even.Template = thing;
+		even.StartSpawn();
+		GameObject go = new GameObject("Seq");
+		go.SetActive(false);
+		EnemySpawnerStyle04 seq = go.AddComponent<EnemySpawnerStyle04>();
+		seq.Template = thing;
+		seq.PlayRuntimeParent = new GameObject("Spawned").transform;
+		seq.RelPointsStyle = EnemySpawnerStyle04.ERelPointsStyle.Seq;
+		seq.RelSpawnPoints = new[] { EnemyTemplates.Child(go.transform, "Up", new Vector3(0f, 2f, 0f)).transform, EnemyTemplates.Child(go.transform, "Left", new Vector3(-2f, 0f, 0f)).transform };
+		seq.TotalAmount = 3;
+		seq.MinInterval = seq.MaxInterval = 0.1f;
+		go.SetActive(true);
+		seq.StartSpawn();
+		World.Run(2f);
+
+		Assert.Equal(100, even.PlayRuntimeParent.childCount);
+		Assert.True(even.HasFinished());
+		List<int> angles = new List<int>();
+		for (int i = 0; i < seq.PlayRuntimeParent.childCount; i++)
+		{
+			angles.Add((int)System.Math.Round(seq.PlayRuntimeParent.GetChild(i).localEulerAngles.z));
+		}
+		Assert.Equal("0 90 0", string.Join(" ", angles));
+		Assert.True(seq.HasFinished());
+	}
+
+	/// <summary>A step whose spawner object holds no spawner leaves the wave's other steps to start.</summary>
+	[Fact]
+	public void AStepWithoutASpawnerComponentLeavesTheOtherStepsStarting()
+	{
+		World.Fresh();
+		GameObject wave = new GameObject("Wave");
+		wave.SetActive(false);
+		Transform steps = EnemyTemplates.Child(wave.transform, "StepConfs", Vector3.zero).transform;
+		WaveStep bare = EnemyTemplates.Child(steps, "Step0", Vector3.zero).AddComponent<WaveStep>();
+		bare.Spawner = EnemyTemplates.Child(bare.transform, "Spawner", Vector3.zero);
+		WaveStep step = EnemyTemplates.Child(steps, "Step1", Vector3.zero).AddComponent<WaveStep>();
+		step.Spawner = EnemyTemplates.Child(step.transform, "Spawner", Vector3.zero);
+		EnemySpawnerStyle02 spawner = step.Spawner.AddComponent<EnemySpawnerStyle02>();
+		WaveCtrl ctrl = wave.AddComponent<WaveCtrl>();
+		wave.SetActive(true);
+		ctrl.StartWave();
+		Assert.Equal(EnemySpawnerStyle02.EState.Spawning, spawner.State);
+	}
 }
