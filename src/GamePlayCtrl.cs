@@ -319,10 +319,11 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 			return;
 		}
 		MonoSingleton<GameMainCtrl>.Instance.MainState = GameMainCtrl.EMainState.GamePlaying;
-		GamePlayMode = mode;
 
-		// Must run before UnloadPlayThings, since it reads the mode controllers to bank stars.
+		// Must run before UnloadPlayThings and before the new mode is set, since it reads the
+		// old round's mode controllers to bank stars.
 		DestroyCurrentGamePlay();
+		GamePlayMode = mode;
 
 		if (GamePlayPrefab == null)
 		{

@@ -230,4 +230,18 @@ public class ArcadeTests
 		ctrl.StartWave();
 		Assert.Equal(EnemySpawnerStyle02.EState.Spawning, spawner.State);
 	}
+
+	/// <summary>A round left for another mode (here once the player has died, before the game over) banks its own stars.</summary>
+	[Fact]
+	public void ARoundLeftForAnotherModeBanksItsOwnStars()
+	{
+		Round.Arcade();
+		World.Press("PlayerInputCtrl.Fire");
+		Assert.True(Round.Until(() => Round.Play.ArcadeLevelMode.StarGotInRuntime > 0, 20));
+		World.Press("PlayerInputCtrl.StopFire");
+		Assert.True(Round.Until(() => !Round.Play.ValidGamePlaying, 60));
+		int stars = (int)Round.Play.ArcadeLevelMode.StarGotInRuntime;
+		Round.Play.StartGame(GameDef.EGamePlayMode.Mission);
+		Assert.Equal(stars, GameGlobalData.StarAmount);
+	}
 }
