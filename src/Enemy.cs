@@ -257,12 +257,15 @@ public class Enemy : MonoBehaviour, IPoolItem, IDifferentiation
 		}
 		else
 		{
-			// Below local y -3 the enemy counts as lost: it is killed without a bullet, so it
-			// still pays money and counts as a kill, then is removed at once.
+			// Below local y -3 the enemy counts as lost: a live one is killed without a bullet, so
+			// it still pays money and counts as a kill, then it is removed at once.
 			if (transform.localPosition.y <= -3)
 			{
 				Debug.LogWarning("Get too far!!!");
-				OnDead(null);
+				if (!HasDead())
+				{
+					OnDead(null);
+				}
 				DestroyMe();
 			}
 		}

@@ -410,7 +410,11 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 		{
 			for (int i = 0; i < enms.Length; ++i)
 			{
-				enms[i].OnDead(null);
+				// Bodies of enemies already killed are left alone: they have been paid and counted.
+				if (!enms[i].HasDead())
+				{
+					enms[i].OnDead(null);
+				}
 			}
 		}
 	}

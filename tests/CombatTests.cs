@@ -102,4 +102,36 @@ public class CombatTests
 		Assert.True(Round.Until(() => Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum) > 0 || Round.Play.Player.CurrentHP < 3, 15));
 		Assert.Equal(autoAim == 1, Round.Play.Player.CurrentHP == 3);
 	}
+
+	/// <summary>A killed enemy whose body drifts out of the arena, or is caught in a boss's kill-all, does not die again.</summary>
+	[Fact]
+	public void AKilledEnemyIsPaidAndCountedOnce()
+	{
+		Enemy enemy = FirstMissionEnemy();
+		enemy.OnDead(null);
+		enemy.transform.localPosition = new Vector3(0f, -3.5f, 0f);
+		Round.Play.LetAllEnemyDie();
+		World.Run(0.1f);
+		Assert.Equal(1, Round.Play.MissionMode.CurrMission.StarGotInRuntime);
+		Assert.Equal(1, Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum));
+	}
+
+	/// <summary>The first mission's first enemy, once it is on the field.</summary>
+	static Enemy FirstMissionEnemy()
+	{
+		Round.Menu();
+		World.Press("UICanvas.EnterMissionPanel");
+		World.Press("UIMissionItem.StartTheMission");
+		Assert.True(Round.Until(() => Round.Play.EnemyParent != null && Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null, 5));
+		EngineHost.Step();
+		return Round.Play.EnemyParent.GetComponentInChildren<Enemy>();
+	}
+
+	/// <summary>A copy of the wrap in the round, as a spawner makes one, after its first frame.</summary>
+	static T Spawn<T>(EnemyWrapBase wrap) where T : Enemy
+	{
+		GameObject go = Object.Instantiate(wrap.gameObject, Round.Play.EnemyParent.transform);
+		EngineHost.Step();
+		return go.GetComponentInChildren<T>();
+	}
 }
