@@ -546,7 +546,10 @@ public class BossWolfKing : EnemyBoss
 
 	public override void OnTouchPlayer ()
 	{
-		// ResumeMovement is called by name; the wolf then runs out after touching the player.
+		// A circle run or jump is cut off: its rotater stops and its pending finish or landing is
+		// dropped. ResumeMovement is called by name; the wolf then runs out.
+		this.CircleRunRotater.State = Rotater.EState.Idle;
+		this.CancelInvoke ();
 		Invoke ("ResumeMovement", 0.1f);
 		DoRunOutAuto ();
 	}

@@ -94,8 +94,11 @@ public class Sekiro : Enemy
 	public override void OnDead(Bullet bullet)
 	{
 		base.OnDead(bullet);
-		// Stops any queued action so a dead boss never moves or attacks again.
+		// Stops any queued action and a jump's tweens, so a dead boss never moves or attacks
+		// again.
 		base.CancelInvoke();
+		this._wrap.transform.DOKill(false);
+		base.transform.DOKill(false);
 	}
 
 	/// <summary>
@@ -463,8 +466,11 @@ public class Sekiro : Enemy
 		{
 			bloodFXByName.transform.position = base.transform.position;
 		}
-		// Clears every pending action before scheduling the rebirth, so only the rebirth remains.
+		// Clears every pending action, the jump's tweens too, before scheduling the rebirth, so
+		// only the rebirth remains.
 		base.CancelInvoke();
+		this._wrap.transform.DOKill(false);
+		base.transform.DOKill(false);
 		this.SR.material.color = new Color(0.25f, 0.25f, 0.25f);
 		if (this._collider != null)
 		{

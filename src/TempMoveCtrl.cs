@@ -42,6 +42,7 @@ public class TempMoveCtrl : MonoBehaviour {
 
         // Degrees to turn, e.g. SpeedRotate 1 and 45 give 45 ticks of 0.02 s, about 0.9 s.
         FinalRotateVal = UnityEngine.Random.Range(RotateDistanceMin, RotateDistanceMax);
+        _deltaRunSum = 0;
         State = EState.Moving;
 
         if (Wrap.TheEnemy.BodyMovement != null) {

@@ -14,7 +14,7 @@ public class WallPusher : Enemy
 		// doubles a hit by 1.5.
 		float num = bullet.GetAtt() / 420f;
 		float num2 = 0f;
-		if (this.GoBackTweener != null)
+		if (this.GoBackTweener != null && this.GoBackTweener.IsActive())
 		{
 			num2 = 1f - this.GoBackTweener.ElapsedPercentage(true);
 			this.GoBackTweener.Pause<Tweener>();

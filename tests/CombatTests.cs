@@ -116,6 +116,94 @@ public class CombatTests
 		Assert.Equal(1, Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum));
 	}
 
+	/// <summary>A temporary turn started again turns its whole distance again.</summary>
+	[Fact]
+	public void ATempMoveTurnsItsWholeDistanceEachTime()
+	{
+		Enemy enemy = FirstMissionEnemy();
+		TempMoveCtrl turn = enemy.GetWrap().gameObject.AddComponent<TempMoveCtrl>();
+		turn.RandomRotateDirection = false;
+		turn.RotateDistanceMin = turn.RotateDistanceMax = 10f;
+		float z = enemy.GetWrap().transform.localEulerAngles.z;
+		turn.StartTempMove();
+		World.Run(0.5f);
+		turn.StartTempMove();
+		World.Run(0.5f);
+		Assert.Equal(20f, (enemy.GetWrap().transform.localEulerAngles.z - z + 360f) % 360f, 3);
+	}
+
+	/// <summary>A wall pusher hit after its last push has ended is pushed by its own hit alone (420 attack: one unit).</summary>
+	[Fact]
+	public void AWallPusherHitAfterItsPushEndedMovesOneUnitAHit()
+	{
+		FirstMissionEnemy();
+		WallPusher pusher = Spawn<WallPusher>(EnemyTemplates.Wrap<EnemyWrapBase, WallPusher>("WallPusher", 10000, 0, 0f));
+		GameObject go = new GameObject("Bullet");
+		go.SetActive(false);
+		Bullet bullet = go.AddComponent<Bullet>();
+		bullet.Att = 420;
+		float y = pusher.transform.localPosition.y;
+		pusher.PublicOnHit(bullet, null, false);
+		World.Run(0.2f);
+		pusher.PublicOnHit(bullet, null, false);
+		World.Run(0.2f);
+		Assert.Equal(y + 2f, pusher.transform.localPosition.y, 3);
+	}
+
+	/// <summary>Sekiro struck into its fake death, or killed, in mid-jump: the jump's landing neither plays nor goes on.</summary>
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void SekiroStruckMidJumpDoesNotLand(bool killed)
+	{
+		FirstMissionEnemy();
+		EnemyWrapBase wrap = EnemyTemplates.Wrap<EnemyWrapBase, Sekiro>("Sekiro", 1000, 5, 0.04f);
+		Sekiro sekiro = (Sekiro)wrap.TheEnemy;
+		sekiro.SAnimator = sekiro.gameObject.AddComponent<Simple2DAnimator>();
+		sekiro.SAnimator.AnimDefList = System.Array.ConvertAll(new[] { "Idle", "JumpStart", "JumpEnd", "FakeDeath" }, n => new Simple2DAnimation { Name = n });
+		sekiro.PaperShootEff = sekiro.NearAttackBullet = sekiro.DashEnemyBullet = EnemyTemplates.Child(wrap.transform, "Effect", Vector3.zero);
+		sekiro = Spawn<Sekiro>(wrap);
+		sekiro.DoActJump(0.6f, 60f, 4f, 0.2f);
+		World.Run(0.1f);
+		if (killed)
+		{
+			sekiro.OnDead(null);
+		}
+		else
+		{
+			sekiro.DoActFakeDeath();
+		}
+		World.Run(1f);
+		Assert.Equal(killed ? Sekiro.EActState.Jump : Sekiro.EActState.FakeDeath, sekiro.ActState);
+		Assert.Equal(killed ? "" : "FakeDeath", sekiro.SAnimator.GetCurrentAnimName());
+	}
+
+	/// <summary>The wolf king touching the player in a circle run runs out: its rotater stops and the run's finish (a dash) never comes.</summary>
+	[Fact]
+	public void TheWolfKingTouchingThePlayerInACircleRunRunsOut()
+	{
+		FirstMissionEnemy();
+		EnemyWrapBoss wrap = EnemyTemplates.Wrap<EnemyWrapBoss, BossWolfKing>("Boss002_wrap_WolfKing", 1000, 5, 0.04f);
+		BossWolfKing wolf = (BossWolfKing)wrap.TheEnemy;
+		wolf.TheWrap = wrap;
+		wolf.TheMove = wolf.GetComponent<Movement>();
+		wolf.SR = wolf.GetComponent<SpriteRenderer>();
+		wolf.FaceCoreStyleAnimator = wolf.GoBackStyleAnimator = wolf.gameObject.AddComponent<Simple2DAnimator>();
+		wolf.FaceCoreStyleAnimator.SR = wolf.SR;
+		wolf.FaceCoreStyleAnimator.AnimDefList = new[] { new Simple2DAnimation { Name = "Run" } };
+		wolf.CircleRunRotater = wrap.gameObject.AddComponent<Rotater>();
+		SceneBuilder.Fill(wolf, wolf, 0); // the style objects and polygons
+		wolf = Spawn<BossWolfKing>(wrap);
+		wolf.DoActionRunCircle(2f, BossWolfKing.EActState.Dash);
+		World.Run(0.5f);
+		wolf.OnTouchPlayer();
+		EngineHost.Step();
+		Assert.Equal(Rotater.EState.Idle, wolf.CircleRunRotater.State);
+		World.Run(2f);
+		Assert.Equal(BossWolfKing.EActState.RunOut, wolf.ActState);
+		Round.NoExceptions();
+	}
+
 	/// <summary>The first mission's first enemy, once it is on the field.</summary>
 	static Enemy FirstMissionEnemy()
 	{

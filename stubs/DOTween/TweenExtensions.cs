@@ -66,13 +66,17 @@ namespace DG.Tweening
             t.Finish();
         }
 
+        // A killed tween (one that completed is killed too) reports 0, as DOTween does.
         public static float ElapsedPercentage(this Tween t, bool includeLoops = true)
         {
+            if (!t.active) return 0f;
             if (t.duration <= 0f) return t.started ? 1f : 0f;
             if (includeLoops && t.loops > 0) return (t.completedLoops * t.duration + t.elapsed) / (t.loops * t.duration);
             return t.elapsed / t.duration;
         }
 
         public static bool IsPlaying(this Tween t) => t.active && t.playing;
+
+        public static bool IsActive(this Tween t) => t.active;
     }
 }
