@@ -105,8 +105,7 @@ public class BossChaos : EnemyBoss
 	public void DoSecondTentacle()
 	{
 		MonoSingleton<GameBGMCtrl>.Instance.PlayBGMByName("BossChaosStyle1Part2", true);
-		// This passes SecondClawDuration, not SecondTentacleDuration. Both default to 9999.
-		this.TentacleC.StartTentacle(TentacleCtrl.EStyle.WithClaw, this.SecondClawDuration);
+		this.TentacleC.StartTentacle(TentacleCtrl.EStyle.WithClaw, this.SecondTentacleDuration);
 	}
 
 	// Token: 0x060000CA RID: 202 RVA: 0x000039B3 File Offset: 0x00001BB3

@@ -153,9 +153,8 @@ public class BossWolfKing : EnemyBoss
 		this.UsingPolygon.points = this.FaceCoreStylePolygon.points;
 
 		this.ActState = EActState.Dash;
-		// LastAct is set to Dash here, so the RunCircle check below sees Dash, not the previous
-		// state.
-		this.LastAct = this.ActState;
+		// LastAct still holds the previous action for the RunCircle check below, and is set to
+		// Dash after it.
 		this.SR = this.FaceCoreStyleAnimator.SR;
 		this.SAnimator = this.FaceCoreStyleAnimator;
 		this.SAnimator.PlayAnimByName ("Run");
@@ -168,6 +167,7 @@ public class BossWolfKing : EnemyBoss
 			// until it gets there.
 			this.BodyMovement.SetMoveSpeedMulti(this.DashSpeedMulti * 0.2f);
 		}
+		this.LastAct = this.ActState;
 		this.TheMove.Direction = new Vector2 (0f, -1f);
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect ("BossWolfKingDash");
 	}

@@ -38,7 +38,7 @@ public class ChaosStick : EnemyBodyPart
     protected override void OnHitOtherThings(Bullet bullet)
     {
         this._sumOnHitHP += bullet.GetAtt();
-        if (this._sumOnHitHP < this.DeathHP)
+        if (this._sumOnHitHP < this.DeathHP || this._hasDead)
             return;
         this.GoDeath();
     }

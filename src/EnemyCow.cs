@@ -27,10 +27,9 @@ public class EnemyCow : Enemy {
             }
             // Lower cows rotate further: at local y 2 the extra is (6-2)*6 = 24 degrees, at y 6
             // none.
-            float angle = _wrap.transform.localEulerAngles.z + DodgeAngle + (6 - transform.localPosition.y) * 6;
-            // The sign picks the side at random; the whole angle is flipped, current rotation
-            // included.
-            DodgeTW = _wrap.transform.DOLocalRotate(new Vector3(0, 0, angle * rand), DodgeDuration);
+            float angle = DodgeAngle + (6 - transform.localPosition.y) * 6;
+            // The sign picks the side at random; the turn is added to the current rotation.
+            DodgeTW = _wrap.transform.DOLocalRotate(new Vector3(0, 0, _wrap.transform.localEulerAngles.z + angle * rand), DodgeDuration);
         }
     }
 }

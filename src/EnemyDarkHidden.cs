@@ -71,6 +71,7 @@ public class EnemyDarkHidden : Enemy
         }
 
         MoveState = EMoveState.InTheDark;
+        ShockedDisp.SetActive(false);
 
         // The spin continues for a random time between the min and max after going dark, before
         // StopRotateHiding halts it.

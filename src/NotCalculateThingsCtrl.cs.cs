@@ -335,11 +335,11 @@ public class NotCalculateThingsCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Pending Invoke calls are not cancelled here, so a delayed spawn can still fire after this
-    /// runs.
+    /// Pending Invoke calls are cancelled too, so a delayed spawn cannot fire in the next level.
     /// </summary>
     public void DestroyAllThings()
     {
+        CancelInvoke();
         PortalRuntime.gameObject.SetActive(false);
         GamePlayCtrl.Instance.EnemyParent.CleanAllNotCalculateThings();
         // Light and flashlight rebuild are requested after cleanup so removed extras stop

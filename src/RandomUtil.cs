@@ -71,7 +71,7 @@ public class RandomUtil
         {
             int temp = deck[i];
             // Swaps in place, so the caller's array is reordered.
-            int randomIndex = UnityEngine.Random.Range(0, deck.Length);
+            int randomIndex = UnityEngine.Random.Range(i, deck.Length);
             deck[i] = deck[randomIndex];
             deck[randomIndex] = temp;
         }

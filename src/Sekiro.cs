@@ -292,7 +292,7 @@ public class Sekiro : Enemy
 		float num2 = UnityEngine.Random.Range(3f, 5.35f);
 		float delayAfter = 0.2f;
 		// The last dart jump waits 1.5 seconds after landing instead of 0.2.
-		if (this._dartJumpLeftCnt == 1)
+		if (this._dartJumpLeftCnt == 0)
 		{
 			num2 = UnityEngine.Random.Range(2.3f, 5.35f);
 			delayAfter = 1.5f;
