@@ -319,10 +319,11 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 			return;
 		}
 		MonoSingleton<GameMainCtrl>.Instance.MainState = GameMainCtrl.EMainState.GamePlaying;
-		GamePlayMode = mode;
 
-		// Must run before UnloadPlayThings, since it reads the mode controllers to bank stars.
+		// Must run before UnloadPlayThings and before the new mode is set, since it reads the
+		// old round's mode controllers to bank stars.
 		DestroyCurrentGamePlay();
+		GamePlayMode = mode;
 
 		if (GamePlayPrefab == null)
 		{
@@ -409,7 +410,11 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 		{
 			for (int i = 0; i < enms.Length; ++i)
 			{
-				enms[i].OnDead(null);
+				// Bodies of enemies already killed are left alone: they have been paid and counted.
+				if (!enms[i].HasDead())
+				{
+					enms[i].OnDead(null);
+				}
 			}
 		}
 	}
