@@ -157,6 +157,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 			{
 				return;
 			}
+			// What the hits take is kept, so ReuseReset can give it back for the next use.
+			this._penetrateLostAtt += Mathf.Min(attDecrese, this.Att);
 			this.Att -= attDecrese;
 			if (this.Att < 0)
 			{
@@ -252,6 +254,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 	public virtual void ReuseReset()
 	{
 		this._runtimeHP = this.HPMax;
+		this.Att += this._penetrateLostAtt;
+		this._penetrateLostAtt = 0;
 		if (this._collider != null)
 		{
 			this._collider.enabled = true;
@@ -279,7 +283,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 		}
 		if (this.DelayToDie)
 		{
-			// Timed death is scheduled again on every reuse.
+			// Timed death is scheduled again on every reuse, after the last use's timer is dropped.
+			base.CancelInvoke("OnDead");
 			base.Invoke("OnDead", this.DelayToDieDuratin);
 		}
 		if (this.PS != null)
@@ -303,6 +308,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 
 	// Token: 0x04000097 RID: 151
 	protected int _runtimeHP = 1;
+
+	protected int _penetrateLostAtt;
 
 	// Token: 0x04000098 RID: 152
 	public int Idx;

@@ -70,9 +70,9 @@ public class Movement : MonoBehaviour
         // angle matters; zero Direction means no movement.
         _movement = Direction.normalized * Mathf.Sqrt(vvToUse);
 
-        // With reduction on, script movement runs from Update, still stepping by fixedDeltaTime
-        // each call.
-        if (UseReduceVelocity)
+        // With reduction on and no Rigidbody2D, script movement runs from Update, still stepping by
+        // fixedDeltaTime each call.
+        if (UseReduceVelocity && _rigidbody == null)
         {
             MoveByScript();
         }

@@ -89,11 +89,11 @@ using DynamicLight2D;
   }
   protected void CheckAndRunResume() {
     if (_isRunningResume) {
-      // Steps toward Angle until within 0.1 degrees, then snaps. From 90 to 60 at speed 1 this
+      // Steps toward Angle until within one step, then snaps. From 90 to 60 at speed 1 this
       // takes about 30 frames.
-      if (TheLight.RangeAngle - (int)Angle >= 0.1f) {
+      if (TheLight.RangeAngle - (int)Angle > _resumeLightSpeed) {
         TheLight.RangeAngle -= _resumeLightSpeed;
-      } else if (TheLight.RangeAngle - (int)Angle <= -0.1f) {
+      } else if (TheLight.RangeAngle - (int)Angle < -_resumeLightSpeed) {
         TheLight.RangeAngle += _resumeLightSpeed;
       } else {
         TheLight.RangeAngle = (int)Angle;

@@ -16,7 +16,7 @@ public class SectorSpriteGenerator
                 Vector2 vector2 = new Vector2(i, j) - center;
                 Color color;
                 float value = 0;
-                float angle = 45;
+                float angle = Vector2.Angle(vector2, Vector2.right);
                 float distance = Vector2.Distance(vector2, Vector2.zero);
                 // Pixels within 20 of that point stay transparent.
                 if (angle > 90 - range / 2 && angle < 90 + range / 2 && distance > 20)

@@ -102,4 +102,67 @@ public class CombatTests
 		Assert.True(Round.Until(() => Round.Play.RuntimeStat.GetInCache(GameStatistic.EItem.KillNum) > 0 || Round.Play.Player.CurrentHP < 3, 15));
 		Assert.Equal(autoAim == 1, Round.Play.Player.CurrentHP == 3);
 	}
+
+	/// <summary>A pooled bullet comes back whole: the attack its hits took in penetrate mode, and no death timer of its last use.</summary>
+	[Fact]
+	public void APooledBulletComesBackWithItsFullAttackAndOnlyItsOwnDeathTimer()
+	{
+		World.Fresh();
+		GameObject template = new GameObject("PenetrateBullet");
+		template.SetActive(false);
+		Bullet b = template.AddComponent<Bullet>();
+		b.UsePenetrateMode = true;
+		b.Att = 100;
+		b.DelayToDie = true;
+		b.DelayToDieDuratin = 1f;
+		GamePlayObjPool pool = new GameObject("Pool").AddComponent<GamePlayObjPool>();
+		pool.Template = template;
+
+		Bullet first = pool.Fetch(null).GetComponent<Bullet>();
+		first.OnBeHit(null, 1, 60); // goes through with 40
+		first.OnBeHit(null, 1, 60); // and dies
+		Assert.False(first.gameObject.activeSelf);
+		World.Run(0.5f);
+		Bullet again = pool.Fetch(null).GetComponent<Bullet>();
+		Assert.Same(first, again);
+		Assert.Equal(100, again.Att);
+		World.Run(0.7f); // past the first use's timer
+		Assert.True(again.gameObject.activeSelf);
+		World.Run(0.4f);
+		Assert.False(again.gameObject.activeSelf);
+	}
+
+	/// <summary>A body with a Rigidbody2D and a slowing speed moves once a step: 16 gives 4 units a second.</summary>
+	[Fact]
+	public void ASlowingMovementWithARigidbodyMovesOnceAStep()
+	{
+		World.Fresh();
+		GameObject go = new GameObject("Mover");
+		go.AddComponent<Rigidbody2D>();
+		Movement m = go.AddComponent<Movement>();
+		m.Direction = Vector2.up;
+		m.VelocityValue = 16f;
+		m.UseReduceVelocity = true;
+		m.ReduceDeltaVelocity = 1f;
+		m.ReduceAtLeastKeepV = 16f;
+		World.Run(1f);
+		Assert.Equal(4f, go.transform.position.y, 1);
+	}
+
+	/// <summary>The player's light: a resume steps back to the stored angle and stops there; a drawn sector lights only its range.</summary>
+	[Fact]
+	public void TheLightResumesItsAngleAndItsSectorSpriteLightsOnlyItsRange()
+	{
+		Round.Arcade();
+		PlayerLightSector light = Round.Play.LightSector;
+		light.UseAngle(PlayerLightSector.EAngle.Angle75, false);
+		light.ResumeAngle(2f);
+		World.Run(0.5f);
+		Assert.Equal(60f, light.TheLight.RangeAngle);
+
+		Texture2D sector = SectorSpriteGenerator.Generate(100f, 60f, Color.white).texture;
+		Assert.True(sector.GetPixel(50, 40).a > 0f); // straight up
+		Assert.Equal(0f, sector.GetPixel(90, 30).a); // 37 degrees off the right
+		Round.NoExceptions();
+	}
 }

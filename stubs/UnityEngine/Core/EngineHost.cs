@@ -374,10 +374,10 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour mb, string name, float time, float rate) =>
             invokes.Add(new InvokeTimer { owner = mb, name = name, due = Time.timeD + time, rate = rate });
 
-        internal static void CancelInvokes(MonoBehaviour mb)
+        internal static void CancelInvokes(MonoBehaviour mb, string name = null)
         {
             foreach (InvokeTimer i in invokes)
-                if (ReferenceEquals(i.owner, mb)) i.cancelled = true;
+                if (ReferenceEquals(i.owner, mb) && (name == null || i.name == name)) i.cancelled = true;
         }
 
         static void RunInvokes()

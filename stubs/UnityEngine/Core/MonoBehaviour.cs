@@ -43,6 +43,8 @@ namespace UnityEngine
             EngineHost.AddInvoke(this, methodName, time, repeatRate);
 
         public void CancelInvoke() => EngineHost.CancelInvokes(this);
+
+        public void CancelInvoke(string methodName) => EngineHost.CancelInvokes(this, methodName);
     }
 
     public partial class YieldInstruction

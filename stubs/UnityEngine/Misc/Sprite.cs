@@ -10,6 +10,8 @@ namespace UnityEngine
 
         public Rect rect { get; private set; }
 
+        public Texture2D texture => _texture;
+
         public Bounds bounds
         {
             get

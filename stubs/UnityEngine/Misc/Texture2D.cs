@@ -37,6 +37,11 @@ namespace UnityEngine
                 _pixels[y * width + x] = color;
         }
 
+        public Color GetPixel(int x, int y)
+        {
+            return _pixels[y * width + x];
+        }
+
         // Copies the given screen area to (destX, destY). Nothing is rendered here, so the screen reads as opaque black.
         public void ReadPixels(Rect source, int destX, int destY)
         {
