@@ -33,10 +33,9 @@ public class ShadowBotAutoAimArea : MonoBehaviour {
       int idx = 0;
       for (int i = 0; i < _findMinTrans.Count; i++) {
         if (_findMinTrans[i] != null) {
-          // Distance is position.magnitude, measured from the world origin; targets beyond 99999
-          // leave idx at 0.
-          if (_findMinTrans[i].position.magnitude < minDis) {
-            minDis = _findMinTrans[i].position.magnitude;
+          // Distance is measured from the decoy; targets beyond 99999 leave idx at 0.
+          if ((_findMinTrans[i].position - Owner.transform.position).magnitude < minDis) {
+            minDis = (_findMinTrans[i].position - Owner.transform.position).magnitude;
             idx = i;
           }
         }

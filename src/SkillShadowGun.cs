@@ -49,7 +49,7 @@ public class SkillShadowGun : Skill
 		// positions.
 		if (gameObject2.GetComponent<ShotGun>() != null)
 		{
-			gameObject2.GetComponent<ShotGun>().SetAllSubGunLaunchStartTran(this.CopyGun.ShootTarget);
+			gameObject2.GetComponent<ShotGun>().SetAllSubGunLaunchStartTran(this._copyStartPoint.transform);
 		}
 		// For count guns the original bullet name is used rather than the current one.
 		if (typeof(CountGun).IsAssignableFrom(MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.GetType()))
@@ -64,7 +64,7 @@ public class SkillShadowGun : Skill
 		GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.ShadowBotTpl.gameObject, this._copyStartPoint.transform);
 		gameObject3.transform.localPosition = Vector3.zero;
 		gameObject3.transform.up = gameObject.transform.position;
-		gameObject3.transform.localEulerAngles = new Vector3(0f, 0f, gameObject3.transform.localRotation.z);
+		gameObject3.transform.localEulerAngles = new Vector3(0f, 0f, gameObject3.transform.localEulerAngles.z);
 		gameObject3.transform.localScale = Vector3.one;
 		gameObject3.gameObject.SetActive(true);
 		ShadowBot component = gameObject3.GetComponent<ShadowBot>();

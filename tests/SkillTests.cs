@@ -90,4 +90,52 @@ public class SkillTests
 		Assert.Equal(Skill.EState.Running, player.SkillPackage.Alugen.State);
 		Round.NoExceptions();
 	}
+
+	/// <summary>The shadow gun's copy: its bot faces the aim, a shotgun copy shoots from the copy, and the bot's aim area takes the enemy nearest the bot.</summary>
+	[Fact]
+	public void TheShadowGunCopyFacesTheAimShootsFromItselfAndAimsAtTheEnemyNearestIt()
+	{
+		Round.Arcade();
+		GuardPlayer player = Round.Play.Player;
+		GameObject shotgunGo = new GameObject("ShotGun"); // a shotgun with two sub-guns, as the scene has none
+		shotgunGo.SetActive(false);
+		ShotGun shotgun = shotgunGo.AddComponent<ShotGun>();
+		shotgun.BulletName = "RifleBullet";
+		shotgun.SubGuns = new[] { new GameObject("Sub0").AddComponent<Gun>(), new GameObject("Sub1").AddComponent<Gun>() };
+		shotgun.SubGuns[0].transform.SetParent(shotgunGo.transform, false);
+		shotgun.SubGuns[1].transform.SetParent(shotgunGo.transform, false);
+		shotgunGo.transform.SetParent(player.transform, false);
+		player.GunPackage.ShotGun = shotgun;
+		new WIShotGun().RunEffect();
+		Assert.Same(shotgun, player.CurrGun);
+		World.Press("PlayerInputCtrl.Rotate -90"); // the aim to the right
+		new SIShadowGun().RunEffect();
+		player.SkillPackage.ShadowGun.ShadowBotTpl.AutoAimArea.gameObject.SetActive(false); // off until StartAutoAim, as in its prefab
+		World.Run(0.1f);
+		World.Press("SkillButton.UseSkill");
+		SkillShadowGun skill = player.SkillPackage.ShadowGun;
+		Assert.Equal(Skill.EState.Running, skill.State);
+		Transform copy = skill.CopyGun.transform.parent;
+		Assert.Equal(1f, copy.GetComponentInChildren<ShadowBot>().transform.up.x, 2);
+		Assert.All(skill.CopyGun.GetComponent<ShotGun>().SubGuns, g => Assert.Same(copy, g.BulletLauchStartPointTrans));
+
+		ShadowBot bot = new GameObject("ShadowBot").AddComponent<ShadowBot>();
+		bot.transform.position = new Vector3(4f, 0f, 0f);
+		bot.CopyGun = skill.CopyGun;
+		ShadowBotAutoAimArea area = new GameObject("AutoAimArea").AddComponent<ShadowBotAutoAimArea>();
+		area.gameObject.AddComponent<CircleCollider2D>().radius = 6f;
+		area.transform.SetParent(bot.transform, false);
+		area.Owner = bot;
+		GameObject nearOrigin = new GameObject("NearOrigin"), nearBot = new GameObject("NearBot");
+		nearOrigin.transform.position = new Vector3(-1f, 0f, 0f);
+		nearBot.transform.position = new Vector3(5f, 0f, 0f);
+		foreach (GameObject part in new[] { nearOrigin, nearBot })
+		{
+			part.AddComponent<CircleCollider2D>();
+			part.AddComponent<EnemyBodyPart>();
+		}
+		World.Run(0.2f);
+		Assert.Same(nearBot.transform, skill.CopyGun.ShootTarget);
+		Round.NoExceptions();
+	}
 }
