@@ -62,7 +62,7 @@ public class CIAbility : CardItem
     
     public override void Reroll() {
         Item[] items = GamePlayCtrl.Instance.EndlessLevelMode.GetAbilityCategoryItems(1);
-        SetAbility((AbilityItem)items[0]);
+        SetAbility(items != null ? (AbilityItem)items[0] : null);
     }
 
     public AbilityItem GetAbility()

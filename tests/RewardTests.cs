@@ -158,4 +158,19 @@ public class RewardTests
 		Assert.DoesNotContain("CILevelBack", Names(CardItem.ECategory.Positive));
 		Assert.All(cards.GetCardsSeries(CardItem.ECategory.Neutral), d => Assert.Equal(CardItem.ECategory.Neutral, d.theItem.GetCategory()));
 	}
+
+	/// <summary>With every ability at its last tier, an ability card has none to roll and holds none.</summary>
+	[Fact]
+	public void AnAbilityCardHoldsNoneOnceEveryAbilityIsAtItsLastTier()
+	{
+		Round.Endless();
+		foreach (AbilityItem ai in new AbilityItem[] { new AIMaxHPLv1(), new AIMaxHPLv2(), new AIMaxHPLv3(), new AICriticalLv1(), new AICriticalLv2(), new AICriticalLv3() })
+		{
+			ai.RunEffect();
+		}
+		CIAbility card = new CIAbility();
+		Assert.Null(card.GetAbility());
+		Assert.False(card.IsUsable());
+		Round.NoExceptions();
+	}
 }
