@@ -28,6 +28,7 @@ public class AutoAimDetectArea : MonoBehaviour  {
             // check and update
             if (_autoAimTarget == null) {
                 _autoAimTarget = enemy.transform;
+                                            enemy.OnDeadEvent -= OnEnemyDeadRun;
                                             enemy.OnDeadEvent += OnEnemyDeadRun;
 
             } else {
@@ -36,6 +37,7 @@ public class AutoAimDetectArea : MonoBehaviour  {
                     // nearer the origin wins.
                     if (enemy.transform.position.magnitude < _autoAimTarget.position.magnitude) {
                         _autoAimTarget = enemy.transform;
+                                            enemy.OnDeadEvent -= OnEnemyDeadRun;
                                             enemy.OnDeadEvent += OnEnemyDeadRun;
 
                     }

@@ -460,8 +460,7 @@ public class GuardPlayer : MonoBehaviour {
     public void AddAbilityItemToLogList(AbilityItem item) {
         _usedAbilityLogList.Add(item);
 
-        // The AllLightOn stat is counted again on every later add once all three light items are
-        // present, because the list is never cleared.
+        // The AllLightOn stat is counted once, when the last of the three light items is added.
         if(_usedAbilityLogList.Count >= 3) {
             bool haveCenter = false;
             bool haveVision1 = false;
@@ -471,7 +470,7 @@ public class GuardPlayer : MonoBehaviour {
                 if(_usedAbilityLogList[i] is AIVisionLv1) haveVision1 = true;
                 if(_usedAbilityLogList[i] is AIVisionLv2) haveVision2 = true;
             }
-            if(haveCenter && haveVision1 && haveVision2) GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.AllLightOn, 1);
+            if(haveCenter && haveVision1 && haveVision2 && (item is AICenterLightLv1 || item is AIVisionLv1 || item is AIVisionLv2)) GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.AllLightOn, 1);
         }
     }
 

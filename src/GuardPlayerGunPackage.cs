@@ -152,6 +152,7 @@ public class GuardPlayerGunPackage {
         }
         else {
             //返回默认枪
+            AimRedLine.SetActive(Slot0 != null && Slot0.WithAimRedLine);
             return Slot0;
         }
     }

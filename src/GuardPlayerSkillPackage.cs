@@ -136,8 +136,7 @@ public class GuardPlayerSkillPackage {
     public void UseSkillDirectly( string name ){
         Skill sk = GetSkillByName(name);
         if( sk == null ){
-            // sk is null here, so the log never shows the requested name.
-            Debug.LogError("can no find skill to use:"+sk);
+            Debug.LogError("can no find skill to use:"+name);
             return;
         }
         sk.UseSkill();

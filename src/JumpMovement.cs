@@ -88,14 +88,14 @@ public class JumpMovement : MonoBehaviour,IBodyMovement,IDifferentiation
         HasStopped = false;
         State = EState.Jump;
 
-        // Pausing the old tweens keeps a restart from stacking with a jump still running.
+        // Killing the old tweens keeps a restart from stacking with a jump still running.
         if (CurrTargetJumpTweener != null)
         {
-            CurrTargetJumpTweener.Pause();
+            CurrTargetJumpTweener.Kill();
         }
         if (CurrLandscapeJumpTweener != null)
         {
-            CurrLandscapeJumpTweener.Pause();
+            CurrLandscapeJumpTweener.Kill();
         }
         float tDistance = JumpDistance;
         if(UseRandomDistance)

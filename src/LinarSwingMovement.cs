@@ -38,7 +38,11 @@ public class LinarSwingMovement : MonoBehaviour,IBodyMovement,IDifferentiation
 
         // Each half swing lasts a random 0.25 to 0.75 seconds.
         float tDuring = Random.Range(0.25f, 0.75f);
-        // A new sequence is made on every start, and the old one is not killed here.
+        // A new sequence is made on every start, after the old one is killed.
+        if (TweenSeq != null)
+        {
+            TweenSeq.Kill();
+        }
         TweenSeq = DOTween.Sequence();
         // SetLoops(-1) repeats the swing until StopMove pauses it.
         TweenSeq.Append(transform.DOLocalMoveX(1f, tDuring)).Append(transform.DOLocalMoveX(-1f, tDuring)).SetLoops(-1);  

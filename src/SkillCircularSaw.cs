@@ -18,7 +18,7 @@ public class SkillCircularSaw : Skill
 		this.Saw.Fire();
 		// The sound repeats every 0.15 seconds until the finish runs.
 		base.Invoke("OnSkillEffectFinish", this.Duration);
-		base.InvokeRepeating("PlaySoundEffect", 0f, 0.15f);
+		base.InvokeRepeating("PlaySoundEffect", 0.15f, 0.15f);
 		this.PlaySoundEffect();
 	}
 

@@ -66,6 +66,13 @@ namespace DG.Tweening
             t.Finish();
         }
 
+        // Stops the tween for good (completing it first when complete); the driver drops it.
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            if (complete) t.Complete();
+            t.active = false;
+        }
+
         public static float ElapsedPercentage(this Tween t, bool includeLoops = true)
         {
             if (t.duration <= 0f) return t.started ? 1f : 0f;
