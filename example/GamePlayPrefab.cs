@@ -87,6 +87,7 @@ public static class GamePlayPrefab
 		player.CurrGun = player.GunPackage.Slot0 = player.GunPackage.Slot1 = null;
 		player.SkillPackage.Slot0 = player.SkillPackage.Slot1 = null; // skill slots start empty
 		player.SkillPackage.ShadowGun.ShadowBotTpl.gameObject.SetActive(false);
+		player.SkillPackage.ShadowGun.ShadowBotTpl.AutoAimArea.gameObject.SetActive(false); // off until StartAutoAim
 		// One animator is shared by the led and the skill bullets: it knows their clips.
 		player.Led.LedAnim.AnimDefList = Array.ConvertAll(new[] { "Normal", "Warning", "Alert", "Lauch", "Dead" },
 			n => new Simple2DAnimation { Name = n, FrameSprites = new[] { Resources.Load<Sprite>("Sprites/blank") } });

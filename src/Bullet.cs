@@ -157,7 +157,7 @@ public class Bullet : MonoBehaviour, IPoolItem
 			{
 				return;
 			}
-			// What the hits take is kept, so ReuseReset can give it back for the next use.
+			// What the hits take is kept, so OnDead can give it back before the bullet goes back to the pool.
 			this._penetrateLostAtt += Mathf.Min(attDecrese, this.Att);
 			this.Att -= attDecrese;
 			if (this.Att < 0)
@@ -210,6 +210,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 			this.PS.Clear(true);
 			this.PS.Stop(true);
 		}
+		this.Att += this._penetrateLostAtt;
+		this._penetrateLostAtt = 0;
 		// Pooled items go back through their tag. Untagged ones go back to the bullet manager
 		// instead.
 		if (this._tag != null)
@@ -254,8 +256,6 @@ public class Bullet : MonoBehaviour, IPoolItem
 	public virtual void ReuseReset()
 	{
 		this._runtimeHP = this.HPMax;
-		this.Att += this._penetrateLostAtt;
-		this._penetrateLostAtt = 0;
 		if (this._collider != null)
 		{
 			this._collider.enabled = true;

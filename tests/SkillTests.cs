@@ -110,7 +110,6 @@ public class SkillTests
 		Assert.Same(shotgun, player.CurrGun);
 		World.Press("PlayerInputCtrl.Rotate -90"); // the aim to the right
 		new SIShadowGun().RunEffect();
-		player.SkillPackage.ShadowGun.ShadowBotTpl.AutoAimArea.gameObject.SetActive(false); // off until StartAutoAim, as in its prefab
 		World.Run(0.1f);
 		World.Press("SkillButton.UseSkill");
 		SkillShadowGun skill = player.SkillPackage.ShadowGun;
