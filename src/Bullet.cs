@@ -157,6 +157,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 			{
 				return;
 			}
+			// What the hits take is kept, so OnDead can give it back before the bullet goes back to the pool.
+			this._penetrateLostAtt += Mathf.Min(attDecrese, this.Att);
 			this.Att -= attDecrese;
 			if (this.Att < 0)
 			{
@@ -208,6 +210,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 			this.PS.Clear(true);
 			this.PS.Stop(true);
 		}
+		this.Att += this._penetrateLostAtt;
+		this._penetrateLostAtt = 0;
 		// Pooled items go back through their tag. Untagged ones go back to the bullet manager
 		// instead.
 		if (this._tag != null)
@@ -279,7 +283,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 		}
 		if (this.DelayToDie)
 		{
-			// Timed death is scheduled again on every reuse.
+			// Timed death is scheduled again on every reuse, after the last use's timer is dropped.
+			base.CancelInvoke("OnDead");
 			base.Invoke("OnDead", this.DelayToDieDuratin);
 		}
 		if (this.PS != null)
@@ -303,6 +308,8 @@ public class Bullet : MonoBehaviour, IPoolItem
 
 	// Token: 0x04000097 RID: 151
 	protected int _runtimeHP = 1;
+
+	protected int _penetrateLostAtt;
 
 	// Token: 0x04000098 RID: 152
 	public int Idx;

@@ -66,6 +66,13 @@ namespace DG.Tweening
             t.Finish();
         }
 
+        // Stops the tween for good (completing it first when complete); the driver drops it.
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            if (complete) t.Complete();
+            t.active = false;
+        }
+
         // A killed tween (one that completed is killed too) reports 0, as DOTween does.
         public static float ElapsedPercentage(this Tween t, bool includeLoops = true)
         {
