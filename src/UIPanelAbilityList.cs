@@ -108,7 +108,7 @@ public class UIPanelAbilityList : MonoBehaviour
         goToAdd.GetComponent<Image>().sprite = Resources.Load<Sprite>(infoItem.ImgPath);
 
         //stacking
-        var stackText = goToAdd.GetComponentInChildren<Text>();
+        var stackText = goToAdd.GetComponentInChildren<Text>(true);
         // The label is switched off explicitly for single uses, so the template's own state of the
         // label never shows through.
         if (infoItem.Amt > 1)

@@ -93,4 +93,22 @@ public class AbilityTests
 		Assert.Equal("", AbilityRelationMgr.GetNextLvNameByAbilityName("AbilitySkillCDLv2"));
 		Assert.Null(AbilityRelationMgr.GetFirstLvNameByAbilityName("AbilityCriticalLv1"));
 	}
+
+	/// <summary>The round's ability list shows a count on the icon of a kind taken twice, though its icon template is kept hidden.</summary>
+	[Fact]
+	public void TheAbilityListCountsRepeatsFromAHiddenTemplate()
+	{
+		Round.Arcade();
+		Round.Play.Player.GetUsedAbilityLogList().AddRange(new AbilityItem[] { new AIVisionLv1(), new AIVisionLv2() });
+		UIPanelAbilityList list = new GameObject("AbilityList").AddComponent<UIPanelAbilityList>();
+		list.GirdParent = list.transform;
+		list.IconTemplate = new GameObject("Icon");
+		list.IconTemplate.AddComponent<UnityEngine.UI.Image>();
+		new GameObject("Count").AddComponent<UnityEngine.UI.Text>().transform.SetParent(list.IconTemplate.transform);
+		list.IconTemplate.SetActive(false);
+		list.RefreshAll();
+		UnityEngine.UI.Text count = list.GirdParent.GetChild(0).GetComponentInChildren<UnityEngine.UI.Text>();
+		Assert.Equal("2", count.text);
+		Assert.True(count.gameObject.activeSelf);
+	}
 }
