@@ -49,10 +49,14 @@ public class LongPressEventTrigger : UIBehaviour, IPointerDownHandler, IPointerU
     }
 
     /// <summary>
-    /// Entering the button counts as a press, even when no button is held.
+    /// Entering the button counts as a press only while a button or finger is held.
     /// </summary>
     public void OnPointerEnter(PointerEventData eventData)
     {
+        if (!eventData.eligibleForClick)
+        {
+            return;
+        }
         timePressStarted = Time.time;
         isPointerDown = true;
         longPressTriggered = false;

@@ -283,9 +283,10 @@ public class UISeqController : MonoBehaviour
         {
             _idx = idx;
         }
-        if (idxTemp >= 0 && idxTemp != _idx)
+        if (idxTemp != _idx)
         {
-            ItemList[idxTemp].RunLeaveHover();
+            if (idxTemp >= 0)
+                ItemList[idxTemp].RunLeaveHover();
             ItemList[_idx].RunHover();
         }
     }

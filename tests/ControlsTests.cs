@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using Rewired;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>Job 17: keys through the input stand-in, aim, fire and the fire buttons of both gun slots.</summary>
@@ -59,5 +61,46 @@ public class ControlsTests
 		World.Press("PlayerInputCtrl.CheckAndStop 1");
 		Assert.Equal(GuardPlayer.EState.Idle, player.State);
 		Assert.False(player.InputFireSlot1Firing);
+	}
+
+	/// <summary>A long-press button counts a held pointer's entry as a press, but not a bare hover.</summary>
+	[Fact]
+	public void ALongPressStartsOnAHeldPointerNotOnAHover()
+	{
+		World.Fresh();
+		LongPressEventTrigger trigger = new GameObject("Hold").AddComponent<LongPressEventTrigger>();
+		int starts = 0;
+		trigger.OnLongPressStart.AddListener(() => starts++);
+		trigger.OnPointerEnter(new PointerEventData());
+		World.Run(0.1f);
+		Assert.Equal(0, starts);
+		trigger.OnPointerEnter(new PointerEventData { eligibleForClick = true });
+		World.Run(0.1f);
+		Assert.Equal(1, starts);
+	}
+
+	/// <summary>A key-navigated list that starts on a set item, with no first-item focus on wake, highlights that item.</summary>
+	[Fact]
+	public void AListStartingOnASetItemHighlightsIt()
+	{
+		World.Fresh();
+		UISeqController list = null;
+		EngineHost.Build(() =>
+		{
+			List<UISeqItem> items = new List<UISeqItem>();
+			for (int i = 0; i < 3; i++)
+			{
+				UISeqItem item = new GameObject("Item" + i).AddComponent<UISeqItem>();
+				item.HoverGO = new GameObject("Hover");
+				items.Add(item);
+			}
+			list = new GameObject("List").AddComponent<UISeqController>();
+			list.ItemList = items;
+			list.InitOnAwake = false;
+			list.StartIdx = 1;
+		});
+		Assert.True(list.ItemList[1].HoverGO.activeSelf);
+		Assert.False(list.ItemList[0].HoverGO.activeSelf);
+		Assert.False(list.ItemList[2].HoverGO.activeSelf);
 	}
 }

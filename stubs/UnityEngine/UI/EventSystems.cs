@@ -7,9 +7,10 @@ namespace UnityEngine.EventSystems
         public virtual bool IsActive() => isActiveAndEnabled;
     }
 
-    // What a pointer event tells its handler; the handlers here read nothing from it.
+    // What a pointer event tells its handler: whether a button or finger is held on the pointer.
     public partial class PointerEventData
     {
+        public bool eligibleForClick { get; set; }
     }
 
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
