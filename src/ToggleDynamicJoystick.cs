@@ -19,7 +19,9 @@ public class ToggleDynamicJoystick : MonoBehaviour {
 	}
 
 	void OnEnable(){
-		RefreshDisp ();
+		if (UIToggle != null) {
+			RefreshDisp ();
+		}
 	}
 
 	/// <summary>

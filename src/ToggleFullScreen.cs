@@ -19,7 +19,9 @@ public class ToggleFullScreen : MonoBehaviour {
 	}
 
 	void OnEnable(){
-		RefreshDisp ();
+		if (UIToggle != null) {
+			RefreshDisp ();
+		}
 	}
 
 	/// <summary>

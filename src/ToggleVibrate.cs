@@ -19,7 +19,9 @@ public class ToggleVibrate : MonoBehaviour {
 	}
 
 	void OnEnable(){
-		RefreshDisp ();
+		if (UIToggle != null) {
+			RefreshDisp ();
+		}
 	}
 
 	/// <summary>

@@ -53,10 +53,12 @@ public class UIResolutionOptions : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// OnEnable runs before Start on the first enable, when SeqCtrl may still be unset. Later
-	/// enables reselect the row in use.
+	/// OnEnable runs before Start on the first enable, when SeqCtrl may still be unset; Start then
+	/// selects the row. Later enables reselect the row in use.
 	/// </summary>
 	protected void OnEnable(){
-		RefreshAsOpen ();
+		if (SeqCtrl != null) {
+			RefreshAsOpen ();
+		}
 	}
 }
