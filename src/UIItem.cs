@@ -43,7 +43,7 @@ public class UIItem : UITabHead {
 				GunUpgradeLv.text = "";
 			}
 			
-			NameText.color = new Color(0.878f, 0.662f, 0.118f);
+			if (NameText != null) NameText.color = new Color(0.878f, 0.662f, 0.118f);
 			ImgIcon.color = new Color(0.96f, 0.576f, 0.333f);
 
 		}
@@ -53,7 +53,7 @@ public class UIItem : UITabHead {
 			ImgBGAbility.gameObject.SetActive(false);
 			GunUpgradeLv.gameObject.SetActive(false);
 
-			NameText.color = new Color(0.118f, 0.870f, 0.878f);
+			if (NameText != null) NameText.color = new Color(0.118f, 0.870f, 0.878f);
 			ImgIcon.color = new Color(0.321f, 0.780f, 0.96f);
 		}
 		else if (typeof(AbilityItem).IsAssignableFrom(theItem.GetType())) {
@@ -62,7 +62,7 @@ public class UIItem : UITabHead {
 			ImgBGAbility.gameObject.SetActive(true);
 			GunUpgradeLv.gameObject.SetActive(false);
 
-			NameText.color = new Color(0.888f, 0.118f, 0.878f);
+			if (NameText != null) NameText.color = new Color(0.888f, 0.118f, 0.878f);
 			ImgIcon.color = new Color(0.855f, 0.498f, 0.784f);
 		}
 		

@@ -34,7 +34,7 @@ public class UIUnlockResearchItem : MonoBehaviour
 			{
 				// ItemName is a type name in the executing assembly, created with its
 				// parameterless constructor.
-				System.Object o1 = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName);
+				System.Object o1 = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName) ?? throw new TypeLoadException(ItemName);
 				theItem = (UpgradeAbleItem) o1;
 			}
 			catch{

@@ -33,7 +33,7 @@ public class UIUpgradeItem : MonoBehaviour
     {
         try
 		{
-			System.Object o1 = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName);
+			System.Object o1 = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName) ?? throw new TypeLoadException(ItemName);
 			theItem = (UpgradeAbleItem) o1;
 		}
 		catch{
