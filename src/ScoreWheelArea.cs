@@ -58,7 +58,7 @@ public class ScoreWheelArea : MonoBehaviour
         // Shuffled copy only affects display order; the granted award comes from _awards and
         // _awardsWeight.
         RandomUtil.Shuffle(_dispAwards);
-        _nextShowScore = 1f;
+        _nextShowScore = Time.unscaledTime + 1f;
         BtnStop.SetActive(true);
         BtnOk.SetActive(false);
         RollNext();

@@ -230,11 +230,10 @@ public class SoundEffectObjMgr : MonoBehaviour
             case "TrapGun":
             case "MineBombGun":
                 return this.MineBombGunSE;
-            // Two names fall through to one controller here, so changing MineBombTriggerGunSE
-            // affects both.
             case "MineBombTriggerGun":
-            case "ZumaTriggerGun":
                 return this.MineBombTriggerGunSE;
+            case "ZumaTriggerGun":
+                return this.ZumaTriggerGunSE;
             case "LaserGun":
                 return this.LaserGunSE;
             case "HammerGun":

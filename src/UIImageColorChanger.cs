@@ -15,6 +15,7 @@ public class UIImageColorChanger : MonoBehaviour
 		if(Img == null)
 		{
 			Img = GetComponent<UnityEngine.UI.Image>();
+			OnEnable();
 		}
 	}
 	
@@ -25,7 +26,7 @@ public class UIImageColorChanger : MonoBehaviour
 	
 	/// <summary>
 	/// Img is looked up in Start, which runs after the first OnEnable. If it is not set in the
-	/// Inspector, the first enable tweens nothing.
+	/// Inspector, the first enable tweens nothing and Start calls OnEnable once Img is found.
 	/// </summary>
 	public void OnEnable()
 	{

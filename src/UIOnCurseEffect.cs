@@ -24,8 +24,9 @@ public class UIOnCurseEffect : MonoBehaviour {
 	public void DispOnCurse() {
 		gameObject.SetActive(true);
 
-        // Rises to half alpha, then fades out and hides. Tw holds only the rise tween, and a
-        // repeat call starts new tweens on the same image.
+        // Rises to half alpha, then fades out and hides. Tw holds only the rise tween; a repeat
+        // call first kills the tweens still running on the image.
+        Img.DOKill();
         Tw = Img.DOFade(0.5f, LightUpDuration).OnComplete(() => {
 			Img.DOFade(0f, LightDownDuration).OnComplete(() => {
 				ResetImg();
