@@ -546,10 +546,13 @@ public class BossWolfKing : EnemyBoss
 
 	public override void OnTouchPlayer ()
 	{
-		// A circle run or jump is cut off: its rotater stops and its pending finish or landing is
-		// dropped. ResumeMovement is called by name; the wolf then runs out.
+		// A circle run or jump is cut off: its rotater stops and its pending finish, landing and
+		// what follows a landing are dropped. ResumeMovement is called by name; the wolf then runs out.
 		this.CircleRunRotater.State = Rotater.EState.Idle;
-		this.CancelInvoke ();
+		this.CancelInvoke ("OnCircleRunFinish");
+		this.CancelInvoke ("OnJumpLand");
+		this.CancelInvoke ("DoMoveDashShort");
+		this.CancelInvoke ("DoJumpAgain");
 		Invoke ("ResumeMovement", 0.1f);
 		DoRunOutAuto ();
 	}
