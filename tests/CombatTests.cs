@@ -9,11 +9,7 @@ public class CombatTests
 	[Fact]
 	public void RifleHitsTakeTheirDamageUntilTheEnemyDiesAndPaysItsStar()
 	{
-		Round.Menu();
-		World.Press("UICanvas.EnterMissionPanel");
-		World.Press("UIMissionItem.StartTheMission");
-		Assert.True(Round.Until(() => Round.Play.EnemyParent != null && Round.Play.EnemyParent.GetComponentInChildren<Enemy>() != null, 5));
-		Enemy enemy = Round.Play.EnemyParent.GetComponentInChildren<Enemy>();
+		Enemy enemy = FirstMissionEnemy();
 		List<int> hp = new List<int> { enemy.GetHpCurrent() };
 		World.Press("PlayerInputCtrl.Fire");
 		Assert.True(Round.Until(() =>
