@@ -43,33 +43,34 @@ public class DevCtrl : MonoBehaviour
 
     public void GetDevInitThings()
     {
+        // A name that resolves to no item is skipped.
         if (!string.IsNullOrEmpty(DevGun0Name))
         {
-            GetWeaponItemByNameString(DevGun0Name).RunEffect();
+            GetWeaponItemByNameString(DevGun0Name)?.RunEffect();
         }
         if (!string.IsNullOrEmpty(DevGun1Name))
         {
-            GetWeaponItemByNameString(DevGun1Name).RunEffect();
+            GetWeaponItemByNameString(DevGun1Name)?.RunEffect();
         }
 
         if (!string.IsNullOrEmpty(DevSkill0Name))
         {
-            GetSkillItemByNameString(DevSkill0Name).RunEffect();
+            GetSkillItemByNameString(DevSkill0Name)?.RunEffect();
         }
         if (!string.IsNullOrEmpty(DevSkill1Name))
         {
-            GetSkillItemByNameString(DevSkill1Name).RunEffect();
+            GetSkillItemByNameString(DevSkill1Name)?.RunEffect();
         }
     }
 
     public void GetDevInitAbilities()
     {
-        // Empty entries are skipped, so unused inspector slots are harmless.
+        // Empty entries, and names that resolve to no item, are skipped.
         for (int i=0;i< DevAbilities.Length; i++ )
         {
             if (!string.IsNullOrEmpty(DevAbilities[i]))
             {
-                GetAbilityItemByNameString(DevAbilities[i]).RunEffect();
+                GetAbilityItemByNameString(DevAbilities[i])?.RunEffect();
             }
         }
     }

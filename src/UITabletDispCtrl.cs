@@ -4,6 +4,11 @@ public class UITabletDispCtrl :MonoBehaviour
 {
 	public static  float DeviceDiagonalSizeInInches ()
 	{
+		// Screen.dpi is 0 where it cannot be determined; the size is then unknown and reported as 0.
+		if (Screen.dpi <= 0)
+		{
+			return 0;
+		}
 		float screenWidth = Screen.width / Screen.dpi;
 		float screenHeight = Screen.height / Screen.dpi;
 		// At 300 dpi, 1920x1080 gives 6.4 x 3.6 inches, a diagonal of about 7.34, which counts as
