@@ -127,12 +127,12 @@ public class ArcadeLevelModeCtrl : MonoBehaviour {
 
 	public ArcadeLevelCtrl CreateLevel(int levelNumber)
 	{
-		GameObject g = new GameObject("ArcadeLevelCtrl");
-		g.transform.SetParent(this.transform);
-		ArcadeLevelCtrl o = g.AddComponent<ArcadeLevelCtrl>();
-		o.Level = levelNumber;
-		o.Waves = new WaveCtrl[GetWaveCntByLevelNumber(levelNumber)];
-		return o;
+		GameObject levelObject = new GameObject("ArcadeLevelCtrl");
+		levelObject.transform.SetParent(this.transform);
+		ArcadeLevelCtrl levelCtrl = levelObject.AddComponent<ArcadeLevelCtrl>();
+		levelCtrl.Level = levelNumber;
+		levelCtrl.Waves = new WaveCtrl[GetWaveCntByLevelNumber(levelNumber)];
+		return levelCtrl;
 	}
 
 	/// <summary>
