@@ -20,12 +20,12 @@ public class BossChaos : EnemyBoss
 	{
 		// There are 18 slots, 20 degrees apart (0, 20 … 340). 360 must divide evenly by the count
 		// or the angles will not cover the full circle.
-		int num = 18;
-		this.Slots = new BossChaos.Style1Slot[num];
-		for (int i = 0; i < num; i++)
+		int slotCount = 18;
+		this.Slots = new BossChaos.Style1Slot[slotCount];
+		for (int i = 0; i < slotCount; i++)
 		{
 			this.Slots[i] = new BossChaos.Style1Slot();
-			this.Slots[i].Angle = i * (360 / num);
+			this.Slots[i].Angle = i * (360 / slotCount);
 			this.Slots[i].IsUsing = false;
 		}
 	}
@@ -33,11 +33,11 @@ public class BossChaos : EnemyBoss
 	// Token: 0x060000C4 RID: 196 RVA: 0x00003768 File Offset: 0x00001968
 	public BossChaos.Style1Slot FindNotUsingSlot()
 	{
-		int num = RandomUtil.RandomIdx(this.Slots.Length, false);
-		if (this.Slots[num].IsUsing)
+		int startIdx = RandomUtil.RandomIdx(this.Slots.Length, false);
+		if (this.Slots[startIdx].IsUsing)
 		{
 			// The search goes forward from the random pick, then wraps to the start.
-			for (int i = num; i < this.Slots.Length; i++)
+			for (int i = startIdx; i < this.Slots.Length; i++)
 			{
 				if (!this.Slots[i].IsUsing)
 				{
@@ -54,7 +54,7 @@ public class BossChaos : EnemyBoss
 			// If every slot is in use, slot 0 is returned even though it is taken.
 			return this.Slots[0];
 		}
-		return this.Slots[num];
+		return this.Slots[startIdx];
 	}
 
 	// Token: 0x060000C5 RID: 197 RVA: 0x00003804 File Offset: 0x00001A04
@@ -69,16 +69,16 @@ public class BossChaos : EnemyBoss
 		}
 		base.Invoke("DoFirstTentacle", this.FirstAttackDelay);
 		base.Invoke("DoFirstClaw", this.FirstAttackDelay + this.FirstTentacleDuration + 9f);
-		// The schedule is fixed when the boss enters. With the defaults num is 85, so the second
-		// tentacle comes at 78, the second claw at 95, the ball at 96, the skull at 97, summon at
-		// 115 and style 2 at 135. Changing a duration moves every later step.
-		float num = this.FirstAttackDelay + this.FirstClawsDuration + this.FirstTentacleDuration;
-		base.Invoke("DoSecondTentacle", num - 7f);
-		base.Invoke("ReleaseDefenseBall", num + 11f);
-		base.Invoke("DoSecondClaw", num + 10f);
-		base.Invoke("ReleaseGreenSkull", num + 12f);
-		base.Invoke("DoSummon1", num + 10f + this.Step2FinalDuration);
-		base.Invoke("StartStyle2", num + 10f + this.Step2FinalDuration + this.SummonDuration);
+		// The schedule is fixed when the boss enters. With the defaults firstAttacksTotal is 85, so
+		// the second tentacle comes at 78, the second claw at 95, the ball at 96, the skull at 97,
+		// summon at 115 and style 2 at 135. Changing a duration moves every later step.
+		float firstAttacksTotal = this.FirstAttackDelay + this.FirstClawsDuration + this.FirstTentacleDuration;
+		base.Invoke("DoSecondTentacle", firstAttacksTotal - 7f);
+		base.Invoke("ReleaseDefenseBall", firstAttacksTotal + 11f);
+		base.Invoke("DoSecondClaw", firstAttacksTotal + 10f);
+		base.Invoke("ReleaseGreenSkull", firstAttacksTotal + 12f);
+		base.Invoke("DoSummon1", firstAttacksTotal + 10f + this.Step2FinalDuration);
+		base.Invoke("StartStyle2", firstAttacksTotal + 10f + this.Step2FinalDuration + this.SummonDuration);
 	}
 
 	// Token: 0x060000C6 RID: 198 RVA: 0x00003947 File Offset: 0x00001B47

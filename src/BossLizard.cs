@@ -21,13 +21,13 @@ public class BossLizard : EnemyBoss
 		{
 			// Hard arcade adds 8% to max HP, truncated, e.g. 1000 becomes 1080, and refills
 			// current HP to match.
-			this.HPMax += (int)(0.08f * (float)this.HPMax);
+			this.HPMax += (int)(0.08f * this.HPMax);
 			this._hpCurrent = this.HPMax;
 			this.HeadStyle2ChangeDamage += 30;
 		}
 		if (MonoSingleton<GamePlayCtrl>.Instance.GamePlayMode == GameDef.EGamePlayMode.Endless && MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.NextToGoType == EndlessLevelModeCtrl.ENextToGoType.BossP1Lv2)
 		{
-			this.HPMax += (int)(0.08f * (float)this.HPMax);
+			this.HPMax += (int)(0.08f * this.HPMax);
 			this._hpCurrent = this.HPMax;
 			this.HeadStyle2ChangeDamage += 30;
 		}
@@ -35,12 +35,12 @@ public class BossLizard : EnemyBoss
 		// becomes 951.
 		if (GameStatistic.GetStatNumber(GameStatistic.EItem.BossLizardNormalKillCnt) == 0)
 		{
-			float num = 0.12f;
-			this.HPMax -= (int)(num * (float)this.HPMax);
+			float reducePercent = 0.12f;
+			this.HPMax -= (int)(reducePercent * this.HPMax);
 			this._hpCurrent = this.HPMax;
 			// The logged number is 12% of the already reduced HPMax, not the amount actually
 			// removed.
-			Debug.Log("Boss HP reduced:" + (int)(num * (float)this.HPMax));
+			Debug.Log("Boss HP reduced:" + (int)(reducePercent * this.HPMax));
 		}
 	}
 

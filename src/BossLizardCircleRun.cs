@@ -27,12 +27,12 @@ public class BossLizardCircleRun : MonoBehaviour
 		// Picks a random direction; the mirrored scale keeps the sprite facing the way it turns.
 		if (RandomUtil.RandomIdx(2, false) == 0)
 		{
-			this.Rt.Speed = -1f * (float)Math.Abs((double)this.Rt.Speed);
+			this.Rt.Speed = -1f * Math.Abs(this.Rt.Speed);
 			base.transform.localScale = new Vector3(-1f, 1f, 1f);
 		}
 		else
 		{
-			this.Rt.Speed = (float)Math.Abs((double)this.Rt.Speed);
+			this.Rt.Speed = Math.Abs(this.Rt.Speed);
 			base.transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 		if (!string.IsNullOrEmpty(this.SEOnAct))
