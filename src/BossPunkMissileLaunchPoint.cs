@@ -15,17 +15,17 @@ public class BossPunkMissileLaunchPoint : MonoBehaviour
 
 	public void Launch()
 	{
-		GameObject go = Instantiate (Missile.gameObject, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
-		go.name = Missile.name;
+		GameObject missileObject = Instantiate (Missile.gameObject, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
+		missileObject.name = Missile.name;
 
-		Vector3 localPos = this.transform.position;
-		EnemyWrapBase wrap = go.GetComponent<EnemyWrapBase> ();
+		Vector3 launchPos = this.transform.position;
+		EnemyWrapBase wrap = missileObject.GetComponent<EnemyWrapBase> ();
 		if (wrap != null) {
 			wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx ();
 			// The missile is placed at its launch point's distance from the parent origin along
 			// local Y, keeping its own Z; the rotation below then swings it to the launch point's
 			// bearing.
-			wrap.TheEnemy.transform.localPosition = new Vector3 (0f, localPos.magnitude, wrap.TheEnemy.transform.localPosition.z);
+			wrap.TheEnemy.transform.localPosition = new Vector3 (0f, launchPos.magnitude, wrap.TheEnemy.transform.localPosition.z);
 			EnemyPunkMissile punkMissile = wrap.TheEnemy.GetComponent<EnemyPunkMissile> ();
 			if (punkMissile != null && this.Dir == EDir.Right) {
 				// Right-side launchers flip the rotater's speed so the missile curves the opposite
@@ -35,22 +35,22 @@ public class BossPunkMissileLaunchPoint : MonoBehaviour
 		}
 
 		float rotZ = 1f;
-		if (localPos.x > 0f) {
+		if (launchPos.x > 0f) {
 			rotZ = -1f;
 		}
 		// Vector2.Angle is unsigned (0 to 180), so the sign is taken from X: a point at (3, 3)
 		// gives 45 degrees, rotated by -45 because X is positive.
-		go.transform.Rotate (0f, 0f, rotZ * Vector2.Angle (new Vector2 (0f, 1f), localPos));
+		missileObject.transform.Rotate (0f, 0f, rotZ * Vector2.Angle (new Vector2 (0f, 1f), launchPos));
 
-		go.SetActive (true);
+		missileObject.SetActive (true);
 
 		Camera.main.DOShakePosition (0.2f, 0.18f, 10, 90, true);
 
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect ("EnemyPunkMissileLaunch", true);
 
-		GameObject gopE = Instantiate (LaunchPE, this.transform);
-		gopE.name = LaunchPE.name;
-		gopE.SetActive (true);
+		GameObject launchEffect = Instantiate (LaunchPE, this.transform);
+		launchEffect.name = LaunchPE.name;
+		launchEffect.SetActive (true);
 	}
 
 	public void LaunchWithDelay(float interval)

@@ -34,7 +34,7 @@ public class BossPunkShield : Enemy
 		int loseHP = HPMax - this._hpCurrent;
 		// Tint grows with HP lost, capped at 1: with ReboundHP 800, losing 400 gives 0.5, a
 		// pinkish red.
-		float alphaPercent = (float)loseHP / (float)this.ReboundHP;
+		float alphaPercent = (float)loseHP / this.ReboundHP;
 		if (alphaPercent > 1f) {
 			alphaPercent = 1f;
 		}
