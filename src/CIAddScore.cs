@@ -59,8 +59,7 @@ public class CIAddScore : CardItem
     {
         if (GamePlayCtrl.Instance.GamePlayMode == GameDef.EGamePlayMode.Endless)
         {
-            EndlessLevelModeCtrl endlessLevelMode = GamePlayCtrl.Instance.EndlessLevelMode;
-            endlessLevelMode.ScoreGotInRuntime += GetScore();
+            GamePlayCtrl.Instance.EndlessLevelMode.ScoreGotInRuntime += GetScore();
             
             // The panel is refreshed so the added score shows on the level-complete screen right
             // away.

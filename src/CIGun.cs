@@ -95,8 +95,7 @@ public class CIGun : CardItem
             // Keeps the level-complete panel open and hides the cancel button, so the forced
             // weapon swap cannot be skipped.
             UICanvas.Instance.PanelEndlessLevelComplete._doNotCloseNextComfirm = true;
-            UI_PanelChooseItemGunSwitch panelChooseItemGunSwitch = UICanvas.Instance.PanelEndlessLevelComplete.PanelChooseItemGunSwitch;
-            panelChooseItemGunSwitch.HideCancelBtn = true;
+            UICanvas.Instance.PanelEndlessLevelComplete.PanelChooseItemGunSwitch.HideCancelBtn = true;
             UICanvas.Instance.PanelEndlessLevelComplete.ConfirmUseSetItem(this.GetItem());
         }
     }

@@ -37,16 +37,15 @@ public class CILevelNext : CardItem
         if(GamePlayCtrl.Instance.EndlessLevelMode.RuntimeExtra.HasLevelNext)
             return false;
 
-        return (int)(GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber) <= 30;
+        return GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber <= 30;
     }
 
     public override void RunEffect()
     {
         if(GamePlayCtrl.Instance.GamePlayMode == GameDef.EGamePlayMode.Endless)
         {
-            EndlessLevelModeCtrl elmc = GamePlayCtrl.Instance.EndlessLevelMode;
             // Adds 300 bonus score for the skipped level.
-            elmc.ScoreGotInRuntime += 300;
+            GamePlayCtrl.Instance.EndlessLevelMode.ScoreGotInRuntime += 300;
 
             GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber++;
 

@@ -25,7 +25,7 @@ public class CILoseGun : CardItem
         return 
             GamePlayCtrl.Instance.GamePlayMode == GameDef.EGamePlayMode.Endless 
             && GamePlayCtrl.Instance.Player.GunPackage.GetFreeSlotIdx() == -1
-            && (int)GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber <= 25;
+            && GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber <= 25;
     }
 
     public override void RunEffect()

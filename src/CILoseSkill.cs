@@ -56,8 +56,8 @@ public class CILoseSkill : CardItem
         {
             // Picks slot index 0 or 1. This assumes the package has two slots and both are filled,
             // which the full-slot check guarantees.
-            int num = RandomUtil.RandomIdx(2);
-            GamePlayCtrl.Instance.Player.SkillPackage.TakeOffSkill(num);
+            int idx = RandomUtil.RandomIdx(2);
+            GamePlayCtrl.Instance.Player.SkillPackage.TakeOffSkill(idx);
         }
     }
 }
