@@ -43,9 +43,9 @@ public class ChaosClaw : EnemyBodyPart
     {
         this.ActState = ChaosClaw.EActState.Hidden;
         this.Slot.IsUsing = false;
-        this.Slot = (BossChaos.Style1Slot)null;
-        foreach (ShellBody componentsInChild in this.AnmiShellParent.GetComponentsInChildren<ShellBody>())
-            componentsInChild.CleanHitBulletIdxList();
+        this.Slot = null;
+        foreach (ShellBody shell in this.AnmiShellParent.GetComponentsInChildren<ShellBody>())
+            shell.CleanHitBulletIdxList();
         this.CleanBulletIdxList();
         this.gameObject.SetActive(false);
         if (this.OnHidden == null)
@@ -64,9 +64,7 @@ public class ChaosClaw : EnemyBodyPart
         this.ActState = ChaosClaw.EActState.ComeOut;
         this.gameObject.SetActive(true);
         // Each come-out raises sortingOrder by one, so it keeps growing across reuses.
-        SpriteRenderer sr = this.SR;
-        int num = sr.sortingOrder + 1;
-        sr.sortingOrder = num;
+        this.SR.sortingOrder++;
         this._sumOnHitHP = 0;
         this.Slot = slot;
         this.Slot.IsUsing = true;
@@ -75,7 +73,7 @@ public class ChaosClaw : EnemyBodyPart
         this.transform.localPosition = new Vector3(0.0f, this.HiddenLocalY, 0.0f);
         // Rises from HiddenLocalY to ComeOutLocalY (6 to 3 by default) over ComeOutDuration, then
         // enters Focus.
-        this.transform.DOLocalMoveY(this.ComeOutLocalY, this.ComeOutDuration).OnComplete<Tweener>((TweenCallback)(() => this.ActFocus()));
+        this.transform.DOLocalMoveY(this.ComeOutLocalY, this.ComeOutDuration).OnComplete(() => this.ActFocus());
         // The collider stays off while rising; nothing in this class turns it back on.
         this.DisableMeat();
         this.HideAllAnimShell();
@@ -106,7 +104,7 @@ public class ChaosClaw : EnemyBodyPart
     public void ShowFocusShell(int frameIdx)
     {
         this.HideAllAnimShell();
-                this.AnmiShellParent.Find(string.Format("Focus_{0}", (object)frameIdx)).gameObject.SetActive(true);
+                this.AnmiShellParent.Find(string.Format("Focus_{0}", frameIdx)).gameObject.SetActive(true);
     }
 
     public void ActAttack()
@@ -123,7 +121,7 @@ public class ChaosClaw : EnemyBodyPart
     {
         this.HideAllAnimShell();
                 this.AnmiShellParent.Find("Attack").gameObject.SetActive(true);
-        this.transform.DOLocalMoveY(this.AttackEndLocalY, this.AttackDuration).OnComplete<Tweener>((TweenCallback)(() => this.ActAttackOkBack()));
+        this.transform.DOLocalMoveY(this.AttackEndLocalY, this.AttackDuration).OnComplete(() => this.ActAttackOkBack());
     }
 
     /// <summary>
@@ -138,7 +136,7 @@ public class ChaosClaw : EnemyBodyPart
                 this.AnmiShellParent.Find("ComeOut").gameObject.SetActive(true);
         this.SAnim.PlayAnimByName("ComeOut");
         this.transform.DOLocalMoveX(0.0f, 0.2f);
-        this.transform.DOLocalMoveY(this.HiddenLocalY, this.KnockBackDuration).OnComplete<Tweener>((TweenCallback)(() => this.ActHidden()));
+        this.transform.DOLocalMoveY(this.HiddenLocalY, this.KnockBackDuration).OnComplete(() => this.ActHidden());
     }
 
     public void ActAttackOkBack()
@@ -149,7 +147,7 @@ public class ChaosClaw : EnemyBodyPart
                 this.AnmiShellParent.Find("ComeOut").gameObject.SetActive(true);
         this.SAnim.PlayAnimByName("ComeOut");
         this.transform.DOLocalMoveX(0.0f, 0.2f);
-        this.transform.DOLocalMoveY(this.HiddenLocalY, this.KnockBackDuration).OnComplete<Tweener>((TweenCallback)(() => this.ActHidden()));
+        this.transform.DOLocalMoveY(this.HiddenLocalY, this.KnockBackDuration).OnComplete(() => this.ActHidden());
     }
 
     /// <summary>
@@ -172,7 +170,7 @@ public class ChaosClaw : EnemyBodyPart
     /// </summary>
     public void Update()
     {
-        if (this.ActState != ChaosClaw.EActState.Focus || (double)this._focusStartTime + (double)this.FocusDuration > (double)UnityEngine.Time.time)
+        if (this.ActState != ChaosClaw.EActState.Focus || this._focusStartTime + this.FocusDuration > UnityEngine.Time.time)
             return;
         this.ActAttack();
     }

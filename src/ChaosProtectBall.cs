@@ -26,15 +26,15 @@ public class ChaosProtectBall : EnemyBodyPart
     /// </summary>
     protected override void OnTriggerEnter2D(Collider2D collision)
     {
-        Bullet component = collision.GetComponent<Bullet>();
-        if ((Object)component != (Object)null && (((Object)component).name == "BulletProtect" || ((Object)component).name == "BulletDefenseBall" || ((Object)component).name == "TrapBullet" || ((Object)component).name == "SpikedTrapBullet" || ((Object)component).name == "MineBombBullet"))
+        Bullet bullet = collision.GetComponent<Bullet>();
+        if (bullet != null && (bullet.name == "BulletProtect" || bullet.name == "BulletDefenseBall" || bullet.name == "TrapBullet" || bullet.name == "SpikedTrapBullet" || bullet.name == "MineBombBullet"))
             return;
         base.OnTriggerEnter2D(collision);
     }
 
     protected override void OnHitOtherThings(Bullet bullet)
     {
-        Debug.Log((object)"OnHitOtherThings!!");
+        Debug.Log("OnHitOtherThings!!");
         this.ActSpike();
     }
 
@@ -45,18 +45,18 @@ public class ChaosProtectBall : EnemyBodyPart
         this.transform.localPosition = new Vector3(0.0f, this.StartLocalY, 0.0f);
         // The rotater starts only after the ball reaches RunLocalY, so it does not spin on the way
         // in.
-        this.transform.DOLocalMoveY(this.RunLocalY, this.EnterDuration).OnComplete<Tweener>((TweenCallback)(() =>
+        this.transform.DOLocalMoveY(this.RunLocalY, this.EnterDuration).OnComplete(() =>
         {
             this.WrapRT.State = Rotater.EState.Running;
             this.ActIdle();
-        }));
+        });
     }
 
     public void ActGoBack() => this.transform.DOLocalMoveY(this.StartLocalY, 1.5f);
 
     public void ActSpike()
     {
-        Debug.Log((object)"Spkike!!");
+        Debug.Log("Spkike!!");
         this.ActState = ChaosProtectBall.EActState.Spike;
         this.SAnim.PlayAnimByName("Spike");
         this.EB.gameObject.SetActive(true);

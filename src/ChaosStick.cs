@@ -32,7 +32,7 @@ public class ChaosStick : EnemyBodyPart
         this.Eye.gameObject.SetActive(false);
         this.SR.color = new Color(0.2f, 0.2f, 0.2f);
         // Floats up and destroys the whole wrapper, not just this object.
-        this.transform.DOLocalMoveY(7f, 3f).OnComplete<Tweener>((TweenCallback)(() => UnityEngine.Object.Destroy((UnityEngine.Object)this.ParentWrap.gameObject)));
+        this.transform.DOLocalMoveY(7f, 3f).OnComplete(() => UnityEngine.Object.Destroy(this.ParentWrap.gameObject));
     }
 
     protected override void OnHitOtherThings(Bullet bullet)
@@ -49,8 +49,8 @@ public class ChaosStick : EnemyBodyPart
     /// </summary>
     protected void Update()
     {
-        if ((double)this.transform.localPosition.y < -7.0)
-            UnityEngine.Object.Destroy((UnityEngine.Object)this.ParentWrap.gameObject);
+        if (this.transform.localPosition.y < -7f)
+            UnityEngine.Object.Destroy(this.ParentWrap.gameObject);
         if (!this._hasDead || this.SR.color == new Color(0.2f, 0.2f, 0.2f))
             return;
         this.SR.color = new Color(0.2f, 0.2f, 0.2f);

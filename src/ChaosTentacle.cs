@@ -33,7 +33,7 @@ public class ChaosTentacle : EnemyBodyPart
     {
         this.ActState = ChaosTentacle.EActState.Hidden;
         this.Slot.IsUsing = false;
-        this.Slot = (BossChaos.Style1Slot)null;
+        this.Slot = null;
         this.CleanBulletIdxList();
         this.gameObject.SetActive(false);
         if (this.OnHidden == null)
@@ -49,9 +49,8 @@ public class ChaosTentacle : EnemyBodyPart
         this.Slot = slot;
         this.Slot.IsUsing = true;
         this.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, (float)slot.Angle);
-        SpriteRenderer sr = this.SR;
         // Adds 1 to 3 to sortingOrder on each come-out, so the order keeps growing with reuse.
-        sr.sortingOrder += RandomUtil.RandomIdx(3, false) + 1;
+        this.SR.sortingOrder += RandomUtil.RandomIdx(3, false) + 1;
         this._sumOnHitHP = 0;
         this.SAnim.PlayAnimByName("Swing");
         // Scales only the first animation's frame rate, 15 fps times SpeedMultiple, to match the
@@ -64,7 +63,7 @@ public class ChaosTentacle : EnemyBodyPart
     {
         this.ActState = ChaosTentacle.EActState.KnockBack;
         this.transform.DOLocalMoveX(0.0f, 0.2f);
-        this.transform.DOLocalMoveY(this.StartLocalY, this.KnockBackDuration).OnComplete<Tweener>((TweenCallback)(() => this.ActHidden()));
+        this.transform.DOLocalMoveY(this.StartLocalY, this.KnockBackDuration).OnComplete(() => this.ActHidden());
     }
 
     /// <summary>
@@ -73,8 +72,8 @@ public class ChaosTentacle : EnemyBodyPart
     /// </summary>
     public void ChangeCollider(int frameIdx)
     {
-        PolygonCollider2D component = this.ColliderParent.Find(string.Format("frame_{0}", (object)frameIdx)).GetComponent<PolygonCollider2D>();
-        this.SelfCollider.points = component.points;
+        PolygonCollider2D frameCollider = this.ColliderParent.Find(string.Format("frame_{0}", frameIdx)).GetComponent<PolygonCollider2D>();
+        this.SelfCollider.points = frameCollider.points;
     }
 
     /// <summary>
@@ -86,7 +85,7 @@ public class ChaosTentacle : EnemyBodyPart
         if (this.ActState != ChaosTentacle.EActState.ComeOut)
             return;
         this._sumOnHitHP += bullet.GetAtt();
-        if (!((UnityEngine.Object)bullet != (UnityEngine.Object)null) || !(((UnityEngine.Object)bullet).name == "BulletProtect") && this._sumOnHitHP < this.KnockBackHP)
+        if (bullet == null || bullet.name != "BulletProtect" && this._sumOnHitHP < this.KnockBackHP)
             return;
         this.ActKnockBack();
     }

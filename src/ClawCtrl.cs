@@ -28,7 +28,7 @@ public class ClawCtrl : MonoBehaviour
 
     public void Awake()
     {
-        if ((Object)this.TheBoss == (Object)null)
+        if (this.TheBoss == null)
             this.TheBoss = this.GetComponent<BossChaos>();
         for (int index = 0; index < this.Claws.Length; ++index)
             this.Claws[index].OnHidden = new ChaosClaw.OnHiddenDelegate(this.OnClawHidden);
@@ -46,8 +46,7 @@ public class ClawCtrl : MonoBehaviour
         this._clawOnHitCnt = 0;
         if (this.Claws[0].ActState != ChaosClaw.EActState.Hidden)
             return;
-        BossChaos.Style1Slot style1Slot = this.TheBoss.FindNotUsingSlot();
-        this.Claws[0].ActComeOut(style1Slot);
+        this.Claws[0].ActComeOut(this.TheBoss.FindNotUsingSlot());
     }
 
     public void StopAll()
@@ -66,7 +65,7 @@ public class ClawCtrl : MonoBehaviour
         if (this.ActState != ClawCtrl.EActState.Running)
             return;
         ++this._clawOnHitCnt;
-        if (this.Style == ClawCtrl.EStyle.WithTentacle && (Object)cc == (Object)this.Claws[1])
+        if (this.Style == ClawCtrl.EStyle.WithTentacle && cc == this.Claws[1])
             return;
         this.StartCoroutine(this.ComeOutAfterHidden(cc, Random.Range(cc.HiddenDurationMin, cc.HiddenDurationMax)));
         if (this.Style == ClawCtrl.EStyle.First)
@@ -80,18 +79,17 @@ public class ClawCtrl : MonoBehaviour
 
     private IEnumerator ComeOutAfterHidden(ChaosClaw cc, float delayTime)
     {
-        yield return (object)new WaitForSeconds(delayTime);
+        yield return new WaitForSeconds(delayTime);
         // Checked after the wait, since the phase may have ended meanwhile.
         if (this.ActState == ClawCtrl.EActState.Running)
         {
-            BossChaos.Style1Slot style1Slot = this.TheBoss.FindNotUsingSlot();
-            cc.ActComeOut(style1Slot);
+            cc.ActComeOut(this.TheBoss.FindNotUsingSlot());
         }
     }
 
     protected void Update()
     {
-        if (this.ActState != ClawCtrl.EActState.Running || (double)this._startAt + (double)this._endDuration > (double)Time.time)
+        if (this.ActState != ClawCtrl.EActState.Running || this._startAt + this._endDuration > Time.time)
             return;
         this.ActState = ClawCtrl.EActState.Idle;
     }
