@@ -96,8 +96,7 @@ public class CISkill : CardItem
             // swap has to be confirmed.
             UICanvas.Instance.PanelEndlessLevelComplete._doNotCloseNextComfirm = true;
 
-            UI_PanelChooseItemSkillSwitch panelChooseItemSkillSwitch = UICanvas.Instance.PanelEndlessLevelComplete.PanelChooseItemSkillSwitch;
-            panelChooseItemSkillSwitch.HideCancelBtn = true;
+            UICanvas.Instance.PanelEndlessLevelComplete.PanelChooseItemSkillSwitch.HideCancelBtn = true;
             UICanvas.Instance.PanelEndlessLevelComplete.ConfirmUseSetItem(this.GetItem());
         }
     }

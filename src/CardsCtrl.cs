@@ -150,7 +150,7 @@ public class CardsCtrl : UIPanel
     /// </summary>
     public bool ShouldShowCard()
     {
-        int delta = (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber - MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LastShowCardLevel;
+        int delta = MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber - MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LastShowCardLevel;
         Debug.Log("CardsCtrl ShouldShowCard delta = "+ delta);
         if(delta>=2)
         {
@@ -181,7 +181,7 @@ public class CardsCtrl : UIPanel
             if(gotIt)
             {
                 // Resets the gap only when a card is shown, so failed rolls keep raising the odds.
-                MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LastShowCardLevel = (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
+                MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LastShowCardLevel = MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
             }
             return gotIt;
         }
@@ -327,10 +327,10 @@ public class CardsCtrl : UIPanel
         moreGun.Weight = 100;
         propDefines.Add(moreGun);
 
-        var moreLessEnemy = new CardPropDefine();
-        moreLessEnemy.theItem = new CILessEnemy();
-        moreLessEnemy.Weight = 100;
-        propDefines.Add(moreLessEnemy);
+        var lessEnemy = new CardPropDefine();
+        lessEnemy.theItem = new CILessEnemy();
+        lessEnemy.Weight = 100;
+        propDefines.Add(lessEnemy);
 
         var moreSkill = new CardPropDefine();
         moreSkill.theItem = new CISkill();
@@ -401,15 +401,15 @@ public class CardsCtrl : UIPanel
     {
         List<CardPropDefine> propDefines = new List<CardPropDefine>();
 
-        var pptDec = new CardPropDefine();
-        pptDec.theItem = new CIExtraStick();
-        pptDec.Weight = 100;
-        propDefines.Add(pptDec);
+        var extraStick = new CardPropDefine();
+        extraStick.theItem = new CIExtraStick();
+        extraStick.Weight = 100;
+        propDefines.Add(extraStick);
 
-        var scoreDec = new CardPropDefine();
-        scoreDec.theItem = new CILevelNext();
-        scoreDec.Weight = 100;
-        propDefines.Add(scoreDec);
+        var levelNext = new CardPropDefine();
+        levelNext.theItem = new CILevelNext();
+        levelNext.Weight = 100;
+        propDefines.Add(levelNext);
 
         var subGun = new CardPropDefine();
         subGun.theItem = new CILoseGun();
