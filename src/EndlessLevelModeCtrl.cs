@@ -259,10 +259,10 @@ public class EndlessLevelModeCtrl : MonoBehaviour
 
    public EndlessLevelCtrl CreateLevel(int levelNumber)
    {
-      GameObject obj = new GameObject("EndlessLevelCtrl");
-      obj.transform.SetParent(transform);
+      GameObject levelObj = new GameObject("EndlessLevelCtrl");
+      levelObj.transform.SetParent(transform);
 
-      EndlessLevelCtrl ctrl = obj.AddComponent<EndlessLevelCtrl>();
+      EndlessLevelCtrl ctrl = levelObj.AddComponent<EndlessLevelCtrl>();
       ctrl.Level = levelNumber;
       
       var waveCnt = GetWaveCntByLevelNumber(levelNumber);
@@ -518,17 +518,17 @@ public class EndlessLevelModeCtrl : MonoBehaviour
       for (int j = 0; j < preparePickCnt; j++)
       {
          //提取权重
-         int[] rates1 = new int[readyItemReward.Count];
+         int[] weights = new int[readyItemReward.Count];
          for (int i = 0; i < readyItemReward.Count; i++)
          {
-            rates1[i] = readyItemReward[i].RandomWeight;
+            weights[i] = readyItemReward[i].RandomWeight;
          }
          
          //开始权重随机
-         int idx1 = RandomUtil.RandomIdxUseWeight(rates1);
-         useWepTypes[j] = readyItemReward[idx1].ItemClassName;
+         int pickedIdx = RandomUtil.RandomIdxUseWeight(weights);
+         useWepTypes[j] = readyItemReward[pickedIdx].ItemClassName;
          //去除已选项
-         readyItemReward.RemoveAt(idx1);
+         readyItemReward.RemoveAt(pickedIdx);
       }
       
       //这是这次选择的最低的升级等级上限是玩家装备物品的最高等级
@@ -661,23 +661,23 @@ public class EndlessLevelModeCtrl : MonoBehaviour
       string[] useWepTypes = new string[preparePickCnt];
       for (int j = 0; j < preparePickCnt; j++)
       {
-         int[] rates1 = new int[readyItemReward.Count];
+         int[] weights = new int[readyItemReward.Count];
          for (int i = 0; i < readyItemReward.Count; i++)
          {
-            rates1[i] = readyItemReward[i].RandomWeight;
+            weights[i] = readyItemReward[i].RandomWeight;
             if (UpgradeAbleItem.IsNewUnlockedItem(readyItemReward[i].ItemClassName))
             {
                // Newly unlocked entries get a weight 100 times larger, so they are picked almost
                // every time. A weight of 10 becomes 1000.
-               rates1[i] = 100 * rates1[i];
+               weights[i] = 100 * weights[i];
                Debug.Log("new item:"+readyItemReward[i].ItemClassName);
             }
          }
-         int idx1 = RandomUtil.RandomIdxUseWeight(rates1);
+         int pickedIdx = RandomUtil.RandomIdxUseWeight(weights);
          
-         useWepTypes[j] = readyItemReward[idx1].ItemClassName;
+         useWepTypes[j] = readyItemReward[pickedIdx].ItemClassName;
          //去除已选项
-         readyItemReward.RemoveAt(idx1);
+         readyItemReward.RemoveAt(pickedIdx);
       }
 
       var re = new Item[preparePickCnt];
@@ -819,20 +819,20 @@ public class EndlessLevelModeCtrl : MonoBehaviour
       string[] useWepTypes = new string[preparePickCnt];
       for (int j = 0; j < preparePickCnt; j++)
       {
-         int[] rates1 = new int[readyItemReward.Count];
+         int[] weights = new int[readyItemReward.Count];
          for (int i = 0; i < readyItemReward.Count; i++)
          {
-            rates1[i] = readyItemReward[i].RandomWeight;
+            weights[i] = readyItemReward[i].RandomWeight;
             if (UpgradeAbleItem.IsNewUnlockedItem(readyItemReward[i].ItemClassName))
             {
-               rates1[i] = 100 * rates1[i];
+               weights[i] = 100 * weights[i];
             }
          }
-         int idx1 = RandomUtil.RandomIdxUseWeight(rates1);
+         int pickedIdx = RandomUtil.RandomIdxUseWeight(weights);
 
-         useWepTypes[j] = readyItemReward[idx1].ItemClassName;
+         useWepTypes[j] = readyItemReward[pickedIdx].ItemClassName;
          //去除已选项
-         readyItemReward.RemoveAt(idx1);
+         readyItemReward.RemoveAt(pickedIdx);
       }
 
       var re = new Item[preparePickCnt];
@@ -846,8 +846,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
 
    public void FillSpAbilityToPool(List<ArcadeLevelRewardConf.ItemRewardConf> readyConfList)
    {
-      var item0 = DevCtrl.GetAbilityItemByNameString("AISilverBulletLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      var abilityItem = DevCtrl.GetAbilityItemByNameString("AISilverBulletLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          //银弹在10关后出现
          if (LevelNumber >= 10)
@@ -871,10 +871,10 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
 
-      var item2 = DevCtrl.GetAbilityItemByNameString("AIRifleXCmpntLv1");
+      var rifleXCmpntItem = DevCtrl.GetAbilityItemByNameString("AIRifleXCmpntLv1");
       // Unlike the other entries, this one does not check IsEnabled. It also needs both gun slots
       // filled, one of them holding the rifle.
-      if (item2 != null && item2.HasUnlocked())
+      if (rifleXCmpntItem != null && rifleXCmpntItem.HasUnlocked())
       {
          if (LevelNumber >= 4)
          {
@@ -899,8 +899,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
       
-      item0 = DevCtrl.GetAbilityItemByNameString("AIMachinegunCmpntLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AIMachinegunCmpntLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          if (LevelNumber >= 4)
          {
@@ -923,8 +923,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
       
-      item0 = DevCtrl.GetAbilityItemByNameString("AITriCrossbowLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AITriCrossbowLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          if (LevelNumber >= 4)
          {
@@ -947,8 +947,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
       
-      item0 = DevCtrl.GetAbilityItemByNameString("AICrazyMissZLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AICrazyMissZLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          if (LevelNumber >= 2)
          {
@@ -970,8 +970,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
       
-      item0 = DevCtrl.GetAbilityItemByNameString("AIFlareShockLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AIFlareShockLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          if (LevelNumber >= 3)
          {
@@ -993,8 +993,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
       
-      item0 = DevCtrl.GetAbilityItemByNameString("AIBackLightDamageLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AIBackLightDamageLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          if (LevelNumber >= 3)
          {
@@ -1016,8 +1016,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
          }
       }
       
-      item0 = DevCtrl.GetAbilityItemByNameString("AIShadowAutoAimLv1");
-      if (item0 != null && item0.HasUnlocked() && item0.IsEnabled())
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AIShadowAutoAimLv1");
+      if (abilityItem != null && abilityItem.HasUnlocked() && abilityItem.IsEnabled())
       {
          if (LevelNumber >= 4)
          {
@@ -1040,7 +1040,7 @@ public class EndlessLevelModeCtrl : MonoBehaviour
       }
       
 
-      item0 = DevCtrl.GetAbilityItemByNameString("AIGunFireLv1");
+      abilityItem = DevCtrl.GetAbilityItemByNameString("AIGunFireLv1");
       // The lookup result above is not checked here. The gun-fire ability is offered only from
       // level 6 onward, only while both gun slots are filled, and only if neither gun uses the
       // None fire type.
