@@ -11,8 +11,8 @@ public class DeadBodyPool : MonoBehaviour
 		// the end of the frame, so indices do not shift within the loop.
 		if (base.transform.childCount > this.Keep)
 		{
-			int num = base.transform.childCount - this.Keep;
-			for (int i = 0; i < num; i++)
+			int excess = base.transform.childCount - this.Keep;
+			for (int i = 0; i < excess; i++)
 			{
 				UnityEngine.Object.Destroy(base.transform.GetChild(i).gameObject);
 			}

@@ -84,8 +84,7 @@ public class DevCtrl : MonoBehaviour
     {
         try
         {
-            var typeName = name;
-            return (WeaponItem)Assembly.GetExecutingAssembly().CreateInstance(typeName);
+            return (WeaponItem)Assembly.GetExecutingAssembly().CreateInstance(name);
         }
         catch
         {
@@ -99,8 +98,7 @@ public class DevCtrl : MonoBehaviour
     {
         try
         {
-            var typeName = name;
-            return (SkillItem)Assembly.GetExecutingAssembly().CreateInstance(typeName);
+            return (SkillItem)Assembly.GetExecutingAssembly().CreateInstance(name);
         }
         catch
         {
@@ -113,8 +111,7 @@ public class DevCtrl : MonoBehaviour
     {
         try
         {
-            var typeName = name;
-            return (AbilityItem)Assembly.GetExecutingAssembly().CreateInstance(typeName);
+            return (AbilityItem)Assembly.GetExecutingAssembly().CreateInstance(name);
         }
         catch
         {

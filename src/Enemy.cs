@@ -464,7 +464,7 @@ public class Enemy : MonoBehaviour, IPoolItem, IDifferentiation
 			amLv1 = (AbilityMoneyLv1)abMoney;
 			// The bonus is truncated. Money 3 with a 0.5 bonus pays 3 + 1 = 4; money 1 with the
 			// same bonus pays only 1.
-			fMoney = Money + (int)((float)Money * amLv1.GetAdditionPercent());
+			fMoney = Money + (int)(Money * amLv1.GetAdditionPercent());
 		}
 
 		// Enemies set to zero money pay nothing and no star is spawned.
@@ -514,8 +514,8 @@ public class Enemy : MonoBehaviour, IPoolItem, IDifferentiation
 		
 		if (useHitPercent)
 		{
-			_hpCurrent -= (int)((float)bullet.GetAtt() * hitPercent);
-			_addUpDamage += (int)((float)bullet.GetAtt() * hitPercent);
+			_hpCurrent -= (int)(bullet.GetAtt() * hitPercent);
+			_addUpDamage += (int)(bullet.GetAtt() * hitPercent);
 		}
 		else
 		{
