@@ -18,7 +18,7 @@ public class EnemyBoss : Enemy
     protected override void Start()
     {
         base.Start();
-        if ((double)this.BGMPlayDelay > 0.0)
+        if (this.BGMPlayDelay > 0f)
             this.Invoke("PlayBossBGM", this.BGMPlayDelay);
         else
             this.PlayBossBGM();
@@ -32,28 +32,24 @@ public class EnemyBoss : Enemy
     /// </summary>
     public override void OnDead(Bullet bullet)
     {
-        if ((Object)bullet == (Object)null)
+        if (bullet == null)
             return;
         if (MonoSingleton<GamePlayCtrl>.Instance.GamePlayMode == GameDef.EGamePlayMode.Endless)
         {
-            EndlessLevelModeCtrl endlessLevelMode1 = MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode;
             // Endless mode gives 100 bonus points, plus 60 more when the next stage is BossP1Lv2
             // or BossP2Lv2, 160 in all; the same amount goes to the runtime score.
-            endlessLevelMode1.BonusScoreThisLevel = (ObscuredInt)((int)endlessLevelMode1.BonusScoreThisLevel + 100);
-            EndlessLevelModeCtrl endlessLevelMode2 = MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode;
-            endlessLevelMode2.ScoreGotInRuntime = (ObscuredInt)((int)endlessLevelMode2.ScoreGotInRuntime + 100);
+            MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.BonusScoreThisLevel += 100;
+            MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.ScoreGotInRuntime += 100;
             if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.NextToGoType == EndlessLevelModeCtrl.ENextToGoType.BossP1Lv2 || MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.NextToGoType == EndlessLevelModeCtrl.ENextToGoType.BossP2Lv2)
             {
-                EndlessLevelModeCtrl endlessLevelMode3 = MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode;
-                endlessLevelMode3.BonusScoreThisLevel = (ObscuredInt)((int)endlessLevelMode3.BonusScoreThisLevel + 60);
-                EndlessLevelModeCtrl endlessLevelMode4 = MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode;
-                endlessLevelMode4.ScoreGotInRuntime = (ObscuredInt)((int)endlessLevelMode4.ScoreGotInRuntime + 60);
+                MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.BonusScoreThisLevel += 60;
+                MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.ScoreGotInRuntime += 60;
             }
         }
         base.OnDead(bullet);
         if (this.NeedAllEnemyDie)
             MonoSingleton<GamePlayCtrl>.Instance.LetAllEnemyDie();
-        Debug.Log((object)("【BOSS】fight duration:" + (object)(float)((double)Time.unscaledTime - (double)this._bossStartTime) + "s"));
+        Debug.Log("【BOSS】fight duration:" + (Time.unscaledTime - this._bossStartTime) + "s");
         this.BossDeadEffect();
     }
 
@@ -75,7 +71,7 @@ public class EnemyBoss : Enemy
 
     protected override void OtherInUpdate()
     {
-        if (!this.HasDead() || (double)Time.time < (double)this._bossDeadEffectEndAt)
+        if (!this.HasDead() || Time.time < this._bossDeadEffectEndAt)
             return;
         this.BossDeadEffectEnd();
     }
@@ -86,7 +82,7 @@ public class EnemyBoss : Enemy
     /// </summary>
     public virtual void OnDestroy()
     {
-        if ((double)Time.timeScale >= 1.0)
+        if (Time.timeScale >= 1f)
             return;
         this.BossDeadEffectEnd();
     }
@@ -97,7 +93,7 @@ public class EnemyBoss : Enemy
     /// </summary>
     public virtual void BossDeadEffectEnd()
     {
-        Debug.Log((object)"BossDeadEffectEnd");
+        Debug.Log("BossDeadEffectEnd");
         Time.timeScale = 1f;
         Camera.main.gameObject.GetComponent<CameraFilterPack_Drawing_Manga_FlashWhite>().enabled = false;
         MonoSingleton<GameBGMCtrl>.Instance.PlayBGMByName("BattleNormal", true);
