@@ -143,7 +143,7 @@ public class EnemyDarkHidden : Enemy
                 rsign = -1;
             }
             WrapRotater.State = Rotater.EState.Running;
-            WrapRotater.Speed = RotateSpeed * (float)rsign;
+            WrapRotater.Speed = RotateSpeed * rsign;
         }
     }
 

@@ -24,9 +24,9 @@ public class EnemyFingertipGyro : Enemy
             {
                 // For example, HPMax 10 and 5 HP left gives 0.5 lost / 0.1 = 5 steps, so the speed
                 // is 1 + 5 × 0.5 = 3.5.
-                int hitCountMulti = (int)System.Math.Floor((float)((float)(HPMax - _hpCurrent) / (float)HPMax) / AddUnitPerHPPercentLose);
+                int hitCountMulti = (int)System.Math.Floor((float)(HPMax - _hpCurrent) / HPMax / AddUnitPerHPPercentLose);
 
-                RT.Speed = RotateInitValue + (float)hitCountMulti * IncreaseRSpeedUnit;
+                RT.Speed = RotateInitValue + hitCountMulti * IncreaseRSpeedUnit;
             }
         }
     }

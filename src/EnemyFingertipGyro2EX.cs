@@ -26,12 +26,12 @@ public class EnemyFingertipGyro2EX : Enemy
             {
                 // Steps are counted as in EnemyFingertipGyro: whole AddUnitPerHPPercentLose
                 // fractions of max HP lost.
-                int hitCountMulti = (int)System.Math.Floor((float)((float)(HPMax - _hpCurrent) / (float)HPMax) / AddUnitPerHPPercentLose);
+                int hitCountMulti = (int)System.Math.Floor((float)(HPMax - _hpCurrent) / HPMax / AddUnitPerHPPercentLose);
 
-                RT.Speed = RotateInitValue + (float)hitCountMulti * IncreaseRSpeedUnit;
+                RT.Speed = RotateInitValue + hitCountMulti * IncreaseRSpeedUnit;
                 // The second rotor drops by twice the step. After 3 steps RT is 1.3 + 1.5 = 2.8
                 // and RT2 is 2 − 3 = −1, which reverses it.
-                RT2.Speed = RotateInitValue2 + (float)hitCountMulti * IncreaseRSpeedUnit * -2f;
+                RT2.Speed = RotateInitValue2 + hitCountMulti * IncreaseRSpeedUnit * -2f;
             }
         }
     }

@@ -85,7 +85,7 @@ public class EnemyFlasher : Enemy
         if(TheWrap != null)
         {
             // Turns the wrap around z by the value of RandomIdx(180, false).
-            TheWrap.transform.Rotate(new Vector3(0f, 0f, (float)RandomUtil.RandomIdx(180, false)));
+            TheWrap.transform.Rotate(new Vector3(0f, 0f, RandomUtil.RandomIdx(180, false)));
         }
     }
 

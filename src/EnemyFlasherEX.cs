@@ -84,7 +84,7 @@ public class EnemyFlasherEX : Enemy
 
         if (TheWrap != null)
         {
-            TheWrap.transform.Rotate(new Vector3(0f, 0f, (float)RandomUtil.RandomIdx(180, false)));
+            TheWrap.transform.Rotate(new Vector3(0f, 0f, RandomUtil.RandomIdx(180, false)));
         }
 
         // This compounds on every flash: a velocity of 1 becomes 1.7, then 2.89.

@@ -25,7 +25,7 @@ public class EnemyGoBack : Enemy
         if (!HasDead())
         {
             // With the default 0.01, almost any damaging hit it survives starts the retreat.
-            if ((float)(HPMax - _hpCurrent) / (float)HPMax >= LoseHPPercentToGoBack)
+            if ((float)(HPMax - _hpCurrent) / HPMax >= LoseHPPercentToGoBack)
             {
                 // A one-way switch, so the direction flip and OnGoBackDo happen only once.
                 if (MoveState == EMoveState.Forward)

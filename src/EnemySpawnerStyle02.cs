@@ -86,7 +86,7 @@ public class EnemySpawnerStyle02 : GamePlayObjPool, IEnemySpawner
         _hasSpawnSegCount = 0;
         _hasSpawnAmount = 0;
         // A duration under 0.01 s gives zero steps, and this division then yields infinity.
-        _amountPerFrame = (float)TotalAmount / (float)_spawnSegCount;
+        _amountPerFrame = (float)TotalAmount / _spawnSegCount;
         _addUpAmountByFrame = 0;
 
         Debug.Log("_amountPerFrame = " + _amountPerFrame);
