@@ -105,15 +105,15 @@ public class EnemySpawnerComputerStyle01 : MonoBehaviour, IEnemySpawner
             }
 
 
-            var obj = Instantiate(toSpawn.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
+            var spawned = Instantiate(toSpawn.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
             // Keeps the prefab name, so later name checks still match without the clone suffix.
-            obj.name = toSpawn.name;
-            obj.gameObject.SetActive(true);
+            spawned.name = toSpawn.name;
+            spawned.gameObject.SetActive(true);
 
             var rndCircle = RandomUtil.RandomIdx(SpawnCircleRange);
-            obj.transform.Rotate(new Vector3(0, 0, SpawnCircleOffset + rndCircle));
+            spawned.transform.Rotate(new Vector3(0, 0, SpawnCircleOffset + rndCircle));
 
-            var wrap = obj.GetComponent<EnemyWrapBase>();
+            var wrap = spawned.GetComponent<EnemyWrapBase>();
             if (wrap != null && wrap.TheEnemy != null)
             {
                 wrap.TheEnemy.gameObject.SetActive(true);

@@ -42,9 +42,9 @@ public class EnemySpawnerStyle03 : MonoBehaviour, IEnemySpawner
 
             for (int j = 0; j < PointConfs[i].ToSpawnCnt; ++j)
             {
-                var obj = Instantiate(PointConfs[i].ToSpawn.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
-                obj.name = PointConfs[i].ToSpawn.gameObject.name;
-                obj.SetActive(true);
+                var spawned = Instantiate(PointConfs[i].ToSpawn.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
+                spawned.name = PointConfs[i].ToSpawn.gameObject.name;
+                spawned.SetActive(true);
 
                 // Fixed and RandomRelative keep the prefab's own rotation; only Random turns the
                 // clone.
@@ -53,10 +53,10 @@ public class EnemySpawnerStyle03 : MonoBehaviour, IEnemySpawner
                     // The integer Random.Range excludes its maximum, so +1 makes
                     // SpawnCircleOffsetMax reachable.
                     var rndCircle = Random.Range(PointConfs[i].SpawnCircleOffsetMin, PointConfs[i].SpawnCircleOffsetMax+1);
-                    obj.transform.Rotate(new Vector3(0, 0, rndCircle));
+                    spawned.transform.Rotate(new Vector3(0, 0, rndCircle));
                 }
 
-                var wrap = obj.GetComponent<EnemyWrapBase>();
+                var wrap = spawned.GetComponent<EnemyWrapBase>();
                 if (wrap != null)
                 {
                     wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();

@@ -105,19 +105,19 @@ public class EnemySpawnerStyle04 : GamePlayObjPool, IEnemySpawner
         _hasSpawnAmount++;
 
         var nextObj = Fetch(PlayRuntimeParent);
-        var rndIdx = 0;
+        var pointIdx = 0;
 
         // Seq takes the points in turn, from point 0 at each start.
         if(RelPointsStyle == ERelPointsStyle.Random)
         {
-            rndIdx = RandomUtil.RandomIdx(RelSpawnPoints.Length);
+            pointIdx = RandomUtil.RandomIdx(RelSpawnPoints.Length);
         }
         else
         {
-            rndIdx = (_hasSpawnAmount - 1) % RelSpawnPoints.Length;
+            pointIdx = (_hasSpawnAmount - 1) % RelSpawnPoints.Length;
         }
 
-        var rndPoint = RelSpawnPoints[rndIdx];
+        var spawnPoint = RelSpawnPoints[pointIdx];
         
         var wrap = nextObj.GetComponent<EnemyWrapBase>();
         if (wrap != null)
@@ -140,22 +140,22 @@ public class EnemySpawnerStyle04 : GamePlayObjPool, IEnemySpawner
             // The enemy sits on its wrap's radius at the point's distance from the world origin.
             wrap.TheEnemy.transform.localPosition =
                 new Vector3(0f,
-                            rndPoint.position.magnitude,
+                            spawnPoint.position.magnitude,
                             wrap.TheEnemy.transform.localPosition.z);
             _idx++;
         }
 
-        var rndDirectionFactor = 1f;
+        var directionFactor = 1f;
         // Any point with positive x flips the sign; Vector2.Angle is unsigned, so the right half
         // needs a negative turn.
-        if((rndPoint.position.x > 0 && rndPoint.position.y >= 0) ||
-           (rndPoint.position.x > 0 && rndPoint.position.y <= 0))
+        if((spawnPoint.position.x > 0 && spawnPoint.position.y >= 0) ||
+           (spawnPoint.position.x > 0 && spawnPoint.position.y <= 0))
         {
-            rndDirectionFactor = -1f;
+            directionFactor = -1f;
         }
 
         nextObj.Rotate(0, 0,
-            rndDirectionFactor * Vector2.Angle(new Vector2(0,1), rndPoint.position));
+            directionFactor * Vector2.Angle(new Vector2(0,1), spawnPoint.position));
 
         // Spawning chains itself, with one Invoke per enemy, until TotalAmount is reached, and
         // then stops as finished.
