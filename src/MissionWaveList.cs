@@ -39,7 +39,7 @@ public class MissionWaveList : MonoBehaviour {
 		for (int i = 0; i < d.childCount; i++)
 		{
 			Transform systemTransform = d.GetChild(i);
-			GameObject clone = (GameObject)GameObject.Instantiate(systemTransform.gameObject, parent);
+			GameObject clone = GameObject.Instantiate(systemTransform.gameObject, parent);
 			// Instantiate appends "(Clone)", so the template's name is restored.
 			clone.name = systemTransform.gameObject.name;
 			// The clone is activated even when its template is inactive.

@@ -32,49 +32,49 @@ public class NotCalculateThingsCtrl : MonoBehaviour
 
     public void ReleaseWallPusher(int cnt = 1)
     {
-        int t;
-        EnemyWrapBase tpl;
+        int angle;
+        EnemyWrapBase wrap;
 
-        GameObject obj = (GameObject)Instantiate(WallPusherTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
-        obj.name = WallPusherTpl.name;
-        obj.gameObject.SetActive(true);
+        GameObject pusher = Instantiate(WallPusherTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        pusher.name = WallPusherTpl.name;
+        pusher.gameObject.SetActive(true);
 
         // Random whole-degree rotation in 0..359 so the pusher enters from a random direction.
-        t = RandomUtil.RandomIdx(360);
-        obj.transform.Rotate(new Vector3(0, 0, t));
-        tpl = obj.GetComponent<EnemyWrapBase>();
-        if (tpl != null)
+        angle = RandomUtil.RandomIdx(360);
+        pusher.transform.Rotate(new Vector3(0, 0, angle));
+        wrap = pusher.GetComponent<EnemyWrapBase>();
+        if (wrap != null)
         {
-            tpl.TheEnemy.gameObject.SetActive(true);
+            wrap.TheEnemy.gameObject.SetActive(true);
             // Each spawn takes a fresh index and uses it as sorting order, so later spawns draw
             // above earlier ones.
-            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-            if (tpl.TheEnemy.SR != null)
+            wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (wrap.TheEnemy.SR != null)
             {
-                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+                wrap.TheEnemy.SR.sortingOrder = wrap.TheEnemy.Idx;
             }
         }
     }
 
     public void ReleaseProtectBar() // 保护网
     {
-        int t;
-        EnemyWrapBase tpl;
+        int angle;
+        EnemyWrapBase wrap;
 
-        GameObject obj = (GameObject)Instantiate(ProtectBarTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
-        obj.name = ProtectBarTpl.name;
-        obj.gameObject.SetActive(true);
+        GameObject bar = Instantiate(ProtectBarTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        bar.name = ProtectBarTpl.name;
+        bar.gameObject.SetActive(true);
 
-        t = RandomUtil.RandomIdx(360);
-        obj.transform.Rotate(new Vector3(0, 0, t));
-        tpl = obj.GetComponent<EnemyWrapBase>();
-        if (tpl != null)
+        angle = RandomUtil.RandomIdx(360);
+        bar.transform.Rotate(new Vector3(0, 0, angle));
+        wrap = bar.GetComponent<EnemyWrapBase>();
+        if (wrap != null)
         {
-            tpl.TheEnemy.gameObject.SetActive(true);
-            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-            if (tpl.TheEnemy.SR != null)
+            wrap.TheEnemy.gameObject.SetActive(true);
+            wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (wrap.TheEnemy.SR != null)
             {
-                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+                wrap.TheEnemy.SR.sortingOrder = wrap.TheEnemy.Idx;
             }
         }
     }
@@ -86,17 +86,17 @@ public class NotCalculateThingsCtrl : MonoBehaviour
 
     public void ReleaseBonusSnake()
     {
-        GameObject obj = (GameObject)Instantiate(BonusSnakeTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
-        obj.name = BonusSnakeTpl.name;
-        obj.gameObject.SetActive(true);
-        EnemyWrapBase tpl = obj.GetComponent<EnemyWrapBase>();
-        if (tpl != null)
+        GameObject snake = Instantiate(BonusSnakeTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        snake.name = BonusSnakeTpl.name;
+        snake.gameObject.SetActive(true);
+        EnemyWrapBase wrap = snake.GetComponent<EnemyWrapBase>();
+        if (wrap != null)
         {
-            tpl.TheEnemy.gameObject.SetActive(true);
-            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-            if (tpl.TheEnemy.SR != null)
+            wrap.TheEnemy.gameObject.SetActive(true);
+            wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (wrap.TheEnemy.SR != null)
             {
-                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+                wrap.TheEnemy.SR.sortingOrder = wrap.TheEnemy.Idx;
             }
         }
         // Clears the pending flag even when called directly, so a later CheckAndReleaseBonusSnake
@@ -119,17 +119,17 @@ public class NotCalculateThingsCtrl : MonoBehaviour
 
     public void ReleaseMandra()
     {
-        GameObject obj = (GameObject)Instantiate(MandraTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
-        obj.name = MandraTpl.name;
-        obj.gameObject.SetActive(true);
-        EnemyWrapBase tpl = obj.GetComponent<EnemyWrapBase>();
-        if (tpl != null)
+        GameObject mandra = Instantiate(MandraTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.NotCalculateParent);
+        mandra.name = MandraTpl.name;
+        mandra.gameObject.SetActive(true);
+        EnemyWrapBase wrap = mandra.GetComponent<EnemyWrapBase>();
+        if (wrap != null)
         {
-            tpl.TheEnemy.gameObject.SetActive(true);
-            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-            if (tpl.TheEnemy.SR != null)
+            wrap.TheEnemy.gameObject.SetActive(true);
+            wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (wrap.TheEnemy.SR != null)
             {
-                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+                wrap.TheEnemy.SR.sortingOrder = wrap.TheEnemy.Idx;
             }
         }
         // Same as the bonus snake: the pending flag is cleared on any release.
@@ -146,38 +146,38 @@ public class NotCalculateThingsCtrl : MonoBehaviour
 
     public void ReleaseChest()
     {
-        EnemyWrapBase tpl;
+        EnemyWrapBase wrap;
 
         // The chest and Sekiro go under the plain enemy parent, not NotCalculateParent, so
         // CleanAllNotCalculateThings does not remove them.
-        GameObject obj = (GameObject)Instantiate(ChestTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
-        obj.name = ChestTpl.name;
-        obj.gameObject.SetActive(true);
+        GameObject chest = Instantiate(ChestTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
+        chest.name = ChestTpl.name;
+        chest.gameObject.SetActive(true);
 
-        tpl = obj.GetComponent<EnemyWrapBase>();
-        if (tpl != null)
+        wrap = chest.GetComponent<EnemyWrapBase>();
+        if (wrap != null)
         {
-            tpl.TheEnemy.gameObject.SetActive(true);
-            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-            if (tpl.TheEnemy.SR != null)
+            wrap.TheEnemy.gameObject.SetActive(true);
+            wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (wrap.TheEnemy.SR != null)
             {
-                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+                wrap.TheEnemy.SR.sortingOrder = wrap.TheEnemy.Idx;
             }
 
-            tpl.transform.Rotate(0, 0, Random.Range(0f, 360f));
+            wrap.transform.Rotate(0, 0, Random.Range(0f, 360f));
         }
 
         // 30% of chests hold a gun item, 70% a skill item; only the first returned item is used.
         if (RandomUtil.RandomIdx(100) < 30)
         {
             //枪
-            Item[] list = GamePlayCtrl.Instance.EndlessLevelMode.GetGunCategoryItems(1);
-            ItemInChest = list[0];
+            Item[] guns = GamePlayCtrl.Instance.EndlessLevelMode.GetGunCategoryItems(1);
+            ItemInChest = guns[0];
         }
         else
         {
-            Item[] list = GamePlayCtrl.Instance.EndlessLevelMode.GetSkillCategoryItems(1);
-            ItemInChest = list[0];
+            Item[] skills = GamePlayCtrl.Instance.EndlessLevelMode.GetSkillCategoryItems(1);
+            ItemInChest = skills[0];
         }
     }
 
@@ -211,23 +211,23 @@ public class NotCalculateThingsCtrl : MonoBehaviour
 
     public void ReleaseSekiro()
     {
-        EnemyWrapBase tpl;
+        EnemyWrapBase wrap;
 
-        GameObject obj = (GameObject)Instantiate(SekiroTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
-        obj.name = SekiroTpl.name;
-        obj.gameObject.SetActive(true);
+        GameObject sekiro = Instantiate(SekiroTpl.gameObject, GamePlayCtrl.Instance.EnemyParent.transform);
+        sekiro.name = SekiroTpl.name;
+        sekiro.gameObject.SetActive(true);
 
-        tpl = obj.GetComponent<EnemyWrapBase>();
-        if (tpl != null)
+        wrap = sekiro.GetComponent<EnemyWrapBase>();
+        if (wrap != null)
         {
-            tpl.TheEnemy.gameObject.SetActive(true);
-            tpl.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-            if (tpl.TheEnemy.SR != null)
+            wrap.TheEnemy.gameObject.SetActive(true);
+            wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+            if (wrap.TheEnemy.SR != null)
             {
-                tpl.TheEnemy.SR.sortingOrder = tpl.TheEnemy.Idx;
+                wrap.TheEnemy.SR.sortingOrder = wrap.TheEnemy.Idx;
             }
 
-            tpl.transform.Rotate(0, 0, Random.Range(0f, 360f));
+            wrap.transform.Rotate(0, 0, Random.Range(0f, 360f));
         }
     }
 

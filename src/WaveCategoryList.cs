@@ -96,7 +96,7 @@ public class WaveCategoryList : MonoBehaviour {
     public WaveCtrl GetComputerWaveCtrlFromTemplate(Transform parent)
     {
         // ComputerWaveCtrlTemplate must be assigned. The name is restored after cloning.
-        GameObject clone = (GameObject)GameObject.Instantiate(ComputerWaveCtrlTemplate.gameObject, parent);
+        GameObject clone = GameObject.Instantiate(ComputerWaveCtrlTemplate.gameObject, parent);
         clone.name = ComputerWaveCtrlTemplate.gameObject.name;
         clone.SetActive(true);
 
@@ -126,7 +126,7 @@ public class WaveCategoryList : MonoBehaviour {
     /// </summary>
     WaveCtrl CloneWave(Transform template, Transform parent)
     {
-        GameObject clone = (GameObject)GameObject.Instantiate(template.gameObject, parent);
+        GameObject clone = GameObject.Instantiate(template.gameObject, parent);
         clone.name = template.gameObject.name;
         clone.SetActive(true);
 
@@ -170,7 +170,7 @@ public class WaveCategoryList : MonoBehaviour {
             return null;
         }
         // The chosen child is cloned, not the folder.
-        GameObject clone = (GameObject)GameObject.Instantiate(c.gameObject, parent);
+        GameObject clone = GameObject.Instantiate(c.gameObject, parent);
         clone.name = c.gameObject.name;
         clone.SetActive(true);
 
@@ -193,7 +193,7 @@ public class WaveCategoryList : MonoBehaviour {
             Debug.LogError("no transform error!!!" + dirName);
             return null;
         }
-        GameObject clone = (GameObject)GameObject.Instantiate(d.gameObject, parent);
+        GameObject clone = GameObject.Instantiate(d.gameObject, parent);
         clone.name = d.gameObject.name;
         clone.SetActive(true);
 
