@@ -193,14 +193,14 @@ public class Sekiro : Enemy
 		this.ActState = Sekiro.EActState.Jump;
 		this._actionDelayOnLand = actionDelayOnLand;
 		this.SAnimator.PlayAnimByName("JumpStart");
-		float num = 1f;
+		float direction = 1f;
 		if (RandomUtil.RandomBool())
 		{
-			num = -1f;
+			direction = -1f;
 		}
 		// The whole wrap spins by the jump angle in a random direction; landing is signalled by
 		// the tween finishing.
-		this._wrap.transform.DORotate(new Vector3(0f, 0f, this._wrap.transform.eulerAngles.z + num * jumpAngle), duration, RotateMode.Fast).OnComplete(new TweenCallback(this.JumpOnLand));
+		this._wrap.transform.DORotate(new Vector3(0f, 0f, this._wrap.transform.eulerAngles.z + direction * jumpAngle), duration, RotateMode.Fast).OnComplete(new TweenCallback(this.JumpOnLand));
 		// Heights of 1 or less leave the vertical position unchanged.
 		if (jumpYLoc > 1f)
 		{
@@ -235,16 +235,16 @@ public class Sekiro : Enemy
 			this._fastJumpLeftCnt--;
 			if (this.LifeState == Sekiro.ELifeState.State1)
 			{
-				float num = UnityEngine.Random.Range(50f, 100f);
-				float num2 = UnityEngine.Random.Range(2.1f, 5.35f);
-				this.DoActJump(0.45f, num, num2, 0.4f);
+				float jumpAngle = UnityEngine.Random.Range(50f, 100f);
+				float jumpYLoc = UnityEngine.Random.Range(2.1f, 5.35f);
+				this.DoActJump(0.45f, jumpAngle, jumpYLoc, 0.4f);
 				return;
 			}
 			if (this.LifeState == Sekiro.ELifeState.State2)
 			{
-				float num3 = UnityEngine.Random.Range(60f, 110f);
-				float num4 = UnityEngine.Random.Range(2.1f, 5.35f);
-				this.DoActJump(0.35f, num3, num4, 0.4f);
+				float jumpAngle = UnityEngine.Random.Range(60f, 110f);
+				float jumpYLoc = UnityEngine.Random.Range(2.1f, 5.35f);
+				this.DoActJump(0.35f, jumpAngle, jumpYLoc, 0.4f);
 				return;
 			}
 		}
@@ -268,36 +268,36 @@ public class Sekiro : Enemy
 
 	public void ThrowDart()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.DartTpl.gameObject, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
-		gameObject.name = this.DartTpl.name;
-		gameObject.gameObject.SetActive(true);
-		EnemyWrapBase component = gameObject.GetComponent<EnemyWrapBase>();
-		if (component != null)
+		GameObject dart = UnityEngine.Object.Instantiate<GameObject>(this.DartTpl.gameObject, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
+		dart.name = this.DartTpl.name;
+		dart.gameObject.SetActive(true);
+		EnemyWrapBase dartWrap = dart.GetComponent<EnemyWrapBase>();
+		if (dartWrap != null)
 		{
-			component.TheEnemy.gameObject.SetActive(true);
-			component.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-			if (component.TheEnemy.SR != null)
+			dartWrap.TheEnemy.gameObject.SetActive(true);
+			dartWrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+			if (dartWrap.TheEnemy.SR != null)
 			{
-				component.TheEnemy.SR.sortingOrder = component.TheEnemy.Idx;
+				dartWrap.TheEnemy.SR.sortingOrder = dartWrap.TheEnemy.Idx;
 			}
-			component.transform.localRotation = this._wrap.transform.localRotation;
-			component.TheEnemy.transform.localPosition = new Vector3(0f, base.transform.localPosition.y + this.DartStartPos.localPosition.y, base.transform.localPosition.z);
+			dartWrap.transform.localRotation = this._wrap.transform.localRotation;
+			dartWrap.TheEnemy.transform.localPosition = new Vector3(0f, base.transform.localPosition.y + this.DartStartPos.localPosition.y, base.transform.localPosition.z);
 		}
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("SekiroDart", false);
 	}
 
 	public void EndDart()
 	{
-		float num = UnityEngine.Random.Range(30f, 90f);
-		float num2 = UnityEngine.Random.Range(3f, 5.35f);
+		float jumpAngle = UnityEngine.Random.Range(30f, 90f);
+		float jumpYLoc = UnityEngine.Random.Range(3f, 5.35f);
 		float delayAfter = 0.2f;
 		// The last dart jump waits 1.5 seconds after landing instead of 0.2.
 		if (this._dartJumpLeftCnt == 0)
 		{
-			num2 = UnityEngine.Random.Range(2.3f, 5.35f);
+			jumpYLoc = UnityEngine.Random.Range(2.3f, 5.35f);
 			delayAfter = 1.5f;
 		}
-		this.DoActJump(0.6f, num, num2, delayAfter);
+		this.DoActJump(0.6f, jumpAngle, jumpYLoc, delayAfter);
 	}
 
 	public void DoActNearAttack()
@@ -308,11 +308,11 @@ public class Sekiro : Enemy
 		this._nearAttackOnHoldHP = this._hpCurrent;
 		this.SAnimator.PlayAnimByName("NearAttackStart");
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("SekiroNearAttackStart", false);
-		GameObject fxgoByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXGOByName("FXEnemyThingsPools", "SekiroWei", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-		if (fxgoByName != null)
+		GameObject fx = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXGOByName("FXEnemyThingsPools", "SekiroWei", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+		if (fx != null)
 		{
-			fxgoByName.transform.position = base.transform.position;
-			fxgoByName.SetActive(true);
+			fx.transform.position = base.transform.position;
+			fx.SetActive(true);
 		}
 		base.Invoke("NearAttackDoEnd", this.NearAttackHoldDuration);
 	}
@@ -382,11 +382,11 @@ public class Sekiro : Enemy
 		this._dashOnHoldHP = this._hpCurrent;
 		this.SAnimator.PlayAnimByName("DashStart");
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("SekiroDashStart", false);
-		GameObject fxgoByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXGOByName("FXEnemyThingsPools", "SekiroWei", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-		if (fxgoByName != null)
+		GameObject fx = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXGOByName("FXEnemyThingsPools", "SekiroWei", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+		if (fx != null)
 		{
-			fxgoByName.transform.position = base.transform.position;
-			fxgoByName.SetActive(true);
+			fx.transform.position = base.transform.position;
+			fx.SetActive(true);
 		}
 		this.BodyMovement.StartMove();
 		base.Invoke("RunInDash", 0.7f);
@@ -419,20 +419,20 @@ public class Sekiro : Enemy
 
 	private void SpawnPaperMan()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.PaperManTpl.gameObject, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
-		gameObject.name = this.PaperManTpl.name;
-		gameObject.gameObject.SetActive(true);
-		EnemyWrapBase component = gameObject.GetComponent<EnemyWrapBase>();
-		if (component != null)
+		GameObject paperMan = UnityEngine.Object.Instantiate<GameObject>(this.PaperManTpl.gameObject, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
+		paperMan.name = this.PaperManTpl.name;
+		paperMan.gameObject.SetActive(true);
+		EnemyWrapBase paperManWrap = paperMan.GetComponent<EnemyWrapBase>();
+		if (paperManWrap != null)
 		{
-			component.TheEnemy.gameObject.SetActive(true);
-			component.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
-			if (component.TheEnemy.SR != null)
+			paperManWrap.TheEnemy.gameObject.SetActive(true);
+			paperManWrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+			if (paperManWrap.TheEnemy.SR != null)
 			{
-				component.TheEnemy.SR.sortingOrder = component.TheEnemy.Idx;
+				paperManWrap.TheEnemy.SR.sortingOrder = paperManWrap.TheEnemy.Idx;
 			}
-			component.transform.localRotation = this._wrap.transform.localRotation;
-			component.TheEnemy.transform.localPosition = new Vector3(0f, base.transform.localPosition.y + this.PaperStartPos.localPosition.y, base.transform.localPosition.z);
+			paperManWrap.transform.localRotation = this._wrap.transform.localRotation;
+			paperManWrap.TheEnemy.transform.localPosition = new Vector3(0f, base.transform.localPosition.y + this.PaperStartPos.localPosition.y, base.transform.localPosition.z);
 		}
 	}
 
@@ -461,10 +461,10 @@ public class Sekiro : Enemy
 		this._shouldFakeDeath = false;
 		this.SAnimator.PlayAnimByName("FakeDeath");
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("HitToDie", true);
-		SimpleAnimFX bloodFXByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBloodFXByName("BloodStyle01", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-		if (bloodFXByName != null)
+		SimpleAnimFX blood = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBloodFXByName("BloodStyle01", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+		if (blood != null)
 		{
-			bloodFXByName.transform.position = base.transform.position;
+			blood.transform.position = base.transform.position;
 		}
 		// Clears every pending action, the jump's tweens too, before scheduling the rebirth, so
 		// only the rebirth remains.
@@ -491,11 +491,11 @@ public class Sekiro : Enemy
 		this.LifeState = Sekiro.ELifeState.State2;
 		this.SAnimator.PlayAnimByName("Idle");
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("SekiroFS", false);
-		GameObject fxgoByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXGOByName("FXEnemyThingsPools", "SekiroFs", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-		if (fxgoByName != null)
+		GameObject fx = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXGOByName("FXEnemyThingsPools", "SekiroFs", MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+		if (fx != null)
 		{
-			fxgoByName.transform.position = base.transform.position;
-			fxgoByName.SetActive(true);
+			fx.transform.position = base.transform.position;
+			fx.SetActive(true);
 		}
 		// Dropping pending invokes keeps a leftover action from overlapping the rebirth sequence.
 		base.CancelInvoke();

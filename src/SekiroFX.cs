@@ -25,10 +25,10 @@ public class SekiroFX : MonoBehaviour
 
 	public void Recycle()
 	{
-		PoolItemTag component = base.GetComponent<PoolItemTag>();
-		if (component != null)
+		PoolItemTag poolTag = base.GetComponent<PoolItemTag>();
+		if (poolTag != null)
 		{
-			component.RecycleMe();
+			poolTag.RecycleMe();
 		}
 	}
 }

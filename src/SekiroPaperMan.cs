@@ -13,12 +13,12 @@ public class SekiroPaperMan : Enemy
 			this._dir = -1f;
 		}
 		// Spin speed starts random and slowly eases toward 10% to 50% of it.
-		float num = UnityEngine.Random.Range(0f, 1.5f);
+		float startSpeed = UnityEngine.Random.Range(0f, 1.5f);
 		this._rt = this._wrap.GetComponent<Rotater>();
 		if (this._rt != null)
 		{
 			this._rt.State = Rotater.EState.Running;
-			this._rt.Speed = num * this._dir;
+			this._rt.Speed = startSpeed * this._dir;
 			this._endSpeed = this._rt.Speed * UnityEngine.Random.Range(0.1f, 0.5f);
 		}
 		if (RandomUtil.RandomBool())
@@ -29,12 +29,12 @@ public class SekiroPaperMan : Enemy
 		{
 			this.SAnimator.PlayAnimByName("HStyle");
 		}
-		float num2 = 1f;
+		float spriteDir = 1f;
 		if (RandomUtil.RandomBool())
 		{
-			num2 = -1f;
+			spriteDir = -1f;
 		}
-		this.SRRt.Speed = num2 * UnityEngine.Random.Range(0.1f, 0.4f);
+		this.SRRt.Speed = spriteDir * UnityEngine.Random.Range(0.1f, 0.4f);
 	}
 
 	protected override void OtherInUpdate()
