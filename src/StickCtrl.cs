@@ -38,26 +38,26 @@ public class StickCtrl : MonoBehaviour
     {
         // Steps by two so each stick's eye, at order plus one, sits between it and the next stick.
         this._sortingOrder += 2;
-        ChaosStick component = Object.Instantiate<GameObject>(this.StickTpl.ParentWrap.gameObject, this.SpawnParent).transform.GetChild(0).GetComponent<ChaosStick>();
-        component.gameObject.SetActive(true);
-        component.SR.sortingOrder = this._sortingOrder;
-        component.Eye.sortingOrder = this._sortingOrder + 1;
-        component.BodyMov.SetMoveSpeedMulti(Random.Range(1f, this.MaxSpeedMulti));
-        component.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, (float)Random.Range(0, 360));
+        ChaosStick stick = Object.Instantiate<GameObject>(this.StickTpl.ParentWrap.gameObject, this.SpawnParent).transform.GetChild(0).GetComponent<ChaosStick>();
+        stick.gameObject.SetActive(true);
+        stick.SR.sortingOrder = this._sortingOrder;
+        stick.Eye.sortingOrder = this._sortingOrder + 1;
+        stick.BodyMov.SetMoveSpeedMulti(Random.Range(1f, this.MaxSpeedMulti));
+        stick.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, (float)Random.Range(0, 360));
     }
 
     public void Update()
     {
         // Ends spawning once SpawnDuration has passed since StartSpawn.
-        if ((double)this._spawnStartAt + (double)this.SpawnDuration <= (double)Time.time)
+        if (this._spawnStartAt + this.SpawnDuration <= Time.time)
             this.ActState = StickCtrl.EActState.Idle;
-        if (this.ActState != StickCtrl.EActState.Spawning || (double)this._nextSpawnAt > (double)Time.time)
+        if (this.ActState != StickCtrl.EActState.Spawning || this._nextSpawnAt > Time.time)
             return;
         // Gaps shrink by IntervalReduceStep down to MinSpawnInterval: with defaults 10, 9, 8, ...
         // down to 1 second.
         this._nextSpawnAt = Time.time + this._nextSpawnInterval;
         this._nextSpawnInterval -= this.IntervalReduceStep;
-        if ((double)this._nextSpawnInterval < (double)this.MinSpawnInterval)
+        if (this._nextSpawnInterval < this.MinSpawnInterval)
             this._nextSpawnInterval = this.MinSpawnInterval;
         this.DoSpawn();
     }

@@ -32,7 +32,7 @@ public class TentacleCtrl : MonoBehaviour
 
     public void Awake()
     {
-        if ((Object)this.TheBoss == (Object)null)
+        if (this.TheBoss == null)
             this.TheBoss = this.GetComponent<BossChaos>();
         for (int index = 0; index < this.Tentacles.Length; ++index)
             this.Tentacles[index].OnHidden = new ChaosTentacle.OnHiddenDelegate(this.OnTentacleHidden);
@@ -51,21 +51,21 @@ public class TentacleCtrl : MonoBehaviour
         this._onHitCnt = 0;
         this._startIdx = 0;
         this._lastStartAt = Time.time;
-        BossChaos.Style1Slot style1Slot = this.TheBoss.FindNotUsingSlot();
-        this.Tentacles[0].ActComeOut(style1Slot);
+        BossChaos.Style1Slot slot = this.TheBoss.FindNotUsingSlot();
+        this.Tentacles[0].ActComeOut(slot);
         if (this.Style == TentacleCtrl.EStyle.First)
         {
-            style1Slot = this.TheBoss.FindNotUsingSlot();
-            this.Tentacles[1].ActComeOut(style1Slot);
-            style1Slot = this.TheBoss.FindNotUsingSlot();
-            this.Tentacles[2].ActComeOut(style1Slot);
+            slot = this.TheBoss.FindNotUsingSlot();
+            this.Tentacles[1].ActComeOut(slot);
+            slot = this.TheBoss.FindNotUsingSlot();
+            this.Tentacles[2].ActComeOut(slot);
         }
         else
         {
             if (this.Style != TentacleCtrl.EStyle.WithClaw)
                 return;
-            style1Slot = this.TheBoss.FindNotUsingSlot();
-            this.Tentacles[1].ActComeOut(style1Slot);
+            slot = this.TheBoss.FindNotUsingSlot();
+            this.Tentacles[1].ActComeOut(slot);
         }
     }
 
@@ -101,18 +101,17 @@ public class TentacleCtrl : MonoBehaviour
 
     private IEnumerator ComeOutAfterHidden(ChaosTentacle ct, float delayTime)
     {
-        yield return (object)new WaitForSeconds(delayTime);
+        yield return new WaitForSeconds(delayTime);
         // Checked after the wait, so a phase that has ended brings nothing out.
         if (this.ActState == TentacleCtrl.EActState.Running)
         {
-            BossChaos.Style1Slot style1Slot = this.TheBoss.FindNotUsingSlot();
-            ct.ActComeOut(style1Slot);
+            ct.ActComeOut(this.TheBoss.FindNotUsingSlot());
         }
     }
 
     protected void Update()
     {
-        if (this.ActState != TentacleCtrl.EActState.Running || (double)this._startAt + (double)this._endDuration > (double)Time.time)
+        if (this.ActState != TentacleCtrl.EActState.Running || this._startAt + this._endDuration > Time.time)
             return;
         this.ActState = TentacleCtrl.EActState.Idle;
     }

@@ -64,10 +64,10 @@ public class UndeadThing : MonoBehaviour
 	/// </summary>
 	public void OnBulletHitIndirectly(Bullet bullet)
 	{
-		Collider2D component = bullet.GetComponent<Collider2D>();
-		if (component != null)
+		Collider2D bulletCollider = bullet.GetComponent<Collider2D>();
+		if (bulletCollider != null)
 		{
-			this.OnTriggerEnter2D(component);
+			this.OnTriggerEnter2D(bulletCollider);
 		}
 	}
 

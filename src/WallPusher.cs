@@ -12,18 +12,18 @@ public class WallPusher : Enemy
 		}
 		// Push distance grows with attack: 420 attack moves one unit, and a half-finished move
 		// doubles a hit by 1.5.
-		float num = bullet.GetAtt() / 420f;
-		float num2 = 0f;
+		float pushDistance = bullet.GetAtt() / 420f;
+		float remaining = 0f;
 		if (this.GoBackTweener != null && this.GoBackTweener.IsActive())
 		{
-			num2 = 1f - this.GoBackTweener.ElapsedPercentage(true);
+			remaining = 1f - this.GoBackTweener.ElapsedPercentage(true);
 			this.GoBackTweener.Pause<Tweener>();
-			if (num2 > 0f)
+			if (remaining > 0f)
 			{
-				num = (1f + num2) * num;
+				pushDistance = (1f + remaining) * pushDistance;
 			}
 		}
-		this.GoBackTweener = base.transform.DOLocalMoveY(base.transform.localPosition.y + num, 0.1f, false);
+		this.GoBackTweener = base.transform.DOLocalMoveY(base.transform.localPosition.y + pushDistance, 0.1f, false);
 	}
 
 	private DG.Tweening.Tweener GoBackTweener;
