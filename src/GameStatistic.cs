@@ -139,8 +139,8 @@ public class GameStatistic
     public static void SaveAddition(EItem item, int addition)
     {
         string key = GetSaveKey(item);
-        int n = GameSave.GetInt(key, 0);
-        GameSave.SetInt(key, n+addition);
+        int saved = GameSave.GetInt(key, 0);
+        GameSave.SetInt(key, saved+addition);
     }
 
     /// <summary>
@@ -164,8 +164,8 @@ public class GameStatistic
     /// </summary>
     public static void SaveMax(EMaxMinItem item, int newnum)
     {
-        int nm = GetMaxStatNumber(item);
-        if (newnum > nm)
+        int storedMax = GetMaxStatNumber(item);
+        if (newnum > storedMax)
         {
             GameSave.SetInt(GetSaveKey(item), newnum);
         }
@@ -176,8 +176,8 @@ public class GameStatistic
     /// </summary>
     public static void SaveMin(EMaxMinItem item, int newnum)
     {
-        int nm = GetMinStatNumber(item);
-        if (newnum < nm)
+        int storedMin = GetMinStatNumber(item);
+        if (newnum < storedMin)
         {
             GameSave.SetInt(GetSaveKey(item), newnum);
         }

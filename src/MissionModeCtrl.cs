@@ -71,11 +71,11 @@ public class MissionModeCtrl : MonoBehaviour {
 	public MissionCtrl CreateMission()
 	{
 		// Each call adds a new GameObject under this transform.
-		GameObject g = new GameObject("MissionCtrl");
-		g.transform.SetParent(this.transform);
-		MissionCtrl o = g.AddComponent<MissionCtrl>();
-		o.MissionNumber = ToGoMissionNumber;
-		return o;
+		GameObject missionObject = new GameObject("MissionCtrl");
+		missionObject.transform.SetParent(this.transform);
+		MissionCtrl mission = missionObject.AddComponent<MissionCtrl>();
+		mission.MissionNumber = ToGoMissionNumber;
+		return mission;
 	}
 
 	public void CurrentMissionFinishDo()
