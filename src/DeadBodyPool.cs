@@ -1,10 +1,8 @@
 using System;
 using UnityEngine;
 
-// Token: 0x0200000A RID: 10
 public class DeadBodyPool : MonoBehaviour
 {
-	// Token: 0x0600004A RID: 74 RVA: 0x00002A00 File Offset: 0x00000C00
 	private void Update()
 	{
 		// Only the first children are destroyed, leaving the last Keep. Destroy takes effect at
@@ -19,6 +17,5 @@ public class DeadBodyPool : MonoBehaviour
 		}
 	}
 
-	// Token: 0x040000B9 RID: 185
 	public int Keep = 100;
 }
