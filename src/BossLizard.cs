@@ -12,7 +12,7 @@ public class BossLizard : EnemyBoss
 		this.HeadStyle1.gameObject.SetActive(false);
 		this.HeadStyle2.gameObject.SetActive(false);
 		this.CircleRun.gameObject.SetActive(false);
-		// Invoke looks up the method by name, so renaming ActStart or any other invoked method
+		// Invoke looks up the method by name, so renaming ActionStart or any other invoked method
 		// breaks the cycle silently.
 		base.Invoke("ActionStart", this.StartActionDelay);
 		MonoSingleton<UICanvas>.Instance.CautionsCtrl.CheckAndShowTip("BossLizard", this.StartActionDelay + 0.5f);

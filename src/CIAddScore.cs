@@ -35,9 +35,9 @@ public class CIAddScore : CardItem
     }
 
     
-    public void SetScore(int s)
+    public void SetScore(int score)
     {
-        _score = s;
+        _score = score;
     }
 
     public override void Reroll() {

@@ -34,9 +34,9 @@ public class CIEXScoreRate : CardItem
         return "+" + GetEXScoreRate() + "%";
     }
 
-    public void SetEXScoreRate(int s)
+    public void SetEXScoreRate(int rate)
     {
-        _exRate = s;
+        _exRate = rate;
     }
 
     /// <summary>

@@ -60,9 +60,9 @@ public class CIGun : CardItem
         return _resultItem.GetIconPath();
     }
 
-    public void SetItem(WeaponItem i)
+    public void SetItem(WeaponItem item)
     {
-        _resultItem = i;
+        _resultItem = item;
     }
 
     /// <summary>

@@ -33,9 +33,9 @@ public class CILoseHP : CardItem
         return "-" + GetHP();
     }
 
-    public void SetHP(int s)
+    public void SetHP(int hp)
     {
-        _hp = s;
+        _hp = hp;
     }
 
     public int GetHP()

@@ -32,9 +32,9 @@ public class CIRegenHP : CardItem
         return "+" + GetHP();
     }
 
-    public void SetHP(int s)
+    public void SetHP(int hp)
     {
-        _hp = s;
+        _hp = hp;
     }
 
     public override void Reroll()

@@ -59,9 +59,9 @@ public class CISkill : CardItem
         return _resultItem.GetIconPath();
     }
 
-    public void SetItem(SkillItem i)
+    public void SetItem(SkillItem item)
     {
-        _resultItem = i;
+        _resultItem = item;
     }
 
     /// <summary>

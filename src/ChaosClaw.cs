@@ -69,7 +69,7 @@ public class ChaosClaw : EnemyBodyPart
         this.Slot = slot;
         this.Slot.IsUsing = true;
         this.SAnim.PlayAnimByName("ComeOut");
-        this.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, (float)slot.Angle);
+        this.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, slot.Angle);
         this.transform.localPosition = new Vector3(0.0f, this.HiddenLocalY, 0.0f);
         // Rises from HiddenLocalY to ComeOutLocalY (6 to 3 by default) over ComeOutDuration, then
         // enters Focus.

@@ -48,7 +48,7 @@ public class ChaosTentacle : EnemyBodyPart
         this.gameObject.SetActive(true);
         this.Slot = slot;
         this.Slot.IsUsing = true;
-        this.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, (float)slot.Angle);
+        this.ParentWrap.localEulerAngles = new Vector3(0.0f, 0.0f, slot.Angle);
         // Adds 1 to 3 to sortingOrder on each come-out, so the order keeps growing with reuse.
         this.SR.sortingOrder += RandomUtil.RandomIdx(3, false) + 1;
         this._sumOnHitHP = 0;

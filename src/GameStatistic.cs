@@ -87,7 +87,7 @@ public class GameStatistic
         BossChaosHardKillCnt,
 
         /// <summary>
-        /// Pinned at 70, which leaves a gap after the boss Hard kill counters.
+        /// Pinned at 70, the value right after the boss Hard kill counters.
         /// </summary>
         GameAppOpenCnt = 70,
         GotMoneyOver2000Cnt,
