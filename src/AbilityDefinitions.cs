@@ -426,8 +426,8 @@ public class AbilityLightningStrikeLv1 : Ability
             if (LightningStrikeAbleEnemies.Count > 0)
             {
                 // Strikes one random candidate per tick.
-                int rewardIdx = RandomUtil.RandomIdx(LightningStrikeAbleEnemies.Count, false);
-                Enemy target = LightningStrikeAbleEnemies[rewardIdx];
+                int targetIdx = RandomUtil.RandomIdx(LightningStrikeAbleEnemies.Count, false);
+                Enemy target = LightningStrikeAbleEnemies[targetIdx];
 
 
                 // The lightning bullet is launched from the target's own position.

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class AbilityRelationMgr
 {
     /// <summary>
-    /// Stays null until Init runs; the two name lookups below do not call Init themselves.
+    /// Stays null until Init runs; the three name lookups below do not call Init themselves.
     /// </summary>
     public static Dictionary<string, List<string>> AbilityDict;
 

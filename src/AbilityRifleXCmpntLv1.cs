@@ -19,9 +19,9 @@ public class AbilityRifleXCmpntLv1 : Ability
                 int oldUpGradeLv = MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.Slot0.UpgradeLevel;
                 MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.TakeOffGun(0);
                 
-                WIRifleXGun riLifexgun = new WIRifleXGun();
-                riLifexgun.SetUpgradeLv(oldUpGradeLv);
-                riLifexgun.RunEffect();
+                WIRifleXGun rifleXGun = new WIRifleXGun();
+                rifleXGun.SetUpgradeLv(oldUpGradeLv);
+                rifleXGun.RunEffect();
                 // Stops here so only one rifle is replaced, even if both slots hold one.
                 return;
             }
@@ -33,9 +33,9 @@ public class AbilityRifleXCmpntLv1 : Ability
                 int oldUpGradeLv = MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.Slot1.UpgradeLevel;
                 MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.TakeOffGun(1);
 
-                WIRifleXGun riLifexgun = new WIRifleXGun();
-                riLifexgun.SetUpgradeLv(oldUpGradeLv);
-                riLifexgun.RunEffect();
+                WIRifleXGun rifleXGun = new WIRifleXGun();
+                rifleXGun.SetUpgradeLv(oldUpGradeLv);
+                rifleXGun.RunEffect();
             }
         }
     }

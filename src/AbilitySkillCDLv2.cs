@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Not derived from Lv1, so GetCDReducePercent here hides a separate method rather than overriding
+/// Not derived from Lv1, so GetCDReducePercent here is its own method rather than overriding
 /// it.
 /// </summary>
 public class AbilitySkillCDLv2 : Ability
