@@ -120,30 +120,30 @@ public class Bullet : MonoBehaviour, IPoolItem
 	{
 		// Bonuses stack by multiplying. With Att 10, Barbarrian in Endless with PowerUp gives 14,
 		// then 14 + 7 = 21, and 42 on a critical. Each step rounds down to an integer.
-		int num = this.Att;
+		int att = this.Att;
 		if (MonoSingleton<GamePlayCtrl>.Instance.GamePlayMode == GameDef.EGamePlayMode.Arcade)
 		{
 			if (MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.Charactor == ArcadeLevelModeCtrl.ECharactor.Barbarrian)
 			{
-				num = (int)(1.4f * (float)num);
+				att = (int)(1.4f * att);
 			}
 		}
 		else if (MonoSingleton<GamePlayCtrl>.Instance.GamePlayMode == GameDef.EGamePlayMode.Endless)
 		{
 			if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.Charactor == ArcadeLevelModeCtrl.ECharactor.Barbarrian)
 			{
-				num = (int)(1.4f * (float)num);
+				att = (int)(1.4f * att);
 			}
 			if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.RuntimeExtra.PowerUp)
 			{
-				num += (int)(0.5f * (float)num);
+				att += (int)(0.5f * att);
 			}
 		}
 		if (this.IsCritical)
 		{
-			num *= 2;
+			att *= 2;
 		}
-		return num;
+		return att;
 	}
 
 	// Token: 0x0600003C RID: 60 RVA: 0x00002710 File Offset: 0x00000910

@@ -4,9 +4,9 @@ using UnityEngine;
 public class FlameBullet : Bullet
 {
 	// Token: 0x06000072 RID: 114 RVA: 0x00002C00 File Offset: 0x00000E00
-	public void UseColliderPointsAtFrame(int i)
+	public void UseColliderPointsAtFrame(int frame)
 	{
-		((PolygonCollider2D)this._collider).points = this.FrameColliders[i].points;
+		((PolygonCollider2D)this._collider).points = this.FrameColliders[frame].points;
 	}
 
 	// Token: 0x06000073 RID: 115 RVA: 0x00002C20 File Offset: 0x00000E20

@@ -156,7 +156,7 @@ public class Gun : MonoBehaviour
 			LoopShotSound.Stop();
 		}
 		// OnStopFireEvt is raised only when a firing gun stops, not when an idle gun is stopped.
-		if (State != 0 && OnStopFireEvt != null)
+		if (State != EState.Idle && OnStopFireEvt != null)
 		{
 			OnStopFireEvt();
 		}
@@ -170,23 +170,23 @@ public class Gun : MonoBehaviour
 	/// </summary>
 	public void FaceToTarget(Bullet bullet)
 	{
-		Vector3 zero = Vector3.zero;
+		Vector3 aimOffset = Vector3.zero;
 		if (NeedAimShake)
 		{
-			Vector2 vector = UnityEngine.Random.insideUnitCircle * AimShakeRange;
-			zero.x = vector.x;
-			zero.y = vector.y;
+			Vector2 shake = UnityEngine.Random.insideUnitCircle * AimShakeRange;
+			aimOffset.x = shake.x;
+			aimOffset.y = shake.y;
 		}
-		Vector3 zero2 = Vector3.zero;
+		Vector3 direction = Vector3.zero;
 		if ((bool)ShootTarget && (bool)ShootTarget.gameObject)
 		{
-			zero2 = ShootTarget.position + zero - base.transform.position;
+			direction = ShootTarget.position + aimOffset - base.transform.position;
 		}
-		zero2.Normalize();
+		direction.Normalize();
 		// Converts radians to degrees. The -90 changes the angle from the +x axis to +y, to match
 		// SetVeloctiy(Vector2.up). A target straight to the right gives 0, so the bullet gets -90.
-		float z = Mathf.Atan2(zero2.y, zero2.x) * 57.29578f;
-		bullet.transform.rotation = Quaternion.Euler(0f, 0f, z - 90f);
+		float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
+		bullet.transform.rotation = Quaternion.Euler(0f, 0f, angle - 90f);
 	}
 
 	public virtual void ShakeCamera()
@@ -213,12 +213,12 @@ public class Gun : MonoBehaviour
 	/// </summary>
 	public virtual int GetAtt()
 	{
-		int num = Att + (int)((float)Att * ((float)UpgradeLevel * PercentPerUpgrade));
+		int att = Att + (int)(Att * (UpgradeLevel * PercentPerUpgrade));
 		if (CanUseUpAtt)
 		{
-			num += (int)((float)Att * MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.GetAttUpPercent());
+			att += (int)(Att * MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.GetAttUpPercent());
 		}
-		return num;
+		return att;
 	}
 
 	public virtual void ShootBullet()
@@ -233,8 +233,8 @@ public class Gun : MonoBehaviour
 		{
 			parent = MonoSingleton<GamePlayCtrl>.Instance.BulletRuntimeParent;
 		}
-		Bullet bulletByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBulletByName(BulletName, parent);
-		if (bulletByName == null)
+		Bullet bullet = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBulletByName(BulletName, parent);
+		if (bullet == null)
 		{
 			Debug.LogError("can not get a bullet");
 			return;
@@ -246,25 +246,25 @@ public class Gun : MonoBehaviour
 				// The speed varies evenly within ±SpeedShakePercent of LaunchSpeed. For example,
 				// 200 with 0.3 gives 140 to 260.
 				float speed = LaunchSpeed + UnityEngine.Random.Range((0f - SpeedShakePercent) * LaunchSpeed, SpeedShakePercent * LaunchSpeed);
-				bulletByName.SetVeloctiy(Vector2.up, speed);
+				bullet.SetVeloctiy(Vector2.up, speed);
 			}
 			else
 			{
-				bulletByName.SetVeloctiy(Vector2.up, LaunchSpeed);
+				bullet.SetVeloctiy(Vector2.up, LaunchSpeed);
 			}
 		}
 		if (BulletLauchStartPointTrans != null)
 		{
-			bulletByName.transform.position = BulletLauchStartPointTrans.position;
+			bullet.transform.position = BulletLauchStartPointTrans.position;
 		}
 		else
 		{
 			// Without a start node this offset is used as a world position, not relative to the
 			// gun.
-			bulletByName.transform.position = BulletLauchStartPoint;
+			bullet.transform.position = BulletLauchStartPoint;
 		}
-		FaceToTarget(bulletByName);
-		bulletByName.Att = GetAtt();
+		FaceToTarget(bullet);
+		bullet.Att = GetAtt();
 		ShakeCamera();
 		if (PlayShotSound && !IsLoopShotSound)
 		{
@@ -318,11 +318,11 @@ public class Gun : MonoBehaviour
 		{
 			return FiringInterval;
 		}
-		float num = 1f;
+		float intervalMulti = 1f;
 		if (MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.FastShooting.State == Skill.EState.Running)
 		{
-			num = 1f - MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.FastShooting.GetRuntimeAdditionPercent();
-			return FiringInterval * num;
+			intervalMulti = 1f - MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.FastShooting.GetRuntimeAdditionPercent();
+			return FiringInterval * intervalMulti;
 		}
 		return FiringInterval;
 	}
@@ -342,7 +342,7 @@ public class Gun : MonoBehaviour
 		}
 		// The next shot time is set before shooting, so a shot that stops the gun still leaves the
 		// interval in place. StopFire does not reset it, so firing again quickly still waits.
-		if (State != 0 && !(Time.time < _nextFireTime))
+		if (State != EState.Idle && !(Time.time < _nextFireTime))
 		{
 			_nextFireTime = Time.time + GetRuntimeFireInterval();
 			ShootBullet();
