@@ -13,8 +13,7 @@ public class FireButton : MonoBehaviour
         if (weaponItem != null)
         {
             // With no current weapon, the previous icon stays.
-            var sp = Resources.Load<Sprite>(weaponItem.GetIconPath());
-            ImgIcon.sprite = sp;
+            ImgIcon.sprite = Resources.Load<Sprite>(weaponItem.GetIconPath());
         }
 
 

@@ -261,8 +261,8 @@ public class GuardPlayer : MonoBehaviour {
             AbilityPacakge.DeathProtectLv1.SetNotUsable();
             AbilityPacakge.DeathProtectLv1.ShowShieldAnim();
             deathProtect = true;
-            // With MaxHP above 1, the extra point cancels out the decrement below. In this branch
-            // the decrement is skipped anyway, so the hero rises to 2 HP.
+            // With MaxHP above 1 the hero gains a point here, and the decrement below is skipped in
+            // this branch, so the hero rises to 2 HP.
             if(MaxHP > 1) CurrentHP++;
 
             UICanvas.Instance.PanelGamePlay.RefreshHPOnDamage();
@@ -490,15 +490,15 @@ public class GuardPlayer : MonoBehaviour {
         }
 
         // The lock lifts once no energy ball is left alive under EnemyParent.
-        var ms = GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyEnergyBall>();
-        if(ms == null || ms.Length == 0) {
+        var energyBalls = GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyEnergyBall>();
+        if(energyBalls == null || energyBalls.Length == 0) {
             IsSkillForbidden = false;
             UICanvas.Instance.PanelGamePlay.CancelSkillForbidden();
             return;
         }
 
-        for(int i = 0; i < ms.Length; ++i)
-            if(!ms[i].HasDead()) return;
+        for(int i = 0; i < energyBalls.Length; ++i)
+            if(!energyBalls[i].HasDead()) return;
 
         //cancel
         IsSkillForbidden = false;

@@ -43,11 +43,10 @@ public class GuardPlayerEquipment : MonoSingleton<GuardPlayerEquipment> {
         }
 
         try {
-            string _name = itemName;
             // The saved string must be a fully qualified type name in this assembly. If the type
             // is not found, CreateInstance returns null rather than throwing. A type that is not a
             // WeaponItem throws on the cast and is caught below.
-            return (WeaponItem)Assembly.GetExecutingAssembly().CreateInstance(_name); 
+            return (WeaponItem)Assembly.GetExecutingAssembly().CreateInstance(itemName); 
         } catch {
             Debug.LogError("can not get item by the name : " + itemName);
             return null;
@@ -70,9 +69,8 @@ public class GuardPlayerEquipment : MonoSingleton<GuardPlayerEquipment> {
         }
 
         try {
-            string _name = itemName;
             // A missing type gives null, and a wrong type is caught below and also returns null.
-            return (SkillItem)Assembly.GetExecutingAssembly().CreateInstance(_name); 
+            return (SkillItem)Assembly.GetExecutingAssembly().CreateInstance(itemName); 
         } catch {
             Debug.LogError("can not get item by the name : " + itemName);
             return null;

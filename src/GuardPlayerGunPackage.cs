@@ -218,19 +218,19 @@ public class GuardPlayerGunPackage {
     /// </summary>
     public void UseWeaponItem( int slot, WeaponItem wi ){
         Debug.Log("UseWeaponItem  "+slot);
-        Gun g = wi.GetGun();
-		if( g == null ){
+        Gun gun = wi.GetGun();
+		if( gun == null ){
 			return;
 		}
         if( slot == 0 ){
-            Slot0 = g;
+            Slot0 = gun;
             Slot0Item = wi;
             if( _useSlot != slot ){
                 MonoSingleton<GamePlayCtrl>.Instance.Player.SwitchGun();
             }
         }
         else if( slot == 1 ){
-            Slot1 = g;
+            Slot1 = gun;
             Slot1Item = wi;
             if( _useSlot != slot ){
                 MonoSingleton<GamePlayCtrl>.Instance.Player.SwitchGun();
