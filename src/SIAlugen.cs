@@ -29,6 +29,6 @@ public class SIAlugen : SkillItem
     {
         // Level 1 leaves the cooldown unchanged; each further level cuts one second, so level 3
         // cuts 2.
-        MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.Alugen.CDTimeSec -= (float)(this.GetUpLevel() - 1) * 1f;
+        MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.Alugen.CDTimeSec -= (this.GetUpLevel() - 1) * 1f;
     }
 }

@@ -28,7 +28,7 @@ public class SIAttUp : SkillItem
     public override void RunUpgradedEffect()
     {
         // Two seconds off the cooldown per level above 1, so level 4 cuts 6 seconds.
-        MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.AttUp.CDTimeSec -= (float)(this.GetUpLevel() - 1) * 2f;
+        MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.AttUp.CDTimeSec -= (this.GetUpLevel() - 1) * 2f;
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ public class SIBackLight : SkillItem
     public override void RunUpgradedEffect()
     {
         // The light stays one second longer per level above 1, so level 3 adds 2 seconds.
-        MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.BackLight.LightStayDuration += (float)(this.GetUpLevel() - 1) * 1f;
+        MonoSingleton<GamePlayCtrl>.Instance.Player.SkillPackage.BackLight.LightStayDuration += (this.GetUpLevel() - 1) * 1f;
     }
 
     public override int GetUnlockPrice()

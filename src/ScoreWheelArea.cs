@@ -34,11 +34,11 @@ public class ScoreWheelArea : MonoBehaviour
         // Setup rolling logic//
         _awards = new int[5];
         // Awards scale with level; at level 5 they are 50, 80, 110, 175 and 200.
-        _awards[0] = 10* (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
-        _awards[1] = 16 * (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
-        _awards[2] = 22 * (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
-        _awards[3] = 35 * (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
-        _awards[4] = 40 * (int)MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
+        _awards[0] = 10* MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
+        _awards[1] = 16 * MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
+        _awards[2] = 22 * MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
+        _awards[3] = 35 * MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
+        _awards[4] = 40 * MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.LevelNumber;
 
         _awardsWeight = new int[5];
         // Weights total 100, so they read as percentages: 4% for the top award.

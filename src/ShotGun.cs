@@ -84,7 +84,7 @@ public class ShotGun : Gun
 
 	public override void StopFire()
 	{
-		if (State != 0)
+		if (State != EState.Idle)
 		{
 			if (WithDelayIntervel)
 			{
