@@ -108,8 +108,8 @@ public class JumpMovement : MonoBehaviour,IBodyMovement,IDifferentiation
         {
             // Takes the point tDistance units down along local Y, in world space, for the
             // rigidbody move.
-            Vector3 tOffset = base.transform.TransformPoint(new Vector3(0, -tDistance, 0));
-            CurrTargetJumpTweener = RGDBody.DOMove(tOffset, JumpDuration).OnComplete(StandForAWhile);
+            Vector3 tTarget = base.transform.TransformPoint(new Vector3(0, -tDistance, 0));
+            CurrTargetJumpTweener = RGDBody.DOMove(tTarget, JumpDuration).OnComplete(StandForAWhile);
         }
         else
         {

@@ -13,11 +13,11 @@ public class SectorSpriteGenerator
         {
             for (int j = 0; j < size; j++)
             {
-                Vector2 vector2 = new Vector2(i, j) - center;
+                Vector2 offset = new Vector2(i, j) - center;
                 Color color;
                 float value = 0;
-                float angle = Vector2.Angle(vector2, Vector2.right);
-                float distance = Vector2.Distance(vector2, Vector2.zero);
+                float angle = Vector2.Angle(offset, Vector2.right);
+                float distance = Vector2.Distance(offset, Vector2.zero);
                 // Pixels within 20 of that point stay transparent.
                 if (angle > 90 - range / 2 && angle < 90 + range / 2 && distance > 20)
                 {
