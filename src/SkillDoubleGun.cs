@@ -22,10 +22,10 @@ public class SkillDoubleGun : Skill
 		}
 		// The copy is parented to this skill and destroyed on finish, so each cast owns exactly
 		// one clone.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(backpackGun.gameObject, base.transform);
-		gameObject.SetActive(true);
-		gameObject.name = MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.name;
-		this.CopyGun = gameObject.GetComponent<Gun>();
+		GameObject gunObject = UnityEngine.Object.Instantiate<GameObject>(backpackGun.gameObject, base.transform);
+		gunObject.SetActive(true);
+		gunObject.name = MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.name;
+		this.CopyGun = gunObject.GetComponent<Gun>();
 		this.CopyGun.ShootTarget = MonoSingleton<GamePlayCtrl>.Instance.LightSector.ShootAtPoint;
 		// The clone is given no light reference.
 		this.CopyGun.TheLight = null;

@@ -70,10 +70,10 @@ public class SkillFlashLight : Skill
 		this.DDLight.LightRadius = 0.1f;
 		// The Fire component is removed so only the growing light shows, and added back once full
 		// size is reached.
-		DynamicLight2D.Fire component = this.DDLight.gameObject.GetComponent<DynamicLight2D.Fire>();
-		if (component != null)
+		DynamicLight2D.Fire fire = this.DDLight.gameObject.GetComponent<DynamicLight2D.Fire>();
+		if (fire != null)
 		{
-			UnityEngine.Object.Destroy(component);
+			UnityEngine.Object.Destroy(fire);
 		}
 		this.DDLight.gameObject.SetActive(true);
 		this.FLState = SkillFlashLight.EFLState.ScaleBigger;

@@ -23,19 +23,19 @@ public class SkillGodMode : Skill
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("SkillGodMode", false);
 		base.Invoke("OnSkillEffectFinish", this.GetDuration());
 		// The filter is optional on the main camera, so its absence is tolerated.
-		CameraFilterPack_AAA_SuperHexagon component = Camera.main.GetComponent<CameraFilterPack_AAA_SuperHexagon>();
-		if (component != null)
+		CameraFilterPack_AAA_SuperHexagon hexagonFilter = Camera.main.GetComponent<CameraFilterPack_AAA_SuperHexagon>();
+		if (hexagonFilter != null)
 		{
-			component.enabled = true;
+			hexagonFilter.enabled = true;
 		}
 	}
 
 	public override void OnSkillEffectFinish()
 	{
-		CameraFilterPack_AAA_SuperHexagon component = Camera.main.GetComponent<CameraFilterPack_AAA_SuperHexagon>();
-		if (component != null)
+		CameraFilterPack_AAA_SuperHexagon hexagonFilter = Camera.main.GetComponent<CameraFilterPack_AAA_SuperHexagon>();
+		if (hexagonFilter != null)
 		{
-			component.enabled = false;
+			hexagonFilter.enabled = false;
 		}
 		if (this.GodCircle != null)
 		{

@@ -15,10 +15,10 @@ public class SkillMirrorGun : Skill
 	public override void RunSkillEffect()
 	{
 		// The player's current gun is cloned under this skill and aimed backwards as a mirror gun.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.gameObject, base.transform);
-		gameObject.SetActive(true);
-		gameObject.name = MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.name;
-		this.CopyGun = gameObject.GetComponent<Gun>();
+		GameObject gunObject = UnityEngine.Object.Instantiate<GameObject>(MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.gameObject, base.transform);
+		gunObject.SetActive(true);
+		gunObject.name = MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.name;
+		this.CopyGun = gunObject.GetComponent<Gun>();
 		this.CopyGun.ShootTarget = MonoSingleton<GamePlayCtrl>.Instance.LightSector.BackShootAtPoint;
 		this.CopyGun.IsMirrorGun = true;
 		this.CopyGun.Fire();

@@ -31,13 +31,13 @@ public class SkillShadowGun : Skill
 		this._copyStartPoint.transform.position = this.StartLocationPoint.transform.position;
 		// The target is a clone as well, so it moves with the group rather than following the
 		// player's aim.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(MonoSingleton<GamePlayCtrl>.Instance.LightSector.ShootAtPoint.gameObject, this._copyStartPoint.transform);
-		gameObject.transform.position = MonoSingleton<GamePlayCtrl>.Instance.LightSector.ShootAtPoint.transform.position;
-		GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.gameObject, this._copyStartPoint.transform);
-		gameObject2.SetActive(true);
-		gameObject2.name = MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.name;
-		this.CopyGun = gameObject2.GetComponent<Gun>();
-		this.CopyGun.ShootTarget = gameObject.transform;
+		GameObject target = UnityEngine.Object.Instantiate<GameObject>(MonoSingleton<GamePlayCtrl>.Instance.LightSector.ShootAtPoint.gameObject, this._copyStartPoint.transform);
+		target.transform.position = MonoSingleton<GamePlayCtrl>.Instance.LightSector.ShootAtPoint.transform.position;
+		GameObject gunObject = UnityEngine.Object.Instantiate<GameObject>(MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.gameObject, this._copyStartPoint.transform);
+		gunObject.SetActive(true);
+		gunObject.name = MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.name;
+		this.CopyGun = gunObject.GetComponent<Gun>();
+		this.CopyGun.ShootTarget = target.transform;
 		// The copy has no camera shake, fast-shooting boost or light, so only the player's gun
 		// does these.
 		this.CopyGun.IsShadowGun = true;
@@ -47,9 +47,9 @@ public class SkillShadowGun : Skill
 		this.CopyGun.TheLight = null;
 		// Shotgun sub-guns need their launch points reset, or they would keep the player's gun
 		// positions.
-		if (gameObject2.GetComponent<ShotGun>() != null)
+		if (gunObject.GetComponent<ShotGun>() != null)
 		{
-			gameObject2.GetComponent<ShotGun>().SetAllSubGunLaunchStartTran(this._copyStartPoint.transform);
+			gunObject.GetComponent<ShotGun>().SetAllSubGunLaunchStartTran(this._copyStartPoint.transform);
 		}
 		// For count guns the original bullet name is used rather than the current one.
 		if (typeof(CountGun).IsAssignableFrom(MonoSingleton<GamePlayCtrl>.Instance.Player.CurrGun.GetType()))
@@ -59,20 +59,20 @@ public class SkillShadowGun : Skill
 		this.CopyGun.Fire();
 		// The group drifts towards the aim point at 0.2.
 		Movement movement = this._copyStartPoint.AddComponent<Movement>();
-		movement.Direction = gameObject.transform.position;
+		movement.Direction = target.transform.position;
 		movement.VelocityValue = 0.2f;
-		GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.ShadowBotTpl.gameObject, this._copyStartPoint.transform);
-		gameObject3.transform.localPosition = Vector3.zero;
-		gameObject3.transform.up = gameObject.transform.position;
-		gameObject3.transform.localEulerAngles = new Vector3(0f, 0f, gameObject3.transform.localEulerAngles.z);
-		gameObject3.transform.localScale = Vector3.one;
-		gameObject3.gameObject.SetActive(true);
-		ShadowBot component = gameObject3.GetComponent<ShadowBot>();
-		component.CopyGun = this.CopyGun;
-		component.CopyGunOrgTarget = this.CopyGun.ShootTarget;
+		GameObject botObject = UnityEngine.Object.Instantiate<GameObject>(this.ShadowBotTpl.gameObject, this._copyStartPoint.transform);
+		botObject.transform.localPosition = Vector3.zero;
+		botObject.transform.up = target.transform.position;
+		botObject.transform.localEulerAngles = new Vector3(0f, 0f, botObject.transform.localEulerAngles.z);
+		botObject.transform.localScale = Vector3.one;
+		botObject.gameObject.SetActive(true);
+		ShadowBot shadowBot = botObject.GetComponent<ShadowBot>();
+		shadowBot.CopyGun = this.CopyGun;
+		shadowBot.CopyGunOrgTarget = this.CopyGun.ShootTarget;
 		if (this.CanUseAutoAim)
 		{
-			component.StartAutoAim();
+			shadowBot.StartAutoAim();
 		}
 		base.Invoke("OnSkillEffectFinish", this.GetDuration());
 	}
