@@ -37,11 +37,11 @@ public class TriggerBullet : Bullet
 			gunByFullName.BulletLauchStartPoint = base.transform.position;
 			if (this.UseRelPosition && this._currHitThing != null)
 			{
-				Vector3 vector = this._currHitThing.transform.position - base.transform.position;
+				Vector3 offset = this._currHitThing.transform.position - base.transform.position;
 				// The start point moves 30% of the way toward the hit object. With the target 2
 				// units right, it moves 0.6 units right.
-				vector = new Vector3(vector.x * 0.3f, vector.y * 0.3f, 0f);
-				gunByFullName.BulletLauchStartPoint = base.transform.position + vector;
+				offset = new Vector3(offset.x * 0.3f, offset.y * 0.3f, 0f);
+				gunByFullName.BulletLauchStartPoint = base.transform.position + offset;
 			}
 			if (this.TriggerShootTarget != null)
 			{
@@ -58,17 +58,17 @@ public class TriggerBullet : Bullet
 		{
 			// The second gun fires when a roll from 0 to 99 is below the weight, so a weight of 10
 			// gives a 10% chance.
-			int num = RandomUtil.RandomIdx(100, false);
-			if (num < this.TriggerGun2RandWeight)
+			int roll = RandomUtil.RandomIdx(100, false);
+			if (roll < this.TriggerGun2RandWeight)
 			{
 				Gun gunByFullName2 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetGunByFullName(this.TriggerGun2FullName, MonoSingleton<GamePlayCtrl>.Instance.BulletRuntimeParent);
 				gunByFullName2.transform.position = base.transform.position;
 				gunByFullName2.BulletLauchStartPoint = base.transform.position;
 				if (this.UseRelPosition && this._currHitThing != null)
 				{
-					Vector3 vector2 = this._currHitThing.transform.position - base.transform.position;
-					vector2 = new Vector3(vector2.x * 0.3f, vector2.y * 0.3f, 0f);
-					gunByFullName2.BulletLauchStartPoint = base.transform.position + vector2;
+					Vector3 offset = this._currHitThing.transform.position - base.transform.position;
+					offset = new Vector3(offset.x * 0.3f, offset.y * 0.3f, 0f);
+					gunByFullName2.BulletLauchStartPoint = base.transform.position + offset;
 				}
 				if (this.TriggerShootTarget != null)
 				{

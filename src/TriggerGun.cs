@@ -19,10 +19,10 @@ public class TriggerGun : Gun
 		{
 			_cntBulletThisTrigger = 0;
 			StopFire();
-			PoolItemTag component = GetComponent<PoolItemTag>();
-			if ((bool)component)
+			PoolItemTag poolTag = GetComponent<PoolItemTag>();
+			if (poolTag != null)
 			{
-				component.RecycleMe();
+				poolTag.RecycleMe();
 			}
 		}
 	}

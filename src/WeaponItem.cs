@@ -25,15 +25,15 @@ public class WeaponItem : Item
     public override void RunEffect()
     {
         // first find weapon by type, then add to it
-        Gun g = GetGun();
-        if(g == null)
+        Gun gun = GetGun();
+        if(gun == null)
         {
             Debug.LogError("can not find weapon item to use");
         }
         // A level of 0 leaves the gun's current upgrade level untouched.
-        if(GetUpgradeLv() > 0 && g != null)
+        if(GetUpgradeLv() > 0 && gun != null)
         {
-            g.SetUpgradeLevel(GetUpgradeLv());
+            gun.SetUpgradeLevel(GetUpgradeLv());
         }
 
         int freeSlot = GamePlayCtrl.Instance.Player.GunPackage.GetFreeSlotIdx();
