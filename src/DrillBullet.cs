@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x0200000F RID: 15
 public class DrillBullet : Bullet
 {
-	// Token: 0x06000066 RID: 102 RVA: 0x00002A54 File Offset: 0x00000C54
 	public override void OnDead()
 	{
 		// This copies the base death steps but only deactivates the object. It is never handed
@@ -25,7 +23,6 @@ public class DrillBullet : Bullet
 		base.gameObject.SetActive(false);
 	}
 
-	// Token: 0x06000067 RID: 103 RVA: 0x00002AD0 File Offset: 0x00000CD0
 	public void StartDrill()
 	{
 		this.SAnimator.PlayAnimByName("Drill");
@@ -40,14 +37,12 @@ public class DrillBullet : Bullet
 		base.Invoke("StopDrill", this.DrillDuration);
 	}
 
-	// Token: 0x06000068 RID: 104 RVA: 0x00002B40 File Offset: 0x00000D40
 	public void StopDrill()
 	{
 		this.StopCollider();
 		this.SAnimator.PlayAnimByName("GoBack");
 	}
 
-	// Token: 0x06000069 RID: 105 RVA: 0x00002B58 File Offset: 0x00000D58
 	public override void ReuseReset()
 	{
 		base.ReuseReset();
@@ -55,6 +50,5 @@ public class DrillBullet : Bullet
 		this.StopCollider();
 	}
 
-	// Token: 0x040000E8 RID: 232
 	public float DrillDuration = 0.6f;
 }

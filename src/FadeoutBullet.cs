@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.Events;
 
-// Token: 0x02000011 RID: 17
 public class FadeoutBullet : Bullet
 {
-	// Token: 0x06000070 RID: 112 RVA: 0x00002BC0 File Offset: 0x00000DC0
 	protected override void Awake()
 	{
 		base.Awake();
@@ -20,6 +18,5 @@ public class FadeoutBullet : Bullet
 		}
 	}
 
-	// Token: 0x040000F2 RID: 242
 	public SpriteSliceRunner SSR;
 }

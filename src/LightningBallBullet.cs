@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// Token: 0x02000014 RID: 20
 public class LightningBallBullet : Bullet
 {
-	// Token: 0x0600007A RID: 122 RVA: 0x00002D59 File Offset: 0x00000F59
 	protected override void Start()
 	{
 		base.Start();
@@ -11,7 +9,6 @@ public class LightningBallBullet : Bullet
 		this.ResetToSmall();
 	}
 
-	// Token: 0x0600007B RID: 123 RVA: 0x00002D67 File Offset: 0x00000F67
 	public void ResetToSmall()
 	{
 		this.CircleCollider.radius = this.SmallCircleColliderSize;
@@ -20,7 +17,6 @@ public class LightningBallBullet : Bullet
 		this.ActionState = LightningBallBullet.EActionState.Small;
 	}
 
-	// Token: 0x0600007C RID: 124 RVA: 0x00002D9C File Offset: 0x00000F9C
 	public override void OnBeHitNotDead()
 	{
 		// Only the first hit the ball survives makes it big. Later surviving hits change nothing,
@@ -39,7 +35,6 @@ public class LightningBallBullet : Bullet
 		}
 	}
 
-	// Token: 0x0600007D RID: 125 RVA: 0x00002E19 File Offset: 0x00001019
 	public override void ReuseReset()
 	{
 		base.ReuseReset();
@@ -47,36 +42,25 @@ public class LightningBallBullet : Bullet
 		this.ResetToSmall();
 	}
 
-	// Token: 0x04000107 RID: 263
 	public GameObject SmallOneGO;
 
-	// Token: 0x04000108 RID: 264
 	public GameObject BigOneGO;
 
-	// Token: 0x04000109 RID: 265
 	public CircleCollider2D CircleCollider;
 
-	// Token: 0x0400010A RID: 266
 	public LightningBallBullet.EActionState ActionState;
 
-	// Token: 0x0400010B RID: 267
 	public float SmallCircleColliderSize = 0.27f;
 
-	// Token: 0x0400010C RID: 268
 	public float BigCircleColliderSize = 1.55f;
 
-	// Token: 0x0400010D RID: 269
 	public float BigStateVelocity = 0.2f;
 
-	// Token: 0x0400010E RID: 270
 	public float BigToDeadDuration = 1.5f;
 
-	// Token: 0x02000015 RID: 21
 	public enum EActionState
 	{
-		// Token: 0x04000110 RID: 272
 		Small,
-		// Token: 0x04000111 RID: 273
 		Big
 	}
 }

@@ -1,7 +1,5 @@
-// Token: 0x02000017 RID: 23
 public class NFrameBullet : Bullet
 {
-	// Token: 0x06000085 RID: 133 RVA: 0x00002EC8 File Offset: 0x000010C8
 	protected override void Awake()
 	{
 		base.Awake();
@@ -9,7 +7,6 @@ public class NFrameBullet : Bullet
 		this._leftFrameCount = this.FrameCount;
 	}
 
-	// Token: 0x06000086 RID: 134 RVA: 0x00002EDC File Offset: 0x000010DC
 	protected override void Update()
 	{
 		base.Update();
@@ -22,9 +19,7 @@ public class NFrameBullet : Bullet
 		}
 	}
 
-	// Token: 0x04000114 RID: 276
 	public int FrameCount = 1;
 
-	// Token: 0x04000115 RID: 277
 	protected int _leftFrameCount;
 }

@@ -1,4 +1,3 @@
-// Token: 0x02000019 RID: 25
 public class SilentBullet : Bullet
 {
 }

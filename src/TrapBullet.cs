@@ -1,7 +1,5 @@
-// Token: 0x0200001E RID: 30
 public class TrapBullet : Bullet
 {
-	// Token: 0x060000A1 RID: 161 RVA: 0x00002FF0 File Offset: 0x000011F0
 	protected override void Start()
 	{
 		base.Start();
@@ -13,7 +11,6 @@ public class TrapBullet : Bullet
 		}
 	}
 
-	// Token: 0x060000A2 RID: 162 RVA: 0x00003028 File Offset: 0x00001228
 	public override void OnDead()
 	{
 		base.OnDead();

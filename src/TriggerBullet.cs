@@ -1,16 +1,13 @@
 using UnityEngine;
 
-// Token: 0x0200001F RID: 31
 public class TriggerBullet : Bullet
 {
-	// Token: 0x060000A4 RID: 164 RVA: 0x00003046 File Offset: 0x00001246
 	public override int GetAtt()
 	{
 		// Attack is fixed at 10, so base Att, mode bonuses and criticals never apply here.
 		return 10;
 	}
 
-	// Token: 0x060000A5 RID: 165 RVA: 0x0000304A File Offset: 0x0000124A
 	public override void OnBeHit(GameObject hitThing, int damage = 1, int attDecrese = 0)
 	{
 		// HP is set to zero first so that any hit, whatever its damage, kills the bullet in HP
@@ -23,7 +20,6 @@ public class TriggerBullet : Bullet
 		this.RunTrigger();
 	}
 
-	// Token: 0x060000A6 RID: 166 RVA: 0x00003064 File Offset: 0x00001264
 	public virtual void RunTrigger()
 	{
 		// An empty or null name skips the first gun.
@@ -83,21 +79,15 @@ public class TriggerBullet : Bullet
 		}
 	}
 
-	// Token: 0x04000123 RID: 291
 	public string TriggerGunFullName;
 
-	// Token: 0x04000124 RID: 292
 	public string TriggerGun2FullName;
 
-	// Token: 0x04000125 RID: 293
 	public int TriggerGun2RandWeight = 10;
 
-	// Token: 0x04000126 RID: 294
 	public bool UseRelPosition;
 
-	// Token: 0x04000127 RID: 295
 	protected GameObject _currHitThing;
 
-	// Token: 0x04000128 RID: 296
 	public Transform TriggerShootTarget;
 }
