@@ -161,7 +161,7 @@ public class GuardPlayerAbilityPackage {
         return null;
     }
 
-    public Ability GetUsingRifleXCmpntCmpnt() {
+    public Ability GetUsingRifleXCmpnt() {
         if(RifleXCmpntLv1.IsUsing()) return RifleXCmpntLv1;
         return null;
     }
@@ -210,7 +210,7 @@ public class GuardPlayerAbilityPackage {
             case "ShadowAutoAim": return GetUsingShadowAutoAim();
             case "AutoProtect": return GetUsingAutoProtect();
             case "LightningStrike": return GetUsingLightningStrike();
-            case "RifleXCmpnt": return GetUsingRifleXCmpntCmpnt();
+            case "RifleXCmpnt": return GetUsingRifleXCmpnt();
             case "DeathProtect": return GetUsingDeathProtect();
             case "CrazyMissZ": return GetUsingCrazyMissZ();
             case "LaserSight": return GetUsingLaserSight();

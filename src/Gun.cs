@@ -178,7 +178,7 @@ public class Gun : MonoBehaviour
 			aimOffset.y = shake.y;
 		}
 		Vector3 direction = Vector3.zero;
-		if ((bool)ShootTarget && (bool)ShootTarget.gameObject)
+		if (ShootTarget && ShootTarget.gameObject)
 		{
 			direction = ShootTarget.position + aimOffset - base.transform.position;
 		}
@@ -245,7 +245,7 @@ public class Gun : MonoBehaviour
 			{
 				// The speed varies evenly within ±SpeedShakePercent of LaunchSpeed. For example,
 				// 200 with 0.3 gives 140 to 260.
-				float speed = LaunchSpeed + UnityEngine.Random.Range((0f - SpeedShakePercent) * LaunchSpeed, SpeedShakePercent * LaunchSpeed);
+				float speed = LaunchSpeed + UnityEngine.Random.Range(-SpeedShakePercent * LaunchSpeed, SpeedShakePercent * LaunchSpeed);
 				bullet.SetVeloctiy(Vector2.up, speed);
 			}
 			else
