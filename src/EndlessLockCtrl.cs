@@ -27,18 +27,18 @@ public class EndlessLockCtrl : MonoBehaviour
             _isUnlocked = true;
         }
 
-        var ctrl = GetComponent<UISeqItem>();
-        if (ctrl != null)
+        var seqItem = GetComponent<UISeqItem>();
+        if (seqItem != null)
         {
             if (_isUnlocked)
             {
                 // Unlocked entries rejoin the menu navigation sequence; locked ones are skipped so
                 // keys cannot land on them.
-                SeqController.RemoveTempSkipIdxByItem(ctrl);
+                SeqController.RemoveTempSkipIdxByItem(seqItem);
             }
             else
             {
-                SeqController.AddTempSkipIdxByItem(ctrl);
+                SeqController.AddTempSkipIdxByItem(seqItem);
             }
         }
     }

@@ -33,13 +33,13 @@ public class JsonLocalization
         TempLoadColsInfo cols = JsonUtility.FromJson<TempLoadColsInfo>((Resources.Load("Localization/LocalizationJson") as TextAsset).text);
         for (int i = 0; i < cols.Key.Length; i++)
         {
-            string key1 = cols.Key[i] + "__Chinese";
+            string chineseKey = cols.Key[i] + "__Chinese";
             // Stored as "Title__Chinese" for key "Title"; Dictionary.Add throws on a duplicate key
             // in the file.
-            _dict.Add(key1, cols.Chinese[i]);
+            _dict.Add(chineseKey, cols.Chinese[i]);
 
-            string key2 = cols.Key[i] + "__English";
-            _dict.Add(key2, cols.English[i]);
+            string englishKey = cols.Key[i] + "__English";
+            _dict.Add(englishKey, cols.English[i]);
         }
     }
 

@@ -9,7 +9,6 @@ public class MiscUtils
     {
         // Arguments are swapped, giving degrees clockwise from +Y: (1,0) gives 90, (0,-1) gives
         // 180.
-        float value = (float)((Mathf.Atan2(x, y) / System.Math.PI) * 180d);
-        return value;
+        return (float)((Mathf.Atan2(x, y) / System.Math.PI) * 180d);
     }
 }

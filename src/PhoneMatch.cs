@@ -16,7 +16,7 @@ public class PhoneMatch : MonoBehaviour {
 
         // For example, 2436:1125 gives about 2.17 and takes the first branch, while a 16:9 screen
         // gives about 1.78.
-        float aspectRate = (float)Screen.width / (float)Screen.height;
+        float aspectRate = (float)Screen.width / Screen.height;
         Debug.Log("screen rate = " + aspectRate + "(" + Screen.width + ":" + Screen.height + ")");
 
         //iphoneX

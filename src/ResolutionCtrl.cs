@@ -139,11 +139,11 @@ public class ResolutionCtrl : MonoSingleton<ResolutionCtrl> {
           
         }
 
-        public ResolutionDefine(int x,int y,string d)
+        public ResolutionDefine(int x,int y,string desc)
         {
             ResolutionPixel.x = x;
             ResolutionPixel.y = y;
-            Desc = d;
+            Desc = desc;
         }
     }
 }

@@ -212,8 +212,8 @@ public class SoundEffectObjMgr : MonoBehaviour
     {
         switch (name)
         {
-            // Case strings are the weapon names callers pass in. Most differ from the field name,
-            // e.g. "RifleGun" maps to RifleSE and "RifleXGun" maps to RifleXSE.
+            // Case strings are the weapon names callers pass in. Most are the field name without the
+            // trailing "SE"; "RifleGun" maps to RifleSE and "RifleXGun" maps to RifleXSE.
             case "RifleGun":
                 return this.RifleSE;
             case "UziGun":
@@ -534,19 +534,19 @@ public class SoundEffectObjMgr : MonoBehaviour
     {
         // Split on a string always yields at least one element, so an empty fullname reaches Find
         // with an empty segment rather than returning here.
-        string[] sarr = fullname.Split('.');
-        if (sarr.Length == 0)
+        string[] segments = fullname.Split('.');
+        if (segments.Length == 0)
         {
             return;
         }
 
-        Transform nt = this.transform;
-        for (int i = 0; i < sarr.Length; i++)
+        Transform node = this.transform;
+        for (int i = 0; i < segments.Length; i++)
         {
             // Transform.Find searches direct children only for a single segment, which is why the
             // path is walked one segment at a time.
-            Transform tmpnt = nt.Find(sarr[i]);
-            if (tmpnt == null)
+            Transform child = node.Find(segments[i]);
+            if (child == null)
             {
                 // The whole path fails on the first missing segment, and the log does not say
                 // which segment it was.
@@ -554,12 +554,12 @@ public class SoundEffectObjMgr : MonoBehaviour
                 return;
             }
 
-            nt = tmpnt;
+            node = child;
         }
 
         // The last segment must itself carry the CommSoundFXCtrl. A controller on a parent or
         // child is not found.
-        CommSoundFXCtrl commSouFX = nt.GetComponent<CommSoundFXCtrl>();
+        CommSoundFXCtrl commSouFX = node.GetComponent<CommSoundFXCtrl>();
         if (commSouFX == null)
         {
             Debug.LogError("can not get CommSoundFXCtrl:" + this.name);
