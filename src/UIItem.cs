@@ -34,11 +34,11 @@ public class UIItem : UITabHead {
 			ImgBGAbility.gameObject.SetActive(false);
 			GunUpgradeLv.gameObject.SetActive(true);
 
-			WeaponItem w = (WeaponItem)theItem;
+			WeaponItem weapon = (WeaponItem)theItem;
 
 			// A level of 3 shows "+3". A level of zero or below shows nothing.
-			if (w.GetUpgradeLv() > 0) {
-				GunUpgradeLv.text = "+" + w.GetUpgradeLv();
+			if (weapon.GetUpgradeLv() > 0) {
+				GunUpgradeLv.text = "+" + weapon.GetUpgradeLv();
 			} else {
 				GunUpgradeLv.text = "";
 			}

@@ -28,7 +28,6 @@ public class UIItemChooseTabCtrl : UITabCtrl {
 	public override void OnHeadSelectedDo(UITabHead tabHead) {
 		// Every tab head under this controller must be a UIItem; any other head throws
 		// InvalidCastException.
-		UIItem uiItem = (UIItem)tabHead;
-		DispItemInfo(uiItem);
+		DispItemInfo((UIItem)tabHead);
 	}
 }

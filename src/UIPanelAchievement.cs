@@ -28,20 +28,20 @@ public class UIPanelAchievement : UIPanel
         AchShowArea.SetActive(false);
 
         GameAchievementBase[] achs = GameRuntimeAchMgr.AllAchs;
-        int n = 0;
+        int shownCount = 0;
         for (int i = 0; i < achs.Length; i++)
         {
             if (!achs[i].HasReached())
             {
                 continue;
             }
-            if (n == _items.Count)
+            if (shownCount == _items.Count)
             {
                 GameObject go = Instantiate(ItemTmplt.gameObject, ItemParent);
                 go.SetActive(true);
                 _items.Add(go.GetComponent<UIAchGotItem>());
             }
-            _items[n++].ShowAsGotAch(achs[i]);
+            _items[shownCount++].ShowAsGotAch(achs[i]);
         }
     }
 

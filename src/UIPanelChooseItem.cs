@@ -91,14 +91,14 @@ public class UIPanelChooseItem : UIPanel
         }
 
         GuardPlayer player = MonoSingleton<GamePlayCtrl>.Instance.Player;
-        string name = item.GetType().Name;
+        string typeName = item.GetType().Name;
         if (item is WeaponItem)
         {
-            return !IsSameItem(player.GunPackage.Slot0Item, name) && !IsSameItem(player.GunPackage.Slot1Item, name);
+            return !IsSameItem(player.GunPackage.Slot0Item, typeName) && !IsSameItem(player.GunPackage.Slot1Item, typeName);
         }
         if (item is SkillItem)
         {
-            return !IsSameItem(player.SkillPackage.Slot0Item, name) && !IsSameItem(player.SkillPackage.Slot1Item, name);
+            return !IsSameItem(player.SkillPackage.Slot0Item, typeName) && !IsSameItem(player.SkillPackage.Slot1Item, typeName);
         }
         if (item is AbilityItem)
         {
@@ -108,9 +108,9 @@ public class UIPanelChooseItem : UIPanel
         return true;
     }
 
-    protected bool IsSameItem(Item equipped, string name)
+    protected bool IsSameItem(Item equipped, string typeName)
     {
-        return equipped != null && equipped.GetType().Name == name;
+        return equipped != null && equipped.GetType().Name == typeName;
     }
 
     /// <summary>
