@@ -167,18 +167,18 @@ public class UIPanelGameOver : UIPanel
             // only matters to code placed after it.
             if (GamePlayCtrl.Instance.ArcadeLevelMode != null)
             {
-                int starGotTimes = (int)GamePlayCtrl.Instance.ArcadeLevelMode.StarGotInRuntime;
+                int starsGot = GamePlayCtrl.Instance.ArcadeLevelMode.StarGotInRuntime;
                 // Only the highest bucket reached is counted, so 5200 stars adds to the 5000
                 // counter and not also to 3000 or 2000.
-                if (starGotTimes >= 5000)
+                if (starsGot >= 5000)
                 {
                     GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver5000Cnt, 1);
                 }
-                else if (starGotTimes >= 3000)
+                else if (starsGot >= 3000)
                 {
                     GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver3000Cnt, 1);
                 }
-                else if (starGotTimes >= 2000)
+                else if (starsGot >= 2000)
                 {
                     GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.GotMoneyOver2000Cnt, 1);
                 }
@@ -260,66 +260,66 @@ public class UIPanelGameOver : UIPanel
 
     public string GetDeathTip()
     {
-        List<string> arr = new List<string>();
-        arr.Add(JsonLocalization.GetLanText("death_tip_good_system"));
-        arr.Add(JsonLocalization.GetLanText("death_tip_fast_switch"));
-        arr.Add(JsonLocalization.GetLanText("death_tip_fun_no_restore"));
-        arr.Add(JsonLocalization.GetLanText("death_tip_more_vision"));
-        arr.Add(JsonLocalization.GetLanText("death_tip_right_gun"));
+        List<string> tips = new List<string>();
+        tips.Add(JsonLocalization.GetLanText("death_tip_good_system"));
+        tips.Add(JsonLocalization.GetLanText("death_tip_fast_switch"));
+        tips.Add(JsonLocalization.GetLanText("death_tip_fun_no_restore"));
+        tips.Add(JsonLocalization.GetLanText("death_tip_more_vision"));
+        tips.Add(JsonLocalization.GetLanText("death_tip_right_gun"));
 
         // Some killers replace the generic tips entirely with one or more tips specific to them;
         // an unknown killer keeps the five generic tips.
         switch (GamePlayCtrl.Instance.Player.KilledByWrapName)
         {
             case "Boss001_wrap_Lizard":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_boss_equip"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_boss_equip"));
                 break;
             case "Boss002_wrap_WolfKing":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("panel_caution_boss_wolfking"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("panel_caution_boss_wolfking"));
                 break;
             case "Boss003_wrap_Millipede":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_boss_equip"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_boss_equip"));
                 break;
             case "Boss004_wrap_Punk":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_boss_equip"));
-                arr.Add(JsonLocalization.GetLanText("death_tip_right_gun"));
-                arr.Add(JsonLocalization.GetLanText("panel_caution_boss_punk_laser_protect"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_boss_equip"));
+                tips.Add(JsonLocalization.GetLanText("death_tip_right_gun"));
+                tips.Add(JsonLocalization.GetLanText("panel_caution_boss_punk_laser_protect"));
                 break;
             case "Enemy007_wrap_JumpPink":
             case "Enemy007_wrap_JumpPinkEX":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_you_jump"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_you_jump"));
                 break;
             case "Enemy033_wrap_CursedHeart":
             case "Enemy033_wrap_CursedHeartEX":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_cursed_heart"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_cursed_heart"));
                 break;
             case "Enemy001_wrap":
             case "Enemy002_wrap":
             case "Enemy011_wrap_Worm":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_are_you_serious"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_are_you_serious"));
                 break;
             case "Enemy021_wrap_StarAward":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_money"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_money"));
                 break;
             case "Enemy043_wrap_LaserBoy":
-                arr.Clear();
-                arr.Add(JsonLocalization.GetLanText("death_tip_laser_boy"));
+                tips.Clear();
+                tips.Add(JsonLocalization.GetLanText("death_tip_laser_boy"));
                 break;
         }
 
         // The list is never empty with the cases above; the empty-string return only covers a case
         // that removes every tip.
-        if (arr.Count > 0)
+        if (tips.Count > 0)
         {
-            return arr[RandomUtil.RandomIdx(arr.Count)];
+            return tips[RandomUtil.RandomIdx(tips.Count)];
         }
         else
         {
@@ -445,7 +445,7 @@ public class UIPanelGameOver : UIPanel
         TxtScoreThis.text = GamePlayCtrl.Instance.EndlessLevelMode.ScoreGotInRuntime.ToString();
         // The new score is submitted before the best score is read, so the best is never lower
         // than this run's score.
-        EndlessLevelModeCtrl.SetMaxRankScore((int)GamePlayCtrl.Instance.EndlessLevelMode.ScoreGotInRuntime);
+        EndlessLevelModeCtrl.SetMaxRankScore(GamePlayCtrl.Instance.EndlessLevelMode.ScoreGotInRuntime);
         int bestScore = EndlessLevelModeCtrl.GetMaxRankScore();
         TxtScoreBest.text = bestScore.ToString();
         // An equal best score also counts as new, including when it ties an older record.
@@ -461,8 +461,8 @@ public class UIPanelGameOver : UIPanel
         TxtSubmodeInfo.text = JsonLocalization.GetLanText("");
         TxtDeadAt.text = JsonLocalization.GetLanText("word_level_big") + " " + GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber;
         // The death is saved before it is read back, so the count shown includes this death.
-        EndlessLevelModeCtrl.SaveDeadCount((int)GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber);
-        int deadTimes = EndlessLevelModeCtrl.GetDeadCount((int)GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber);
+        EndlessLevelModeCtrl.SaveDeadCount(GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber);
+        int deadTimes = EndlessLevelModeCtrl.GetDeadCount(GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber);
         TxtDeadAtTimes.text = JsonLocalization.GetLanText("death_tip_this_level_times", deadTimes.ToString());
         TxtStarGet.text = "+" + GamePlayCtrl.Instance.EndlessLevelMode.StarGotInRuntime;
         TxtStarTotal.text = "" + (GameGlobalData.StarAmount + (int)GamePlayCtrl.Instance.EndlessLevelMode.StarGotInRuntime);

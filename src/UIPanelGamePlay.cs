@@ -63,9 +63,9 @@ public class UIPanelGamePlay : UIPanel
         }
     }
 
-    public void SetIsPaused(bool p)
+    public void SetIsPaused(bool isPaused)
     {
-        _isPaused = p;
+        _isPaused = isPaused;
     }
 
     protected void Update()
@@ -111,8 +111,7 @@ public class UIPanelGamePlay : UIPanel
             CheckAndShowDynamicJoysticks();
         }
 
-        // Called by hand like in the game-over panel, so the enable steps run twice on the first
-        // activation.
+        // Called by hand, so the enable steps run twice on the first activation.
         OnEnable();
     }
 
