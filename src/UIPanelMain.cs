@@ -26,7 +26,7 @@ public class UIPanelMain : UIPanel
     {
         // Ratios above 1.8 (for example 2340x1080, about 2.17) use the wider background; 16:9
         // (about 1.78) keeps the normal one.
-        if(((float)Screen.width)/((float)Screen.height) > 1.8f)
+        if(((float)Screen.width)/Screen.height > 1.8f)
         {
             NormalBG.SetActive(false);
             WiderBG.SetActive(true);

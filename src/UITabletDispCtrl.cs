@@ -38,7 +38,7 @@ public class UITabletDispCtrl :MonoBehaviour
 
         // 2048x1536 (1.33) qualifies. 1920x1080 (1.78) does not. Portrait resolutions are always
         // below 1.
-        float resWidthDivHeight = (float)Screen.width / (float)Screen.height;
+        float resWidthDivHeight = (float)Screen.width / Screen.height;
 
         if (resWidthDivHeight < 1.5f && IsTablet())
         {

@@ -27,15 +27,15 @@ public class UIUnlockItem : MonoBehaviour
 	{
 		float extraPositionX = 0;
 		// Wider than 2.05:1 screens (e.g. 2340x1080 ≈ 2.17) end 120 units further along X.
-		if((float)Screen.width/(float)Screen.height > 2.05){
+		if((float)Screen.width/Screen.height > 2.05){
 			extraPositionX += 120;
 		}
 		// Stagger: with 3 children the delay is 1 s, with 4 it is 2 s; two or fewer children give
 		// no delay.
-		float siblingIdx = transform.parent.childCount - 2;
-		if(siblingIdx <= 0)
+		float staggerDelay = transform.parent.childCount - 2;
+		if(staggerDelay <= 0)
 		{
-			siblingIdx = 0;
+			staggerDelay = 0;
 		}
 		
 		RectTransform thisRectTrans = GetComponent<RectTransform>();
@@ -43,7 +43,7 @@ public class UIUnlockItem : MonoBehaviour
 		new Vector2(StartPositionX, thisRectTrans.anchoredPosition.y);
 		thisRectTrans.DOAnchorPosX(EndPositionX + extraPositionX, Duration)
 		.SetUpdate(true)
-		.SetDelay(siblingIdx)
+		.SetDelay(staggerDelay)
 		.OnComplete(() =>{
 			thisRectTrans.DOAnchorPosX(StartPositionX, Duration)
 			.SetUpdate(true)
