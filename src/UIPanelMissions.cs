@@ -17,12 +17,12 @@ public class UIPanelMissions : UIPanel
 
         // Pages hold 10 missions. With 23 completed the list opens on page 3 (21-30), the page
         // holding the next mission.
-        int toComplete = MissionModeCtrl.GetMaxCompletedLevel();
+        int maxCompleted = MissionModeCtrl.GetMaxCompletedLevel();
         int pageLen = 10;
-        this.CurrentPageNo = toComplete / pageLen + 1;
+        this.CurrentPageNo = maxCompleted / pageLen + 1;
         // When every mission is done, integer division points one page past the end, so step back
         // to the last page.
-        if (toComplete == MissionModeCtrl.MaxMissionNumber)
+        if (maxCompleted == MissionModeCtrl.MaxMissionNumber)
             this.CurrentPageNo--;
 
         DispCurrentPage();

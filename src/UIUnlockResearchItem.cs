@@ -34,8 +34,7 @@ public class UIUnlockResearchItem : MonoBehaviour
 			{
 				// ItemName is a type name in the executing assembly, created with its
 				// parameterless constructor.
-				System.Object o1 = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName) ?? throw new TypeLoadException(ItemName);
-				theItem = (UpgradeAbleItem) o1;
+				theItem = (UpgradeAbleItem) (System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName) ?? throw new TypeLoadException(ItemName));
 			}
 			catch{
 				Debug.LogError("can not get UpgradeAbleItem:"+ItemName);

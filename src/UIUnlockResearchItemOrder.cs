@@ -108,9 +108,9 @@ public class UIUnlockResearchItemOrder : MonoBehaviour
 		{
 			if(UpgradeItemParent.GetChild(i).gameObject.activeInHierarchy )
 			{
-				UISeqItem tmessageBtn = 
+				UISeqItem seqItem = 
 			    UpgradeItemParent.GetChild(i).GetComponent<UISeqItem>();
-			    SeqController.ItemList.Add(tmessageBtn);
+			    SeqController.ItemList.Add(seqItem);
 			}
 		}
 		SeqController.InitIdx();

@@ -18,18 +18,18 @@ public class UIUnlockTips : MonoBehaviour
 	/// </summary>
 	public void ShowUnlockWithItem(Item item)
 	{
-		GameObject t = Instantiate(UnlockItemMother.gameObject, transform);
-		t.SetActive(true);
+		GameObject clone = Instantiate(UnlockItemMother.gameObject, transform);
+		clone.SetActive(true);
 		
-		UIUnlockItem ui = t.GetComponent<UIUnlockItem>();
+		UIUnlockItem ui = clone.GetComponent<UIUnlockItem>();
 		ui.ShowUnlockItem(item);
 	}
 	public void ShowUnlockNoItem(string tip)
 	{
-		GameObject t = Instantiate(UnlockItemMother.gameObject, transform);
-		t.SetActive(true);
+		GameObject clone = Instantiate(UnlockItemMother.gameObject, transform);
+		clone.SetActive(true);
 		
-		UIUnlockItem ui = t.GetComponent<UIUnlockItem>();
+		UIUnlockItem ui = clone.GetComponent<UIUnlockItem>();
 		
 		ui.ShowUnlockString(tip);
 	}

@@ -33,8 +33,7 @@ public class UIUpgradeItem : MonoBehaviour
     {
         try
 		{
-			System.Object o1 = System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName) ?? throw new TypeLoadException(ItemName);
-			theItem = (UpgradeAbleItem) o1;
+			theItem = (UpgradeAbleItem) (System.Reflection.Assembly.GetExecutingAssembly().CreateInstance(ItemName) ?? throw new TypeLoadException(ItemName));
 		}
 		catch{
 			Debug.LogError("can not get UpgradeAbleItem:"+ItemName);
