@@ -213,7 +213,7 @@ public class SoundEffectObjMgr : MonoBehaviour
         switch (name)
         {
             // Case strings are the weapon names callers pass in. Most are the field name without the
-            // trailing "SE"; "RifleGun" maps to RifleSE and "RifleXGun" maps to RifleXSE.
+            // trailing "SE"; the exceptions are "RifleGun" (RifleSE) and "RifleXGun" (RifleXSE).
             case "RifleGun":
                 return this.RifleSE;
             case "UziGun":
